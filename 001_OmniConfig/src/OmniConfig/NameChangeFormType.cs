@@ -1,0 +1,8 @@
+namespace OmniConfig
+{
+    enum NameChangeFormType : int
+    {
+        Omni,
+        Pod
+    };
+}

@@ -1,0 +1,9 @@
+namespace OmniConfig
+{
+    enum NoUserResults : byte
+    {
+        New,
+        Download,
+        None
+    };
+}

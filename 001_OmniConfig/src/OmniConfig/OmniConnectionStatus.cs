@@ -1,0 +1,9 @@
+namespace OmniConfig
+{
+    enum OmniConnectionStatus : byte
+    {
+        Disconnected,
+        Connected,
+        Error
+    };
+}

@@ -1,0 +1,8 @@
+namespace OmniConfig
+{
+    enum RaftConfigDeviceTypes : int
+    {
+        Omni,
+        Pods
+    };
+}

@@ -1,0 +1,14 @@
+namespace OmniConfig
+{
+    enum UpdatesWindowDisabilityChanges : byte
+    {
+        StartChecking,
+        StopChecking,
+        StartUpdating,
+        StopUpdating,
+        HardwareChange,
+        CheckedChange,
+        Closing,
+        ServerError
+    };
+}

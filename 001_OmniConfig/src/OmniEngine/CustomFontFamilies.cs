@@ -1,0 +1,9 @@
+namespace OmniEngine
+{
+    enum CustomFontFamilies : byte
+    {
+        Lato,
+        LatoBlack,
+        SimSun
+    };
+}

@@ -1,0 +1,9 @@
+namespace OmniEngine
+{
+    enum DownloadProfilePossibleResults : byte
+    {
+        OK = 0,
+        NotFound,
+        NetworkIssue
+    };
+}

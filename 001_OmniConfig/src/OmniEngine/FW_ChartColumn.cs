@@ -1,0 +1,9 @@
+namespace OmniEngine
+{
+    enum FW_ChartColumn : byte
+    {
+        Status,
+        Installed,
+        Available
+    };
+}

@@ -1,0 +1,11 @@
+namespace OmniEngine
+{
+    enum LegacyGamepadModeState : int
+    {
+        NotMoving,
+        Forward,
+        Backward,
+        StrafeLeft,
+        StrafeRight
+    };
+}

@@ -1,0 +1,12 @@
+namespace OmniEngine
+{
+    enum PodActionType : int
+    {
+        Conn_Disconn,
+        CheckBattery,
+        UpdateRadio,
+        PodAssign,
+        ChangeRaftUnivConfiguration,
+        ChangeMostRaftUnivConfiguration
+    };
+}

@@ -1,0 +1,258 @@
+using System;
+using System.Collections.Generic;
+
+namespace OmniEngine
+{
+    /// <summary>
+    /// Update description for the pod radio. It has separate file name, hash and changed flag for
+    /// the App, SD and BL images.
+    /// </summary>
+    public class PodRadioUpdateInfo
+    {
+        //------------------------------------
+        public string Version;
+        public UpdateType Type;
+        public string App_Filename;
+        public string App_Hash;
+        public string SD_Filename;
+        public string SD_Hash;
+        public string BL_Filename;
+        public string BL_Hash;
+        public bool App_Changed;
+        public bool SD_Changed;
+        public bool BL_Changed;
+        public bool Active;
+        public bool Critical;
+
+        //------------------------------------
+        // Special validation strings
+        public List<string> ValidVersions_PodHardware;
+        public List<string> ValidVersions_OmniConnect;
+        public List<string> ValidVersions_Omni;
+        public List<string> ValidVersions_OmniRadio;
+        public List<string> ValidVersions_RadioSettings;
+
+        public List<string> ProgrammableVersions_RadioSettings;
+
+        //------------------------------------
+        public string ErrorMessage;
+
+        //------------------------------------        
+        public PodRadioUpdateInfo() { }
+
+        /// <summary>
+        /// Copy constructor. String.Copy throws on null, so Version, ErrorMessage and all six file
+        /// name and hash strings must be set. Null lists stay null.
+        /// </summary>
+        public PodRadioUpdateInfo(PodRadioUpdateInfo old_data)
+        {
+            Version = String.Copy(old_data.Version);
+            ErrorMessage = String.Copy(old_data.ErrorMessage);
+            Type = old_data.Type;
+            Active = old_data.Active;
+            Critical = old_data.Critical;
+            App_Filename = String.Copy(old_data.App_Filename);
+            App_Hash = String.Copy(old_data.App_Hash);
+            App_Changed = old_data.App_Changed;
+            SD_Filename = String.Copy(old_data.SD_Filename);
+            SD_Hash = String.Copy(old_data.SD_Hash);
+            SD_Changed = old_data.SD_Changed;
+            BL_Filename = String.Copy(old_data.BL_Filename);
+            BL_Hash = String.Copy(old_data.BL_Hash);
+            BL_Changed = old_data.BL_Changed;
+
+            if (old_data.ValidVersions_PodHardware != null)
+            {
+                ValidVersions_PodHardware = new List<string>();
+                // Each element is copied into a fresh list so the copy and the source never share
+                // a list.
+                foreach (string s in old_data.ValidVersions_PodHardware)
+                    ValidVersions_PodHardware.Add(String.Copy(s));
+            }
+            else
+                ValidVersions_PodHardware = null;
+
+            if (old_data.ValidVersions_OmniConnect != null)
+            {
+                ValidVersions_OmniConnect = new List<string>();
+                foreach (string s in old_data.ValidVersions_OmniConnect)
+                    ValidVersions_OmniConnect.Add(String.Copy(s));
+            }
+            else
+                ValidVersions_OmniConnect = null;
+
+            if (old_data.ValidVersions_Omni != null)
+            {
+                ValidVersions_Omni = new List<string>();
+                foreach (string s in old_data.ValidVersions_Omni)
+                    ValidVersions_Omni.Add(String.Copy(s));
+            }
+            else
+                ValidVersions_Omni = null;
+
+            if (old_data.ValidVersions_OmniRadio != null)
+            {
+                ValidVersions_OmniRadio = new List<string>();
+                foreach (string s in old_data.ValidVersions_OmniRadio)
+                    ValidVersions_OmniRadio.Add(String.Copy(s));
+            }
+            else
+                ValidVersions_OmniRadio = null;
+
+            if (old_data.ValidVersions_RadioSettings != null)
+            {
+                ValidVersions_RadioSettings = new List<string>();
+                foreach (string s in old_data.ValidVersions_RadioSettings)
+                    ValidVersions_RadioSettings.Add(String.Copy(s));
+            }
+            else
+                ValidVersions_RadioSettings = null;
+
+            if (old_data.ProgrammableVersions_RadioSettings != null)
+            {
+                ProgrammableVersions_RadioSettings = new List<string>();
+                foreach (string s in old_data.ProgrammableVersions_RadioSettings)
+                    ProgrammableVersions_RadioSettings.Add(String.Copy(s));
+            }
+            else
+                ProgrammableVersions_RadioSettings = null;
+        }
+
+        public PodRadioUpdateInfo DeepCopy()
+        {
+            return new PodRadioUpdateInfo(this);
+        }
+
+        public override bool Equals(object obj)
+        {
+            // The "is" test already returns false for null.
+            if (!(obj is PodRadioUpdateInfo))
+                return false;
+
+            if (obj == null)
+                return false;
+
+            PodRadioUpdateInfo other = (PodRadioUpdateInfo)obj;
+
+            if (Version != other.Version)
+                return false;
+
+            if (ErrorMessage != other.ErrorMessage)
+                return false;
+
+            if (Type != other.Type)
+                return false;
+
+            // Every image file name, hash and changed flag takes part in equality, so two entries
+            // with the same version but different images are not equal.
+            if (App_Filename != other.App_Filename)
+                return false;
+
+            if (App_Hash != other.App_Hash)
+                return false;
+
+            if (SD_Filename != other.SD_Filename)
+                return false;
+
+            if (SD_Hash != other.SD_Hash)
+                return false;
+
+            if (BL_Filename != other.BL_Filename)
+                return false;
+
+            if (BL_Hash != other.BL_Hash)
+                return false;
+
+            if (App_Changed != other.App_Changed)
+                return false;
+
+            if (SD_Changed != other.SD_Changed)
+                return false;
+
+            if (BL_Changed != other.BL_Changed)
+                return false;
+
+            if (Active != other.Active)
+                return false;
+
+            if (Critical != other.Critical)
+                return false;
+
+            // List fields are compared with the shared helper and equality stops at the first
+            // difference.
+            if (!UpdateInfo.StringListCompare(ValidVersions_PodHardware, other.ValidVersions_PodHardware))
+                return false;
+
+            if (!UpdateInfo.StringListCompare(ValidVersions_OmniConnect, other.ValidVersions_OmniConnect))
+                return false;
+
+            if (!UpdateInfo.StringListCompare(ValidVersions_Omni, other.ValidVersions_Omni))
+                return false;
+
+            if (!UpdateInfo.StringListCompare(ValidVersions_OmniRadio, other.ValidVersions_OmniRadio))
+                return false;
+
+            if (!UpdateInfo.StringListCompare(ValidVersions_RadioSettings, other.ValidVersions_RadioSettings))
+                return false;
+
+            if (!UpdateInfo.StringListCompare(ProgrammableVersions_RadioSettings, other.ProgrammableVersions_RadioSettings))
+                return false;
+
+            return true;
+        }
+
+        /// <summary>
+        /// Compares two lists by position. Both null counts as equal, exactly one null as unequal,
+        /// and order matters.
+        /// </summary>
+        internal static Boolean ListCompare(List<PodRadioUpdateInfo> l1, List<PodRadioUpdateInfo> l2)
+        {
+            if ((l1 != null) || (l2 != null))
+            {
+                // One but not both are null
+                if ((l1 == null) || (l2 == null))
+                    return false;
+
+                // They obviously aren't equal
+                if (l1.Count != l2.Count)
+                    return false;
+
+                for (int i = 0; i < l1.Count; i++)
+                    if (!l1[i].Equals(l2[i]))
+                        return false;
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// Splits on '.' or '_' into exactly two parts, joins them and parses the result as hex.
+        /// For example, "2_10" becomes "210", which is 0x210 or 528. Parts of different width
+        /// therefore weigh differently, so "1.10" and "11.0" both give 0x110.
+        /// </summary>
+        internal static int GetVersionAsInt(string version)
+        {
+            if (version == null)
+                return 0;
+
+            if (version == String.Empty)
+                return 0;
+
+            // Split the version into 2 parts
+            string[] version_split = version.Split(new char[] { '.', '_' }, StringSplitOptions.RemoveEmptyEntries);
+
+            // Any count other than two parts gives 0. Non-hex text makes Convert.ToInt32 throw
+            // FormatException, and more than eight hex digits overflows and throws.
+            if (version_split.Length != 2)
+                return 0;
+
+            // Build version int
+            return Convert.ToInt32(version_split[0] + version_split[1], 16);
+        }
+
+        internal int GetVersionAsInt()
+        {
+            return GetVersionAsInt(Version);
+        }
+    }
+}

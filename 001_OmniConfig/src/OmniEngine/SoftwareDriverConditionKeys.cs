@@ -1,0 +1,19 @@
+namespace OmniEngine
+{
+    enum SoftwareDriverConditionKeys : byte
+    {
+        /// <summary>
+        /// Single-bit flags, each a power of two, so several modifiers combine by OR into one byte,
+        /// e.g. LeftCtrl|LeftShift is 3.
+        /// </summary>
+        None = 0,
+        LeftCtrl = 1,
+        LeftShift = 2,
+        LeftAlt = 4,
+        LeftGUI = 8,
+        RightCtrl = 16,
+        RightShift = 32,
+        RightAlt = 64,
+        RightGUI = 128
+    };
+}
