@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace TelbeRex.models
 {
     public class FileStats
@@ -72,5 +74,100 @@ namespace TelbeRex.models
         public string salt { get; set; }
 
         public int status { get; set; }
+    }
+
+    public class Level
+    {
+        public string id { get; set; }
+
+        public string userId { get; set; }
+
+        public string leaderboardId { get; set; }
+
+        public int level { get; set; }
+
+        public LevelStats stats { get; set; }
+    }
+
+    public class Omni
+    {
+        public string id { get; set; }
+
+        public string mac { get; set; }
+
+        public string serial { get; set; }
+
+        public List<Pod> pods { get; set; }
+    }
+
+    public class Pod
+    {
+        public string mac { get; set; }
+
+        public string serial { get; set; }
+    }
+
+    public class UserAddress
+    {
+        public string id { get; set; }
+
+        public string userId { get; set; }
+
+        public string address1 { get; set; }
+
+        public string address2 { get; set; }
+
+        public string country { get; set; }
+
+        public string state { get; set; }
+
+        public string zipCode { get; set; }
+    }
+
+    public class UserInfo
+    {
+        public string id { get; set; }
+
+        public string userId { get; set; }
+
+        public string gender { get; set; }
+
+        public int weight { get; set; }
+
+        public int height { get; set; }
+
+        public int strideLength { get; set; }
+
+        public int birthYear { get; set; }
+    }
+
+    public class UserSession
+    {
+        public string id { get; set; }
+
+        public string userId { get; set; }
+
+        public string created { get; set; }
+
+        public int steps { get; set; }
+
+        public double distance { get; set; }
+
+        public double calories { get; set; }
+
+        public int durationSec { get; set; }
+    }
+
+    public class UserStats
+    {
+        public string userId { get; set; }
+
+        public long totalSteps { get; set; }
+
+        public double totalDistance { get; set; }
+
+        public double totalCalories { get; set; }
+
+        public long totalDurationSec { get; set; }
     }
 }
