@@ -1,5 +1,4 @@
 using OmniCommon;
-using OmniCommon.DataBlobs;
 using OmniConfig.FormsMediumUI;
 using System;
 using System.Drawing;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Drawing;
 using OmniCommon;
-using OmniCommon.Helpers;
 using OmniEngine;
 
 namespace OmniConfig

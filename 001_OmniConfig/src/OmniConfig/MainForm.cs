@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using OmniCommon;
-using OmniCommon.Helpers;
 using OmniEngine;
 
 namespace OmniConfig
@@ -14,7 +13,7 @@ namespace OmniConfig
     internal abstract class MainForm : CustomForm
     {
         internal Func<List<string>> GetListOfSkins;
-        internal Action<OmniCommon.Skins> ChangeSkin;
+        internal Action<Skins> ChangeSkin;
         
         /// <summary>
         /// Each main window decides how it closes itself.

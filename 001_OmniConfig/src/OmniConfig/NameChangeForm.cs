@@ -1,6 +1,5 @@
 using OmniCommon;
 using OmniEngine;
-using TelbeRexREST;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -11,11 +10,11 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
 using System.Text.RegularExpressions;
-using OmniHID;
+using OmniHid;
 
 namespace OmniConfig {
     public class NameChangeForm : CustomForm {
-        const int MAXLENGTH = 30;
+        readonly int MAXLENGTH = 30;
 
         private string TitleText = "Change Name";
         private string InstructionText = "Enter the data:";
@@ -28,6 +27,7 @@ namespace OmniConfig {
         internal string ReturnData = string.Empty;
 
         private List<string> _mutexNames;
+        private FormsEngineeringData.NameChangeLabels labels;
         private string _startingName;
 
         CommandLineEnables clens;
@@ -51,6 +51,27 @@ namespace OmniConfig {
             // Runs after the designer setup so the localized strings replace the designer's
             // default texts. An unknown type keeps the English defaults.
             InitializeLocalization(type);
+            SetText();
+        }
+
+        /// <summary>
+        /// Engineering variant: the plain texts of NameChangeLabels for the given device type
+        /// ("Omni", "Pod"), no custom fonts or localization, and names of at most maxLength
+        /// characters. Its warnings are plain message boxes.
+        /// </summary>
+        internal NameChangeForm(string type, int maxLength, List<string> mutexNames = null, string startingName = "") {
+            _mutexNames = mutexNames;
+            _startingName = string.Copy(startingName);
+            MAXLENGTH = maxLength;
+            labels = new FormsEngineeringData.NameChangeLabels(type);
+
+            InitializeComponent();
+            InitializeOtherComponents(NameChangeFormType.Omni);
+
+            TitleText = labels.Title;
+            InstructionText = labels.Instruction;
+            OkText = labels.OK;
+            CancelText = labels.Cancel;
             SetText();
         }
 
@@ -126,7 +147,7 @@ namespace OmniConfig {
             text = Regex.Replace(text.TrimStart(), @"\s+", " "); // Replace double spaces with singles spaces
             text = Regex.Replace(text, "[^0-9a-zA-Z ]", "");
 
-            // Truncation drops characters past 30 even when they were typed or pasted in the
+            // Truncation drops characters past MAXLENGTH (30 by default) even when typed or pasted in the
             // middle, e.g. 35 characters keep only the first 30.
             if (text.Length > MAXLENGTH) {
                 text = text.Substring(0, MAXLENGTH);
@@ -154,12 +175,15 @@ namespace OmniConfig {
                 CloseForm(); // Do nothing and exit
             }
             else if ((_mutexNames != null) && (_mutexNames.Contains(safeName))) {
+                if (labels != null) MessageBox.Show(string.Format(labels.NameTakenError, safeName), labels.InvalidNameTitle); else
                 OmniMessageBox.Show_ChangeName_NameAlreadyTaken(customFonts, this, clens, localization);
             }
             else if (safeName == string.Empty) {
+                if (labels != null) MessageBox.Show(labels.EmptyNameError, labels.InvalidNameTitle); else
                 OmniMessageBox.Show_ChangeName_NoDataEntered(customFonts, this, clens, localization);
             }
             else if (safeName.Length > MAXLENGTH) {
+                if (labels != null) MessageBox.Show(string.Format(labels.NameTooLongError, MAXLENGTH), labels.InvalidNameTitle); else
                 OmniMessageBox.Show_ChangeName_NameTooLong(customFonts, this, clens, localization);
             }
             else {

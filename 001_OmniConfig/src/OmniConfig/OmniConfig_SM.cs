@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using OmniCommon;
 using OmniHid;
-using TelbeRexREST;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using OmniCommon;
-using TelbeRexREST;
 
 namespace OmniConfig
 {

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using OmniMsg;
 using OmniCommon;
 
 
-using OmniFileUpdates;
 
 namespace OmniEngine
 {
@@ -151,7 +149,7 @@ namespace OmniEngine
 
    internal static class FactoryDefaults
    {
-      internal static OmniCommon.OmniModeList OmniMode = OmniCommon.OmniModeList.CLASSONLY;
+      internal static OmniCommon.OmniModeList OmniMode = OmniCommon.OmniModeList.Gamepad;
       internal static string OmniSelection = "1";
       internal static string RadioSetting = "0.0.0.0";
    }

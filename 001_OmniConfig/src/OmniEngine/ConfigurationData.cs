@@ -285,10 +285,15 @@ namespace OmniEngine
             {
                 File.WriteAllText(fileName, string.Empty); // Create it
 
-                // Give the file full permission
-                FileSecurity fs = File.GetAccessControl(fileName);
-                fs.AddAccessRule(new FileSystemAccessRule(new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null), FileSystemRights.FullControl, AccessControlType.Allow));
-                File.SetAccessControl(fileName, fs);
+                // Give the file full permission. Where there are no Windows access rules (Mono
+                // throws PlatformNotSupportedException) the file keeps the folder's permissions.
+                try
+                {
+                    FileSecurity fs = File.GetAccessControl(fileName);
+                    fs.AddAccessRule(new FileSystemAccessRule(new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null), FileSystemRights.FullControl, AccessControlType.Allow));
+                    File.SetAccessControl(fileName, fs);
+                }
+                catch (PlatformNotSupportedException) { }
             }
         }
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using OmniCommon;
-using OmniConnect.VisualChecklist;
 using OmniEngine;
 using System.Resources;
 using OmniConfig;

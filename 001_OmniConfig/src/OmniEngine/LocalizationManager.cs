@@ -9,6 +9,14 @@ namespace OmniEngine
 {
     public class LocalizationManager
     {
+        /// <summary>
+        /// Generic error number for the windows that have no number of their own.
+        /// </summary>
+        internal static class GenericErrorCode
+        {
+            internal const int Error = 64;
+        }
+
         #region PRIVATE (HIDE) VARIABLES
         ResourceManager manager;
         CultureInfo culture;

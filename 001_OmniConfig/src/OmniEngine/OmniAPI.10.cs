@@ -474,8 +474,8 @@ namespace OmniEngine
                             {
                                 // R1 queries pipe 8 and R2 queries pipe 0. Any other radio value
                                 // falls back to 0, which is the same as R2.
-                                case RadioNumber.R1: pipe = 8; break;
-                                case RadioNumber.R2: pipe = 0; break;
+                                case RadioNumber.RadioNumber_1: pipe = 8; break;
+                                case RadioNumber.RadioNumber_2: pipe = 0; break;
                             }
 
                             SendRequest(OMNI_SERIAL_THREAD, new OmniGetRaftConfigurationMessage() { Pipe = pipe });
@@ -495,8 +495,8 @@ namespace OmniEngine
                             int pipe = 0;
                             switch (userAction.Radio)
                             {
-                                case RadioNumber.R1: pipe = 8; break;
-                                case RadioNumber.R2: pipe = 0; break;
+                                case RadioNumber.RadioNumber_1: pipe = 8; break;
+                                case RadioNumber.RadioNumber_2: pipe = 0; break;
                             }
 
                             SendRequest(OMNI_SERIAL_THREAD, new OmniGetRaftConfigurationMessage() { Pipe = pipe });
@@ -535,13 +535,13 @@ namespace OmniEngine
 
                                 cData.Save();
                                 // A Bluetooth request is sent only when switching into or out of
-                                // Mouse or Presenter mode. Mouse maps to RADIO1, Presenter maps to
-                                // RADIO2, and every other mode maps to OFF.
-                                if (prevMode == OmniModeList.OmniMouse || prevMode == OmniModeList.OmniPresenter || curMode == OmniModeList.OmniMouse || curMode == OmniModeList.OmniPresenter)
+                                // a Bluetooth mode. Bluetooth maps to KeyboardConnected, BluetoothDecoupled to
+                                // MultiTouchConnected, and every other mode to BluetoothDisconnected.
+                                if (prevMode == OmniModeList.Bluetooth || prevMode == OmniModeList.BluetoothDecoupled || curMode == OmniModeList.Bluetooth || curMode == OmniModeList.BluetoothDecoupled)
                                 {
                                     ChangeState_Omni(OmniState.WaitingForReply);
 
-                                    BluetoothState bluetooth = (curMode == OmniModeList.OmniMouse) ? BluetoothState.RADIO1 : (curMode == OmniModeList.OmniPresenter) ? BluetoothState.RADIO2 : BluetoothState.OFF;
+                                    BluetoothState bluetooth = (curMode == OmniModeList.Bluetooth) ? BluetoothState.KeyboardConnected : (curMode == OmniModeList.BluetoothDecoupled) ? BluetoothState.MultiTouchConnected : BluetoothState.BluetoothDisconnected;
 
                                     SendRequest(OMNI_SERIAL_THREAD, new OmniBluetoothMessage(BluetoothGetOrSet.SET, bluetooth));
 
@@ -567,10 +567,10 @@ namespace OmniEngine
                             bool curMode = userAction.Enable;
                             if (prevMode != curMode)
                             {
-                                // Forward-only is sent to the firmware as the OmniMouse mode byte,
+                                // Forward-only is sent to the firmware as the forward-only mode byte,
                                 // and turning it off sends OmniGamepad. currentOmni.ForwardOnly is
                                 // not updated here.
-                                OmniMode realMode = (curMode == true) ? OmniMode.OmniMouse : OmniMode.OmniGamepad;
+                                OmniMode realMode = (curMode == true) ? OmniMode.OmniMode_Gamepad_Forward_Only : OmniMode.OmniGamepad;
 
                                 ChangeState_Omni(OmniState.WaitingForReply);
 

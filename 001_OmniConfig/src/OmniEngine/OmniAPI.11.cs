@@ -7,10 +7,8 @@ using System.Threading;
 
 using OmniHid;
 using OmniCommon;
-using OmniCommon.Helpers;
 using OmniCommon.Messages;
 
-using TelbeRexREST;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Web;
@@ -85,7 +83,7 @@ namespace OmniEngine
         private System.Timers.Timer omniRadio_BL_1stMsg_Timer = null;
         private System.Timers.Timer omniRadio_BL_StartMsg_Timer = null;
         private System.Timers.Timer omniRadio_BL_LastMsg_Timer = null;
-        private RadioNumber RadioToUpgrade = RadioNumber.Radio2;
+        private RadioNumber RadioToUpgrade = RadioNumber.RadioNumber_2;
         private bool AlreadySentStartBLFlag = false;
         private int EEPROM_write_counter = 0;
         private System.Timers.Timer pod_BL_1stMsg_Timer = null;
@@ -271,14 +269,20 @@ namespace OmniEngine
                     //create file
                     File.WriteAllText(fileName_IOIDebugging, string.Empty);
 
-                    // ensure all users have R/W access to file
-                    var fileSecurity = File.GetAccessControl(fileName_IOIDebugging);
-                    // The rule is added to the ACL read just above; SetAccessControl below is what
-                    // applies it to the file.
-                    fileSecurity.AddAccessRule(new FileSystemAccessRule(
-                        new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null),
-                        FileSystemRights.FullControl, AccessControlType.Allow));
-                    File.SetAccessControl(fileName_IOIDebugging, fileSecurity);
+                    // ensure all users have R/W access to file (where there are no Windows access
+                    // rules, Mono throws PlatformNotSupportedException and the file keeps the
+                    // folder's permissions)
+                    try
+                    {
+                        var fileSecurity = File.GetAccessControl(fileName_IOIDebugging);
+                        // The rule is added to the ACL read just above; SetAccessControl below is
+                        // what applies it to the file.
+                        fileSecurity.AddAccessRule(new FileSystemAccessRule(
+                            new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null),
+                            FileSystemRights.FullControl, AccessControlType.Allow));
+                        File.SetAccessControl(fileName_IOIDebugging, fileSecurity);
+                    }
+                    catch (PlatformNotSupportedException) { }
                 }
         }
 

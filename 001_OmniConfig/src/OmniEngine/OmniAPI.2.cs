@@ -54,7 +54,7 @@ namespace OmniEngine
         /// queued work would not be drained from that state. Busy states queue it, and states where
         /// another transfer or initialization owns the device throw. States not listed do nothing.
         /// </summary>
-        internal void UpdateOmniRadioFirmware(string fileName, RadioNumber radio = RadioNumber.Radio_A)
+        internal void UpdateOmniRadioFirmware(string fileName, RadioNumber radio = RadioNumber.RadioNumber_1)
         {
             lock (OmniLock)
             {
@@ -84,7 +84,7 @@ namespace OmniEngine
             }
         }
 
-        internal void UpdateOmniRadioFirmware(byte[] firmware, RadioNumber radio = RadioNumber.Radio_A)
+        internal void UpdateOmniRadioFirmware(byte[] firmware, RadioNumber radio = RadioNumber.RadioNumber_1)
         {
             //We need to make an actual copy here (to prevent anything weird from happening in other threads), not just copy reference
             byte[] fw = new byte[firmware.Length];
@@ -494,32 +494,32 @@ namespace OmniEngine
 
         /// <summary>
         /// The add and remove accessors use a compare-and-swap loop so that concurrent subscribers
-        /// are never lost: the loop repeats until fs still held the value read at the start of the
-        /// exchange.
+        /// are never lost: the loop repeats until statusHandler still held the value read at the start
+        /// of the exchange.
         /// </summary>
         internal event Action RegionLocking_DisabledMovement_Complete
         {
             add
             {
-                Action handler = fs;
+                Action handler = statusHandler;
                 Action initHandler;
                 do
                 {
                     initHandler = handler;
                     Action newHandler = (Action)Delegate.Combine(initHandler, value);
-                    handler = System.Threading.Interlocked.CompareExchange<Action>(ref fs, newHandler, initHandler);
+                    handler = System.Threading.Interlocked.CompareExchange<Action>(ref statusHandler, newHandler, initHandler);
                 } while ((object)handler != (object)initHandler);
             }
 
             remove
             {
-                Action handler = fs;
+                Action handler = statusHandler;
                 Action initHandler;
                 do
                 {
                     initHandler = handler;
                     Action newHandler = (Action)Delegate.Remove(initHandler, value);
-                    handler = System.Threading.Interlocked.CompareExchange<Action>(ref fs, newHandler, initHandler);
+                    handler = System.Threading.Interlocked.CompareExchange<Action>(ref statusHandler, newHandler, initHandler);
                 } while ((object)handler != (object)initHandler);
             }
         }
@@ -528,25 +528,25 @@ namespace OmniEngine
         {
             add
             {
-                Action<byte[], uint> handler = fu;
+                Action<byte[], uint> handler = dataHandler;
                 Action<byte[], uint> initHandler;
                 do
                 {
                     initHandler = handler;
                     Action<byte[], uint> newHandler = (Action<byte[], uint>)Delegate.Combine(initHandler, value);
-                    handler = System.Threading.Interlocked.CompareExchange<Action<byte[], uint>>(ref fu, newHandler, initHandler);
+                    handler = System.Threading.Interlocked.CompareExchange<Action<byte[], uint>>(ref dataHandler, newHandler, initHandler);
                 } while ((object)handler != (object)initHandler);
             }
 
             remove
             {
-                Action<byte[], uint> handler = fu;
+                Action<byte[], uint> handler = dataHandler;
                 Action<byte[], uint> initHandler;
                 do
                 {
                     initHandler = handler;
                     Action<byte[], uint> newHandler = (Action<byte[], uint>)Delegate.Remove(initHandler, value);
-                    handler = System.Threading.Interlocked.CompareExchange<Action<byte[], uint>>(ref fu, newHandler, initHandler);
+                    handler = System.Threading.Interlocked.CompareExchange<Action<byte[], uint>>(ref dataHandler, newHandler, initHandler);
                 } while ((object)handler != (object)initHandler);
             }
         }
@@ -555,49 +555,49 @@ namespace OmniEngine
         {
             add
             {
-                Action<bool> handler = fv;
+                Action<bool> handler = flagHandler;
                 Action<bool> initHandler;
                 do
                 {
                     initHandler = handler;
                     Action<bool> newHandler = (Action<bool>)Delegate.Combine(initHandler, value);
-                    handler = System.Threading.Interlocked.CompareExchange<Action<bool>>(ref fv, newHandler, initHandler);
+                    handler = System.Threading.Interlocked.CompareExchange<Action<bool>>(ref flagHandler, newHandler, initHandler);
                 } while ((object)handler != (object)initHandler);
             }
 
             remove
             {
-                Action<bool> handler = fv;
+                Action<bool> handler = flagHandler;
                 Action<bool> initHandler;
                 do
                 {
                     initHandler = handler;
                     Action<bool> newHandler = (Action<bool>)Delegate.Remove(initHandler, value);
-                    handler = System.Threading.Interlocked.CompareExchange<Action<bool>>(ref fv, newHandler, initHandler);
+                    handler = System.Threading.Interlocked.CompareExchange<Action<bool>>(ref flagHandler, newHandler, initHandler);
                 } while ((object)handler != (object)initHandler);
             }
         }
 
         /// <summary>
-        /// Reads fs twice, so a handler removed between the check and the call could leave a null
-        /// delegate to invoke.
+        /// Reads statusHandler twice, so a handler removed between the check and the call could leave a
+        /// null delegate to invoke.
         /// </summary>
         private void RegionLocking_DisabledMovement_CompleteWrapper()
         {
-            if (fs != null)
-                fs();
+            if (statusHandler != null)
+                statusHandler();
         }
 
         private void RegionLocking_EnableMovementChallenge1_CompleteWrapper(byte[] key_hashed, uint key_random)
         {
-            if (fu != null)
-                fu(key_hashed, key_random);
+            if (dataHandler != null)
+                dataHandler(key_hashed, key_random);
         }
 
         private void RegionLocking_EnableMovementChallenge2_CompleteWrapper(bool success)
         {
-            if (fv != null)
-                fv(success);
+            if (flagHandler != null)
+                flagHandler(success);
         }
 
         internal void SetRadioSettings(List<BasicRadioSettings> settings)

@@ -685,7 +685,7 @@ namespace OmniEngine
                         if (currentOmni.MACAddress != Unknown)
                         {
                             sesh.Header = new List<FakeDictionaryEntry>();
-                            sesh.Header.Add(new FakeDictionaryEntry() { Field1 = HeaderFields.MACAddress, Field2 = currentOmni.MACAddress });
+                            sesh.Header.Add(new FakeDictionaryEntry() { Field1 = HeaderFields.MAC, Field2 = currentOmni.MACAddress });
                         }
                     // The count is taken before adding. A zero means this is the first pending
                     // session, and the async poster raises a status change only in that case.

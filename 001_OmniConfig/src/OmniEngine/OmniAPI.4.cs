@@ -306,8 +306,8 @@ namespace OmniEngine
             if (currentOmni == null) return null;
             if (currentOmni.USBConnected == false) return null;
             Dictionary<HeaderFields, string> headerFields = new Dictionary<HeaderFields, string>();
-            if (currentOmni.MACAddress != Unknown) headerFields.Add(HeaderFields.OmniMacAddress, currentOmni.MACAddress);
-            if (currentOmni.SerialNumber != Unknown) headerFields.Add(HeaderFields.OmniSerialNumber, currentOmni.SerialNumber);
+            if (currentOmni.MACAddress != Unknown) headerFields.Add(HeaderFields.MAC, currentOmni.MACAddress);
+            if (currentOmni.SerialNumber != Unknown) headerFields.Add(HeaderFields.SerialNumber, currentOmni.SerialNumber);
             if (headerFields.Count == 0) return null; else return headerFields;
         }
 
@@ -583,7 +583,7 @@ namespace OmniEngine
                         OmniInitCheckTimer = null;
 
                         currentOmni = CompleteOmniData.GetDisconnectedData(OmniErrors.OK);
-                        fm(currentOmni);
+                        OmniInfoEvents(currentOmni);
                     }
                     break;
 

@@ -3,10 +3,6 @@ using System.Linq;
 using OmniCommon;
 using OmniCommon.Messages;
 using OmniEngine.Threads;
-using OmniEngine.MessageHelpers;
-using OmniCommon.DataObjects;
-using OmniCommon.Helpers;
-using OmniCommon.Defaults;
 using System.Linq.Expressions;
 using System.Windows.Forms;
 using System.Diagnostics;
@@ -114,7 +110,7 @@ namespace OmniEngine
                     OmniGetGamepadModeMessage omniGGPMMsg = new OmniGetGamepadModeMessage(msg);
                     // An undefined mode value is treated as not forward-only rather than rejected.
                     if (Enum.IsDefined(typeof(OmniMode), omniGGPMMsg.GameMode))    // confirm gamemode is valid
-                        currentOmni.ForwardOnly = omniGGPMMsg.GameMode == OmniMode.ForwardOnlyNoEasing;
+                        currentOmni.ForwardOnly = omniGGPMMsg.GameMode == OmniMode.OmniMode_Gamepad_Forward_Only;
                     else
                         currentOmni.ForwardOnly = false;
                     string[] omniFirmVersionStrings = currentOmni.FirmwareVersion.Split('.');
@@ -203,28 +199,28 @@ namespace OmniEngine
                     // Bluetooth and sensitivity steps that follow.
                     OmniInitError = OmniErrors.FailedTivaCommunication;
                     cData.Save();   // update config data for this omni
-                    SendRequest(OMNI_SERIAL_THREAD, new OmniBluetoothMessage(BluetoothGetOrSet.START, BluetoothState.Disabled));   // check bluetooth status
+                    SendRequest(OMNI_SERIAL_THREAD, new OmniBluetoothMessage(BluetoothGetOrSet.START, BluetoothState.BluetoothDisconnected));   // check bluetooth status
                     break;
                 case MessageType.OmniGetBluetoothStatus:
                     OmniBluetoothMessage oBTMsg = new OmniBluetoothMessage(msg);
                     currentOmni.BTState = oBTMsg.State;
                     switch (currentOmni.BTState)
                     {
-                        case BluetoothState.Disabled:
+                        case BluetoothState.BluetoothDisconnected:
                             // Bluetooth off forces a Bluetooth gamepad mode back to radio; a
                             // connected Bluetooth device overrides the stored mode. Any other
                             // state keeps the stored mode.
-                            if (currentOmni.GamePadMode == OmniModeList.BluetoothKeyboard ||
-                                currentOmni.GamePadMode == OmniModeList.BluetoothMultiTouch)
-                                currentOmni.GamePadMode = OmniModeList.RadioGamepad;
+                            if (currentOmni.GamePadMode == OmniModeList.Bluetooth ||
+                                currentOmni.GamePadMode == OmniModeList.BluetoothDecoupled)
+                                currentOmni.GamePadMode = OmniModeList.Gamepad;
                             break;
                         case BluetoothState.KeyboardConnected:
-                            if (currentOmni.GamePadMode != OmniModeList.BluetoothKeyboard)
-                                currentOmni.GamePadMode = OmniModeList.BluetoothKeyboard;
+                            if (currentOmni.GamePadMode != OmniModeList.Bluetooth)
+                                currentOmni.GamePadMode = OmniModeList.Bluetooth;
                             break;
                         case BluetoothState.MultiTouchConnected:
-                            if (currentOmni.GamePadMode != OmniModeList.BluetoothMultiTouch)
-                                currentOmni.GamePadMode = OmniModeList.BluetoothMultiTouch;
+                            if (currentOmni.GamePadMode != OmniModeList.BluetoothDecoupled)
+                                currentOmni.GamePadMode = OmniModeList.BluetoothDecoupled;
                             break;
 
                     }
@@ -474,7 +470,7 @@ namespace OmniEngine
                 case MessageType.GetGamepadMode:
                     OmniGetGamepadModeMessage omniGGPMMsg = new OmniGetGamepadModeMessage(msg);
                     if (Enum.IsDefined(typeof(OmniMode), omniGGPMMsg.GameMode))    // confirm game mode is valid
-                        currentOmni.ForwardOnly = omniGGPMMsg.GameMode == OmniMode.ForwardOnlyNoEasing;
+                        currentOmni.ForwardOnly = omniGGPMMsg.GameMode == OmniMode.OmniMode_Gamepad_Forward_Only;
                     else
                         currentOmni.ForwardOnly = false;
                     break;

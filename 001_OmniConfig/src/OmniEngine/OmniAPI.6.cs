@@ -339,14 +339,14 @@ namespace OmniEngine
 
                     OmniCommon.Messages.OmniEnableChallenge1 challenge1 = new OmniCommon.Messages.OmniEnableChallenge1(msg);
                     ChangeState_Omni(OmniState.Connected);
-                    fu(challenge1.Key1Hashed, challenge1.Key2Random);
+                    dataHandler(challenge1.Key1Hashed, challenge1.Key2Random);
                     break;
 
                 case OmniCommon.Messages.MessageType.Msg_Board_EnableChallenge2:
                     OmniCommon.Messages.OmniEnableChallenge2 challenge2 = new OmniCommon.Messages.OmniEnableChallenge2(msg);
                     
                     // Movement is enabled only from the disabled state and only when the challenge
-                    // succeeded. The result is still passed on to fv either way.
+                    // succeeded. The result is still passed on to flagHandler either way.
                     if (currentOmni.SAPStatus == SecureAuthenticationProtocolStatus.Secure_DisabledMovement)
                     {
                         if (challenge2.Success)
@@ -358,7 +358,7 @@ namespace OmniEngine
 
                     ChangeState_Omni(OmniState.Connected);
                     OmniInfoEventWrapper(currentOmni);
-                    fv(challenge2.Success);
+                    flagHandler(challenge2.Success);
                     cData.Save();
 
 
@@ -661,10 +661,10 @@ namespace OmniEngine
 
                             if (currentOmni != null)
                             {
-                                // Only an address change passes its new value to SetInfo. Every
+                                // Only a channel (OmniSelection) change passes its new value to SetInfo. Every
                                 // other field passes -1, the same value the plain config replies
                                 // use.
-                                if(OmniRaftUnivChange.UpdateType == RaftUnivProtocolConfigFields.RaftUnivProtocolConfigFields_Address)
+                                if(OmniRaftUnivChange.UpdateType == RaftUnivProtocolConfigFields.OmniSelection)
                                     currentOmni.SetInfo(received.GetInfo(), OmniRaftUnivChange.Value);
                                 else
                                     currentOmni.SetInfo(received.GetInfo(), -1);
@@ -715,7 +715,7 @@ namespace OmniEngine
                                     ChangeState_Omni(OmniState.Connected);
 
                                     //If it was address (needs to find pods)
-                                    if ((field == OmniCommon.RaftUnivProtocolConfigFields.RaftUnivProtocolConfigFields_Address) ||
+                                    if ((field == OmniCommon.RaftUnivProtocolConfigFields.OmniSelection) ||
                                         (field == OmniCommon.RaftUnivProtocolConfigFields.RaftUnivProtocolConfigFields_Address_All))
                                     {
                                         // Pods need assigning again only after an address change.

@@ -51,14 +51,14 @@ namespace OmniEngine
                                 OmniInfoEventWrapper(currentOmni);
                                 cData.Save();
 
-                                RadioNumber rn = RadioNumber.OmniAirc;
+                                RadioNumber rn = RadioNumber.RadioNumber_2;
                                 switch (msg.Pipe)
                                 {
                                     case 0:
-                                        rn = RadioNumber.OmniAirc;
+                                        rn = RadioNumber.RadioNumber_2;
                                         break;
                                     case 8:
-                                        rn = RadioNumber.UsbRadio;
+                                        rn = RadioNumber.RadioNumber_1;
                                         break;
                                 }
                                 

@@ -7,7 +7,6 @@ using OmniEngine.Threads;
 using OmniCommon.Messages;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Threading;
-using OmniCommon.Helpers;
 
 namespace OmniEngine
 {
@@ -666,7 +665,7 @@ namespace OmniEngine
 								OmniSetRaftConfigurationMessage scnf = new OmniSetRaftConfigurationMessage(msg);
 
 								//For now, if Raft never became aware of the pod being connected, it does not have the power level of the pod.  Therefore, do not set it.
-								if (PodRaftUnivChange.UpdateType == RaftUnivProtocolConfigFields.Powerlevel)
+								if (PodRaftUnivChange.UpdateType == RaftUnivProtocolConfigFields.OutputPower)
 									pd.SetInfo(scnf.GetInfo(), PodRaftUnivChange.Value);
 								else
 									pd.SetInfo(scnf.GetInfo(), -1);

@@ -3,18 +3,13 @@ using System.Collections.Generic;
 using System.Threading;
 
 using OmniCommon;
-using OmniCommon.Exceptions;
-using OmniCommon.Helpers;
 using OmniCommon.Messages;
 
 using OmniEngine.Threads;
-using OmniEngine.Threads.SerialThreads;
 using System.Net.Http;
 using System.Linq;
-using OmniData;
 using System.Xml.Serialization;
 using Microsoft.Win32;
-using OmniCommon.InterfaceDevices;
 
 namespace OmniEngine
 {

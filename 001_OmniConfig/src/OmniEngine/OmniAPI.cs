@@ -3,15 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using OmniCommon;
 using System.Configuration;
-using OmniCommon.Exceptions;
 using OmniEngine.Threads;
-using OmniCommon.Utilities;
-using TelbeRexREST;
 using OmniCommon.Messages;
 
 using System.IO.Ports;
-using OmniCommon.HistoricalStats;
-using OmniEngine.Motion.Keyboards;
 
 namespace OmniEngine
 {
@@ -484,7 +479,7 @@ namespace OmniEngine
         /// Set the Raft Univ config on the Omni to this Omni 
         /// </summary>
         /// <param name="omniDefinition">0,1,2,3</param>
-        internal void SetOmniSelector(int omniDefinition, RadioNumber radio = OmniCommon.RadioNumber.RADIO_1)
+        internal void SetOmniSelector(int omniDefinition, RadioNumber radio = OmniCommon.RadioNumber.RadioNumber_1)
         {
             // Every Omni setter follows one pattern under OmniLock. In idle, disconnected,
             // bootloader or error states the action starts immediately. While the device is busy,
@@ -523,7 +518,7 @@ namespace OmniEngine
         /// Set the RaftUniv config on the Omni to the new time slot period
         /// </summary>
         /// <param name="timeSlotPeriod"></param>
-        internal void SetOmniTimeSlotPeriod(int timeSlotPeriod, RadioNumber radio = OmniCommon.RadioNumber.RADIO_1)
+        internal void SetOmniTimeSlotPeriod(int timeSlotPeriod, RadioNumber radio = OmniCommon.RadioNumber.RadioNumber_1)
         {
             lock (OmniLock)
             {
@@ -556,7 +551,7 @@ namespace OmniEngine
         /// Set the RaftUniv config on the Omni to the new time slot per channel
         /// </summary>
         /// <param name="timeSlotPeriod"></param>
-        internal void SetOmniTimeSlotPerChannel(int timeSlotPerChannel, RadioNumber radio = OmniCommon.RadioNumber.RADIO_1)
+        internal void SetOmniTimeSlotPerChannel(int timeSlotPerChannel, RadioNumber radio = OmniCommon.RadioNumber.RadioNumber_1)
         {
             lock (OmniLock)
             {
@@ -589,7 +584,7 @@ namespace OmniEngine
         /// Set the RaftUniv config on the Omni to the new maxReTransmit
         /// </summary>
         /// <param name="maxReTransmit"></param>
-        internal void SetOmniMaxReTransmit(int maxReTransmit, RadioNumber radio = OmniCommon.RadioNumber.RADIO_1)
+        internal void SetOmniMaxReTransmit(int maxReTransmit, RadioNumber radio = OmniCommon.RadioNumber.RadioNumber_1)
         {
             lock (OmniLock)
             {
@@ -622,7 +617,7 @@ namespace OmniEngine
         /// Set the RaftUniv config on the Omni to the new deviceChannelSelectionPolicy
         /// </summary>
         /// <param name="deviceChannelSelectionPolicy"></param>
-        internal void SetOmniDeviceChannelSelectionPolicy(nrf_raft_device_channel_selection_policy_t deviceChannelSelectionPolicy, RadioNumber radio = OmniCommon.RadioNumber.RADIO_1)
+        internal void SetOmniDeviceChannelSelectionPolicy(nrf_raft_device_channel_selection_policy_t deviceChannelSelectionPolicy, RadioNumber radio = OmniCommon.RadioNumber.RadioNumber_1)
         {
             lock (OmniLock)
             {
@@ -657,7 +652,7 @@ namespace OmniEngine
         /// Set the RaftUniv config on the Omni to the new output power
         /// </summary>
         /// <param name="outputPower"></param>
-        internal void SetOmniOutputPower(nrf_raft_tx_power_t outputPower, RadioNumber radio = OmniCommon.RadioNumber.RADIO_1)
+        internal void SetOmniOutputPower(nrf_raft_tx_power_t outputPower, RadioNumber radio = OmniCommon.RadioNumber.RadioNumber_1)
         {
             lock (OmniLock)
             {
@@ -691,7 +686,7 @@ namespace OmniEngine
         /// Set the RaftUniv config on the Omni to the new data rate
         /// </summary>
         /// <param name="data rate"></param>
-        internal void SetOmniDataRate(nrf_raft_datarate_t dataRate, RadioNumber radio = OmniCommon.RadioNumber.RADIO_1)
+        internal void SetOmniDataRate(nrf_raft_datarate_t dataRate, RadioNumber radio = OmniCommon.RadioNumber.RadioNumber_1)
         {
             lock (OmniLock)
             {
@@ -725,7 +720,7 @@ namespace OmniEngine
         /// Set the RaftUniv config on the Omni to the new sync life
         /// </summary>
         /// <param name="syncLife"></param>
-        internal void SetOmniSyncLife(int syncLife, RadioNumber radio = OmniCommon.RadioNumber.RADIO_1)
+        internal void SetOmniSyncLife(int syncLife, RadioNumber radio = OmniCommon.RadioNumber.RadioNumber_1)
         {
             lock (OmniLock)
             {
@@ -1030,7 +1025,7 @@ namespace OmniEngine
         /// Set most of the radio settings
         /// </summary>
         /// <param name="change"></param>
-        internal void SetOmniRadioSettings(RaftUnivProtocolConfigurationChangeMost change, RadioNumber radio = OmniCommon.RadioNumber.RADIO_1)
+        internal void SetOmniRadioSettings(RaftUnivProtocolConfigurationChangeMost change, RadioNumber radio = OmniCommon.RadioNumber.RadioNumber_1)
         {
             lock (OmniLock)
             {

@@ -513,7 +513,7 @@ namespace OmniEngine
             input.ActionType = OmniActionType.ChangeRaftUnivConfiguration;
             // Single-field changes name the field in UpdateType and carry a numeric Value;
             // enum-valued fields below use their own property instead.
-            input.RaftUnivConfiguration = new RaftUnivProtocolConfigurationChange() { UpdateType = RaftUnivProtocolConfigFields.OmniChannel, Value = omniChannel };
+            input.RaftUnivConfiguration = new RaftUnivProtocolConfigurationChange() { UpdateType = RaftUnivProtocolConfigFields.OmniSelection, Value = omniChannel };
             input.Radio = radio;
             return input;
         }

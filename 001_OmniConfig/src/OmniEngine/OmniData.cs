@@ -1,6 +1,5 @@
 using System;
 using OmniCommon;
-using OmniCommon.Helpers;
 using OmniCommon.Messages;
 
 namespace OmniEngine
@@ -112,7 +111,7 @@ namespace OmniEngine
         public string SyncLife = "Unknown";
         public string RadioSettingsVersion = "Unknown";
 
-        public Messages.BluetoothState BTState = BluetoothState.Off;
+        public BluetoothState BTState = BluetoothState.BluetoothDisconnected;
 
         // Current State
         public string ComPort = string.Empty;

@@ -1,8 +1,5 @@
 using OmniCommon;
 using OmniHid;
-using OmniModules;
-using TelbeRexREST;
-using OmniProcess;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -100,11 +100,11 @@ namespace OmniEngine
       public string Field2;
 
       /// <summary>
-      /// CLIENT_ID is only the starting key. Code that fills the entry sets Field1.
+      /// MAC is only the starting key. Code that fills the entry sets Field1.
       /// </summary>
       public FakeDictionaryEntry()
       {
-         Field1 = HeaderFields.CLIENT_ID;
+         Field1 = HeaderFields.MAC;
          Field2 = string.Empty;
       }
 

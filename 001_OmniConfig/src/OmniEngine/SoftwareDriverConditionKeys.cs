@@ -4,11 +4,11 @@ namespace OmniEngine
     {
         /// <summary>
         /// Single-bit flags, each a power of two, so several modifiers combine by OR into one byte,
-        /// e.g. LeftCtrl|LeftShift is 3.
+        /// e.g. LeftCtrl|Press_LeftShift is 3.
         /// </summary>
-        None = 0,
+        Press_None = 0,
         LeftCtrl = 1,
-        LeftShift = 2,
+        Press_LeftShift = 2,
         LeftAlt = 4,
         LeftGUI = 8,
         RightCtrl = 16,

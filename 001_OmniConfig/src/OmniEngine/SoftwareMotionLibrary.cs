@@ -78,9 +78,9 @@ namespace OmniEngine
                         // events are subscribed.
                         return;
 
-                    case OmniModeList.GamepadMode:
+                    case OmniModeList.Gamepad:
                         break;
-                    case OmniModeList.KeyboardMode:
+                    case OmniModeList.Keyboard:
                         break;
                 }
 
@@ -110,11 +110,11 @@ namespace OmniEngine
 
                         switch (currentMode)
                         {
-                            case OmniModeList.GamepadMode:
+                            case OmniModeList.Gamepad:
                                 hidMessage = HIDMessage.GetGamePadMessage(dataX, dataY);
                                 break;
 
-                            case OmniModeList.KeyboardMode:
+                            case OmniModeList.Keyboard:
                                 switch (KeyboardMode)
                                 {
                                     case KeyboardModeState.NotMoving:
@@ -249,11 +249,11 @@ namespace OmniEngine
 
                     switch (currentMode)
                     {
-                        case OmniModeList.GamepadMode:
+                        case OmniModeList.Gamepad:
                             hidMessage = HIDMessage.GetZeroedGamepad();
                             break;
 
-                        case OmniModeList.KeyboardMode:
+                        case OmniModeList.Keyboard:
                             hidMessage = HIDMessage.GetZeroedKeyboard();
                             break;
                     }

@@ -64,7 +64,7 @@ namespace OmniEngine
             // Versions are kept when a firmware check fails or the parts are Incompatible, because
             // those are exactly the cases an update can repair. Any other error state, or a USB
             // disconnect, marks the Omni as disconnected and blanks its versions.
-            if (omniData != null && omniData.USBConnected && (omniData.ErrorState == OmniErrors.NoError || omniData.ErrorState == OmniErrors.FailedRadioFirmwareCheck || omniData.ErrorState == OmniErrors.FailedTivaFirmwareCheck || omniData.ErrorState == OmniErrors.Incompatible))
+            if (omniData != null && omniData.USBConnected && (omniData.ErrorState == OmniErrors.OK || omniData.ErrorState == OmniErrors.FailedRadioFirmwareCheck || omniData.ErrorState == OmniErrors.FailedTivaFirmwareCheck || omniData.ErrorState == OmniErrors.Incompatible))
             {
                 CurrentData.OmniConnected = true;
                 CurrentData.OmniHWVersion = omniData.HardwareVersion;
@@ -170,7 +170,7 @@ namespace OmniEngine
             // Pods in these error states are still shown as connected, so their versions appear
             // and they can be offered an update. This list includes RadioStuckInBootLoader but
             // leaves out FailedTivaFirmwareCheck, which the Omni check in SetOmniVersions accepts.
-            if (podData != null && (podData.ErrorState == OmniErrors.NoError || podData.ErrorState == OmniErrors.FailedRadioFirmwareCheck || podData.ErrorState == OmniErrors.Incompatible || podData.ErrorState == OmniErrors.RadioStuckInBootLoader))
+            if (podData != null && (podData.ErrorState == OmniErrors.OK || podData.ErrorState == OmniErrors.FailedRadioFirmwareCheck || podData.ErrorState == OmniErrors.Incompatible || podData.ErrorState == OmniErrors.RadioStuckInBootLoader))
             {
                 CurrentData.Pod1Connected = true;
                 // String.Copy throws on null, so every string field of a pod that passes the check
@@ -193,7 +193,7 @@ namespace OmniEngine
         }
         private void SetPod2Versions(CompletePodData podData)
         {
-            if (podData != null && (podData.ErrorState == OmniErrors.NoError || podData.ErrorState == OmniErrors.FailedRadioFirmwareCheck || podData.ErrorState == OmniErrors.Incompatible || podData.ErrorState == OmniErrors.RadioStuckInBootLoader))
+            if (podData != null && (podData.ErrorState == OmniErrors.OK || podData.ErrorState == OmniErrors.FailedRadioFirmwareCheck || podData.ErrorState == OmniErrors.Incompatible || podData.ErrorState == OmniErrors.RadioStuckInBootLoader))
             {
                 CurrentData.Pod2Connected = true;
                 CurrentData.Pod2HWVersion = String.Copy(podData.HardwareVersion);

@@ -78,10 +78,6 @@ namespace TelbeRex.models
 
     public class Level
     {
-        public string id { get; set; }
-
-        public string userId { get; set; }
-
         public string leaderboardId { get; set; }
 
         public int level { get; set; }
@@ -91,8 +87,6 @@ namespace TelbeRex.models
 
     public class Omni
     {
-        public string id { get; set; }
-
         public string mac { get; set; }
 
         public string serial { get; set; }
@@ -143,8 +137,6 @@ namespace TelbeRex.models
 
     public class UserSession
     {
-        public string id { get; set; }
-
         public string userId { get; set; }
 
         public string created { get; set; }
@@ -160,14 +152,10 @@ namespace TelbeRex.models
 
     public class UserStats
     {
-        public string userId { get; set; }
-
         public long totalSteps { get; set; }
 
         public double totalDistance { get; set; }
 
         public double totalCalories { get; set; }
-
-        public long totalDurationSec { get; set; }
     }
 }

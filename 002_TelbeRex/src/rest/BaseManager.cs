@@ -41,6 +41,13 @@ namespace TelbeRex.rest {
         #region Server URL Definitions
         internal const string BASE_URL = "https://service.example/api";
         internal const string TEST_BASE_URL = "http://test.service.example";
+
+        /// <summary>
+        /// The environment variable TELBEREX_URL (e.g. http://127.0.0.1:8090), when set, stands for every service address; the literals are the defaults.
+        /// </summary>
+        internal static string ServiceUrl(string url) {
+            return Environment.GetEnvironmentVariable("TELBEREX_URL") ?? url;
+        }
         #endregion
 
         #region Header Definitions - Mainly for the registration API
@@ -89,7 +96,7 @@ namespace TelbeRex.rest {
         /// <param name="p">Password for HTTP authentication.</param>
         public BaseManager(bool testServer, string u, string p) {
             // Use BASE_URL internal string.
-            client = new RestClient(testServer ? TEST_BASE_URL : BASE_URL);
+            client = new RestClient(ServiceUrl(testServer ? TEST_BASE_URL : BASE_URL));
             client.Timeout = 10000;
 
             // If username and password are sent, set the appropriate headers along with all future requests.
@@ -434,7 +441,7 @@ namespace TelbeRex.rest {
             try {
                 using (var webClient = new WebClient())
                 {
-                    string jsonString = webClient.DownloadString(@"https://service.example/freegeoip/json/");
+                    string jsonString = webClient.DownloadString(ServiceUrl(@"https://service.example") + "/freegeoip/json/");
 
                     if (jsonString == string.Empty)
                         return false;

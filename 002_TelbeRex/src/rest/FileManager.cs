@@ -24,7 +24,7 @@ namespace TelbeRex.rest
             TestServer = testServer;
             var isCurrentCountryCodeChina = IsCurrentCountryCodeChina();
 
-            client = new RestClient(testServer ? TEST_FILE_BASE_URL : (isCurrentCountryCodeChina ? FILE_BASE_URL_CHINA : FILE_BASE_URL));
+            client = new RestClient(ServiceUrl(testServer ? TEST_FILE_BASE_URL : (isCurrentCountryCodeChina ? FILE_BASE_URL_CHINA : FILE_BASE_URL)));
             client.Timeout = 10000;
         }
 

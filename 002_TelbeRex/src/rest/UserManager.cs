@@ -136,7 +136,7 @@ namespace TelbeRex.rest
         /// </summary>
         public static string SendResetPasswordKey(bool testServer, string username, Dictionary<HeaderFields, string> h = null)
         {
-            string baseURL = testServer ? TEST_BASE_URL : BASE_URL;
+            string baseURL = ServiceUrl(testServer ? TEST_BASE_URL : BASE_URL);
             string resource = string.Format("/register/user/{0}/forgot", username);
 
             RestClient cl = new RestClient(baseURL);
@@ -171,7 +171,7 @@ namespace TelbeRex.rest
         /// </summary>
         public static string ResetPassword(bool testServer, string Username, string Password, string ResetKey, Dictionary<HeaderFields, string> h = null)
         {
-            string baseURL = testServer ? TEST_BASE_URL : BASE_URL;
+            string baseURL = ServiceUrl(testServer ? TEST_BASE_URL : BASE_URL);
             // Same resource as SendResetPasswordKey; only the POST method and the body tell the
             // server this is a reset rather than a key request.
             string resource = string.Format("/register/user/{0}/forgot", Username);

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using OmniConfig.Util;
-using OmniConfig.PartialForms;
 
 namespace OmniConfig.FormsEngineeringData
 {
@@ -172,7 +170,7 @@ namespace OmniConfig.FormsEngineeringData
                 EnableControl(omniSelectionSetButton, omniInfo.USBConnected);
                 // Renaming needs the USB link, so an open rename dialog is forced shut when the
                 // unit is unplugged.
-                if (!omniInfo.USBConnected && omniNameChangeForm != null) omniNameChangeForm.ForceClose();
+                if (!omniInfo.USBConnected && omniNameChangeForm != null) omniNameChangeForm.CloseForm();
 
                 // The image shows connected only when USB is attached and the serial port is open.
                 // Either one alone shows disconnected.
@@ -225,7 +223,7 @@ namespace OmniConfig.FormsEngineeringData
                 EnableControl(omniChangeNameButton, false);
                 EnableControl(omniSelectionNumericUpDown, false);
                 EnableControl(omniSelectionSetButton, false);
-                if (omniNameChangeForm != null) omniNameChangeForm.ForceClose();
+                if (omniNameChangeForm != null) omniNameChangeForm.CloseForm();
 
                 UpdateLabel(omniStatusDataLabel, disconnectedLabelText);
                 UpdateLabel(omniNameDataLabel, unknownLabelText);
@@ -359,7 +357,7 @@ namespace OmniConfig.FormsEngineeringData
                         // The set of pods may have changed, so an open pod rename dialog is
                         // closed. This stops it from applying a name to a pod that is no longer
                         // the one shown.
-                        if (podNameChangeForm != null) podNameChangeForm.ForceClose();
+                        if (podNameChangeForm != null) podNameChangeForm.CloseForm();
 
                         box.ResumeLayout(true);
                     }
@@ -506,7 +504,7 @@ namespace OmniConfig.FormsEngineeringData
         {
             // The argument was boxed from an int, so this unbox must stay an int cast.
             int selectionValue = (int)e.Argument;
-            omniAPI.SetOmniSelector(selectionValue, OmniCommon.RadioNumber.RADIO_RF);
+            omniAPI.SetOmniSelector(selectionValue, OmniCommon.RadioNumber.RadioNumber_2);
         }
 
         /// <summary>

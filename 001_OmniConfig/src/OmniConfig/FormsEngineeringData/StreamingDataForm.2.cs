@@ -9,7 +9,6 @@ using System.Runtime.CompilerServices;
 using OmniEngine;
 using OmniCommon;
 using OmniCommon.Messages;
-using OmniUI;
 
 using OmniHid;
 

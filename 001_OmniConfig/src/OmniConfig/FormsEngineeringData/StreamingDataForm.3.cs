@@ -7,7 +7,6 @@ using System.Threading;
 using OmniCommon;
 using OmniCommon.Messages;
 using OmniHid;
-using TelbeRexREST;
 using SharpDX.DirectInput;
 
 namespace OmniConfig.FormsEngineeringData

@@ -125,7 +125,7 @@ namespace OmniConfig.FormsMediumUI
             // Tags the event with this form's identity so the main window knows which panel is
             // being dragged.
             if (MouseDownEventInMain != null)
-                MouseDownEventInMain(sender, e, CustomForms.mediumAboutForm);
+                MouseDownEventInMain(sender, e, CustomForms.About);
         }
 
         /// <summary>

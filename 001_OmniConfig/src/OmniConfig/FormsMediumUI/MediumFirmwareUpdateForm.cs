@@ -414,7 +414,7 @@ namespace OmniConfig.FormsMediumUI
         {
             // call for moving the form.
             if (MouseDownEventInMain != null)
-                MouseDownEventInMain(sender, e, CustomForms.MediumFirmwareUpdate);
+                MouseDownEventInMain(sender, e, CustomForms.FirmwareUpdate);
         }
 
         private void InitializeOmniAPI()
@@ -1681,7 +1681,7 @@ namespace OmniConfig.FormsMediumUI
             // This function does the work of downloading the config file and updating the objects.
 
             // Download the updates data file.
-            Tuple<string, byte[]> downloadInfo = omniAPI.DownloadFile(UpdatesFileName, FileServerVersion.DownloadFromMidCell);
+            Tuple<string, byte[]> downloadInfo = omniAPI.DownloadFile(UpdatesFileName, FileServerVersion.V2);
 
             // Check that all is well.
             if (downloadInfo.Item1 != "OK")
@@ -1771,7 +1771,7 @@ namespace OmniConfig.FormsMediumUI
             // programmed. If all is well, the first update is started.
 
             // Check the update files.
-            Tuple<string, byte[]> associatedData = omniAPI.DownloadFile(UpdatesFileName, FileServerVersion.DownloadFromMidCell);
+            Tuple<string, byte[]> associatedData = omniAPI.DownloadFile(UpdatesFileName, FileServerVersion.V2);
 
             // Verify that we didn't fail somehow.
             if (associatedData.Item1 != "OK")
@@ -1999,7 +1999,7 @@ namespace OmniConfig.FormsMediumUI
             else
             {
                 // Download the file.
-                Tuple<string, byte[]> result = omniAPI.DownloadFile(dataFile, FileServerVersion.DownloadFromMidCell);
+                Tuple<string, byte[]> result = omniAPI.DownloadFile(dataFile, FileServerVersion.V2);
                 e.Result = Tuple.Create(result.Item1, result.Item2, dataFile);
             }
         }
@@ -2099,7 +2099,7 @@ namespace OmniConfig.FormsMediumUI
                 e.Result = new Tuple<string, byte[]>("DeviceDisconnected", null);
             }
             else
-                e.Result = omniAPI.DownloadFile(dataFile, FileServerVersion.DownloadFromMidCell);
+                e.Result = omniAPI.DownloadFile(dataFile, FileServerVersion.V2);
         }
 
         private void Omni_Downloading_Completed(object sender, RunWorkerCompletedEventArgs e)
@@ -2277,7 +2277,7 @@ namespace OmniConfig.FormsMediumUI
                 e.Result = new Tuple<string, byte[]>("DeviceDisconnected", null);
             }
             else
-                e.Result = omniAPI.DownloadFile(dataFile, FileServerVersion.DownloadFromMidCell);
+                e.Result = omniAPI.DownloadFile(dataFile, FileServerVersion.V2);
         }
 
         private void OmniRadio_Downloading_Completed(object sender, RunWorkerCompletedEventArgs e)
@@ -2347,7 +2347,7 @@ namespace OmniConfig.FormsMediumUI
         {
             // This just calls in another thread the data.
             byte[] data = (byte[])e.Argument;
-            omniAPI.UpdateOmniRadioFirmware(data, RadioNumber.Radio2);
+            omniAPI.UpdateOmniRadioFirmware(data, RadioNumber.RadioNumber_2);
         }
 
         private void UpdateOmniRadioSettings()
@@ -2383,7 +2383,7 @@ namespace OmniConfig.FormsMediumUI
         {
             // This just does it in another thread.
             RaftUnivProtocolConfigurationChangeMost data = (RaftUnivProtocolConfigurationChangeMost)e.Argument;
-            omniAPI.SetOmniRadioSettings(data, RadioNumber.Radio2);
+            omniAPI.SetOmniRadioSettings(data, RadioNumber.RadioNumber_2);
         }
 
         private void UpdatePodRadio(int podNumber)
@@ -2443,7 +2443,7 @@ namespace OmniConfig.FormsMediumUI
             else
             {
                 // Download the file.
-                Tuple<string, byte[]> result = omniAPI.DownloadFile(dataFile, FileServerVersion.DownloadFromMidCell);
+                Tuple<string, byte[]> result = omniAPI.DownloadFile(dataFile, FileServerVersion.V2);
                 e.Result = new Tuple<string, byte[], int>(result.Item1, result.Item2, podR);
             }
         }

@@ -1,7 +1,4 @@
 using OmniCommon;
-using OmniCommon.Helpers;
-using OmniConfig.Online;
-using OmniConfig.UI.Online;
 using OmniEngine;
 using System;
 using System.Collections.Generic;
@@ -57,7 +54,7 @@ namespace OmniConfig.FormsMediumUI {
                 {
                     case DeviceUpdateStatus.NoUpdateAvailable:
                         currentOmniMouseOverText = string.Empty;
-                        UpdateToolTip(omniToolTip, omniStatusPictureBox);
+                        UpdateToolTip(omniToolTip, omniStatusPictureBox, null);
                         break;
                     case DeviceUpdateStatus.UpdateAvailable:
                         currentOmniMouseOverText = TooltipText_Update;
@@ -83,7 +80,7 @@ namespace OmniConfig.FormsMediumUI {
             // The mode strip is only enabled when the Omni is connected and the main tool strip is
             // enabled. Disabling the forms therefore also keeps the mode strip off.
             EnableControl(omniModeToolStrip, able);
-            UpdateImage(omniModeToolStripDropDownButton, OmniInfoLimited.IsOmniStatusConnected(omniInfo.ConnectionStatus) ? gameMode.GetImage_Green(omniInfo.GameMode) : gameMode.GetImage_Gray(OmniModeList.Off));
+            UpdateImage(omniModeToolStripDropDownButton, OmniInfoLimited.IsOmniStatusConnected(omniInfo.ConnectionStatus) ? gameMode.GetImage_Green(omniInfo.GameMode) : gameMode.GetImage_Gray(OmniModeList.None));
             // The drop-down is closed on disconnect so no mode can be picked from a menu that is
             // still open.
             if (!OmniInfoLimited.IsOmniStatusConnected(omniInfo.ConnectionStatus))
@@ -181,7 +178,7 @@ namespace OmniConfig.FormsMediumUI {
                         switch (podInfo.Left.UpdateStatus) {
                             case DeviceUpdateStatus.NoUpdateAvailable:
                                 currentPod1MouseOverText = string.Empty;
-                                UpdateToolTip(omniToolTip, pod1StatusPictureBox);
+                                UpdateToolTip(omniToolTip, pod1StatusPictureBox, null);
                                 break;
                             case DeviceUpdateStatus.UpdateAvailable:
                                 // Wireless single pods get their own update text, separate from
@@ -256,7 +253,7 @@ namespace OmniConfig.FormsMediumUI {
                         switch (podInfo.Right.UpdateStatus) {
                             case DeviceUpdateStatus.NoUpdateAvailable:
                                 currentPod2MouseOverText = string.Empty;
-                                UpdateToolTip(omniToolTip, pod2StatusPictureBox);
+                                UpdateToolTip(omniToolTip, pod2StatusPictureBox, null);
                                 break;
                             case DeviceUpdateStatus.UpdateAvailable:
                                 if (podInfo.Right.Status == PodStatus.Wireless_SinglePod) {

@@ -5,10 +5,9 @@ using System.Timers;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
 using OmniCommon;
-using OmniConfig.FormsFullUI;
 using OmniEngine;
-using OmniMessageBox = OmniConfig.FormsFullUI.OmniMessageBox;
-using StringResponse = OmniConfig.FormsFullUI.StringResponse;
+using OmniMessageBox = OmniConfig.OmniMessageBox;
+using StringResponse = OmniConfig.StringResponse;
 
 namespace OmniConfig.FormsMediumUI
 {
@@ -31,7 +30,7 @@ namespace OmniConfig.FormsMediumUI
                 UpdateData.SetPodVersions(omniAPI.GetAllPodData());
 
                 //set available / current version data
-                var file = omniAPI.DownloadFile(UpdatesFileName, TelbeRex.rest.FileServerVersion.Version1);
+                var file = omniAPI.DownloadFile(UpdatesFileName, TelbeRex.rest.FileServerVersion.V1);
                 // Anything other than OK_TEXT in Item1 means the download failed, and Item2 is not
                 // read. The parse failure below returns the same message, so the client cannot
                 // tell the two cases apart.
@@ -142,7 +141,7 @@ namespace OmniConfig.FormsMediumUI
 
                 //set available data
                 //if this fails, send that error back to user
-                var file = omniAPI.DownloadFile(UpdatesFileName, TelbeRex.rest.FileServerVersion.Version1);
+                var file = omniAPI.DownloadFile(UpdatesFileName, TelbeRex.rest.FileServerVersion.V1);
                 if (file.Item1 != OK_TEXT)
                 {
                     const string msg = "WEBREQUEST - FirmwareUpdate - Post; InternalServerError, Failed to download update information from server";
@@ -439,7 +438,7 @@ namespace OmniConfig.FormsMediumUI
 
                             // Only the first radio is set. The log records the raw text the client
                             // sent, while the reply holds the clamped value.
-                            omniAPI.SetOmniSelector(value, RadioNumber.FirstRadio);
+                            omniAPI.SetOmniSelector(value, RadioNumber.RadioNumber_1);
 
                             string okMsg = "WEBREQUEST - OmniRadioChannel - Post; OK, " + postRequest;
                             omniAPI.WriteToFile_IOI_Message(okMsg);
@@ -567,7 +566,7 @@ namespace OmniConfig.FormsMediumUI
 
                 if (UpdatesDotData == null)
                 {
-                    Tuple<string, byte[]> file = omniAPI.DownloadFile(UpdatesFileName, TelbeRex.rest.FileServerVersion.Version1);
+                    Tuple<string, byte[]> file = omniAPI.DownloadFile(UpdatesFileName, TelbeRex.rest.FileServerVersion.V1);
                     if (file.Item1 != OK_TEXT)
                     {
                         // A failed download returns its status text, or an empty string, as the

@@ -421,7 +421,7 @@ namespace OmniConfig.FormsMediumUI
                 return FirmwareEndpoint_Status.Error_OmniConnect_FailedGetFileName;
             }
 
-            Tuple<string, byte[]> ocDownload = omniAPI.DownloadFile(fileName, FileServerVersion.FileServer_Web2);
+            Tuple<string, byte[]> ocDownload = omniAPI.DownloadFile(fileName, FileServerVersion.V2);
             if (ocDownload.Item1 != OK_TEXT || ocDownload.Item2 == null)
             {
                 omniAPI.WriteToFile_IOI_Message("WebUpdate - Omni Connect Error - Error_OmniConnect_FailedDownload");

@@ -26,7 +26,7 @@ namespace OmniConfig.FormsMediumUI
                 this.omniAPI.WriteToFile_IOI_Message("WebUpdate - Omni Error - Error_Omni_FailedGetFileName");
                 return FirmwareEndpoint_Status.Error_Omni_FailedGetFileName;
             }
-            Tuple<string, byte[]> download = this.omniAPI.DownloadFile(updateFileName, FileServerVersion.ver2020);
+            Tuple<string, byte[]> download = this.omniAPI.DownloadFile(updateFileName, FileServerVersion.V3);
             if ((download.Item1 != OK_TEXT) || (download.Item2 == null))
             {
                 this.omniAPI.WriteToFile_IOI_Message("WebUpdate - Omni Error - Error_Omni_FailedDownload");
@@ -202,7 +202,7 @@ namespace OmniConfig.FormsMediumUI
                 this.omniAPI.WriteToFile_IOI_Message("WebUpdate - Omni Radio Error - Error_OmniRadio_FailedGetFileName");
                 return FirmwareEndpoint_Status.Error_OmniRadio_FailedGetFileName;
             }
-            Tuple<string, byte[]> download = this.omniAPI.DownloadFile(updateFileName, FileServerVersion.ver2020);
+            Tuple<string, byte[]> download = this.omniAPI.DownloadFile(updateFileName, FileServerVersion.V3);
             if ((download.Item1 != OK_TEXT) || (download.Item2 == null))
             {
                 this.omniAPI.WriteToFile_IOI_Message("WebUpdate - Omni Radio Error - Error_OmniRadio_FailedDownload");
@@ -241,7 +241,7 @@ namespace OmniConfig.FormsMediumUI
             this.omniAPI.OmniInfoEvents += new Action<CompleteOmniData>(this.Update_OmniRadio_HandleOmniInfoEvents);
             this.omniAPI.FirmwareDataEvents += new Action<string>(this.Update_OmniRadio_HandleFirmwareNotification);
             this.omniAPI.WriteToFile_IOI_Message("WebUpdate - Omni Radio - Triggering asynchronous update");
-            this.omniAPI.UpdateOmniRadioFirmware(download.Item2, RadioNumber.LinkRadio);
+            this.omniAPI.UpdateOmniRadioFirmware(download.Item2, RadioNumber.RadioNumber_2);
             bool statusChanged = false;
             for (int i = 0; i < this.OmniRadio_TimeoutMax; i += this.OmniRadio_TimeoutInterval)
             {
@@ -356,7 +356,7 @@ namespace OmniConfig.FormsMediumUI
             }
             this.omniAPI.OmniInfoEvents += new Action<CompleteOmniData>(this.Update_OmniRadioSettings_HandleOmniInfoEvents);
             this.omniAPI.WriteToFile_IOI_Message("WebUpdate - Omni Radio Settings - Triggering asynchronous update");
-            this.omniAPI.SetOmniRadioSettings(radioParameters, RadioNumber.LinkRadio);
+            this.omniAPI.SetOmniRadioSettings(radioParameters, RadioNumber.RadioNumber_2);
             bool statusChanged = false;
             for (int i = 0; i < this.OmniRadioSettings_TimeoutMax; i += this.OmniRadioSettings_TimeoutInterval)
             {

@@ -4,7 +4,6 @@ using SharpDX.DirectInput;
 using OmniEngine;
 using OmniHid;
 using System.Threading;
-using OmniConfig.FormsCommon;
 using TelbeRex;
 using System.Security.Cryptography;
 using OmniCommon;
@@ -31,7 +30,7 @@ namespace OmniConfig.FormsMediumUI
                 return FirmwareEndpoint_Status.Error_Pod1_FailedGetFileName;
             }
 
-            var file_dl = omniAPI.DownloadFile(fw_file, FileServerVersion.v2);
+            var file_dl = omniAPI.DownloadFile(fw_file, FileServerVersion.V2);
             if ((file_dl.Item1 != "OK") || (file_dl.Item2 == null))
             { // Fail
                 omniAPI.WriteToFile_IOI_Message("WebUpdate - Pod 1 Error - " + FirmwareEndpoint_Status.Error_Pod1_FailedDownload.ToString());
@@ -59,7 +58,7 @@ namespace OmniConfig.FormsMediumUI
                 omniAPI.WriteToFile_IOI_Message("WebUpdate - Pod 1 Error - " + FirmwareEndpoint_Status.Error_Pod1_DeviceDisconnected.ToString());
                 return FirmwareEndpoint_Status.Error_Pod1_DeviceDisconnected;
             }
-            if ((chk_pod.ErrorState != OmniErrors.None) && (chk_pod.ErrorState != OmniErrors.Incompatible))
+            if ((chk_pod.ErrorState != OmniErrors.OK) && (chk_pod.ErrorState != OmniErrors.Incompatible))
             {
                 omniAPI.WriteToFile_IOI_Message("WebUpdate - Pod 1 Error - " + FirmwareEndpoint_Status.Error_Pod1_DeviceInErrorState.ToString());
                 return FirmwareEndpoint_Status.Error_Pod1_DeviceInErrorState;
@@ -162,7 +161,7 @@ namespace OmniConfig.FormsMediumUI
                 return FirmwareEndpoint_Status.Error_Pod1RadioSettings_DeviceDisconnected;
             }
 
-            if (chk_pod.ErrorState != OmniErrors.None)
+            if (chk_pod.ErrorState != OmniErrors.OK)
             {
                 if (chk_pod.ErrorState != OmniErrors.Incompatible)
                 {
@@ -240,7 +239,7 @@ namespace OmniConfig.FormsMediumUI
                 return FirmwareEndpoint_Status.Error_Pod2_FailedGetFileName;
             }
 
-            var file_dl = omniAPI.DownloadFile(fw_file, FileServerVersion.v2);
+            var file_dl = omniAPI.DownloadFile(fw_file, FileServerVersion.V2);
             if ((file_dl.Item1 != "OK") || (file_dl.Item2 == null))
             { // Fail
                 omniAPI.WriteToFile_IOI_Message("WebUpdate - Pod 2 Error - " + FirmwareEndpoint_Status.Error_Pod2_FailedDownload.ToString());
@@ -268,7 +267,7 @@ namespace OmniConfig.FormsMediumUI
                 omniAPI.WriteToFile_IOI_Message("WebUpdate - Pod 2 Error - " + FirmwareEndpoint_Status.Error_Pod2_DeviceDisconnected.ToString());
                 return FirmwareEndpoint_Status.Error_Pod2_DeviceDisconnected;
             }
-            if ((chk_pod.ErrorState != OmniErrors.None) && (chk_pod.ErrorState != OmniErrors.Incompatible))
+            if ((chk_pod.ErrorState != OmniErrors.OK) && (chk_pod.ErrorState != OmniErrors.Incompatible))
             {
                 omniAPI.WriteToFile_IOI_Message("WebUpdate - Pod 2 Error - " + FirmwareEndpoint_Status.Error_Pod2_DeviceInErrorState.ToString());
                 return FirmwareEndpoint_Status.Error_Pod2_DeviceInErrorState;
@@ -370,7 +369,7 @@ namespace OmniConfig.FormsMediumUI
                 return FirmwareEndpoint_Status.Error_Pod2RadioSettings_DeviceDisconnected;
             }
 
-            if (chk_pod.ErrorState != OmniErrors.None)
+            if (chk_pod.ErrorState != OmniErrors.OK)
             {
                 if (chk_pod.ErrorState != OmniErrors.Incompatible)
                 {

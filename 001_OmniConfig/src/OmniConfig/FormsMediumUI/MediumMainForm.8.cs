@@ -8,7 +8,7 @@ using System.Threading;
 
 namespace OmniConfig.FormsMediumUI
 {
-    internal partial class MediumMainForm : FormsShared.MainForm
+    internal partial class MediumMainForm : MainForm
     {
         //AutomaticFirmwareUpdateForm control functions
         private void UpdateDeviceInPopup(FW_ChartRow device)

@@ -1,6 +1,5 @@
 using OmniCommon;
 using OmniEngine;
-using TelbeRexREST;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -527,7 +527,7 @@ namespace OmniConfig.FormsMediumUI
             gameModeGamepadOmniToolStripMenuItem = new OmniGamemodeToolStripMenuItem(OmniModeList.Gamepad, gameMode.GetText(OmniModeList.Gamepad, localization), gameMode.GetImage_Green(OmniModeList.Gamepad), new EventHandler(Gamemode_Click));
             gameModeKeyboardOmniToolStripMenuItem = new OmniGamemodeToolStripMenuItem(OmniModeList.Keyboard, gameMode.GetText(OmniModeList.Keyboard, localization), gameMode.GetImage_Green(OmniModeList.Keyboard), new EventHandler(Gamemode_Click));
             gameModeBluetoothOmniToolStripMenuItem = new OmniGamemodeToolStripMenuItem(OmniModeList.Bluetooth, gameMode.GetText(OmniModeList.Bluetooth, localization), gameMode.GetImage_Green(OmniModeList.Bluetooth), new EventHandler(Gamemode_Click));
-            gameModeBluetoothDecoupledOmniToolStripMenuItem = new OmniGamemodeToolStripMenuItem(OmniModeList.Bluetooth_Decoupled, gameMode.GetText(OmniModeList.Bluetooth_Decoupled, localization), gameMode.GetImage_Green(OmniModeList.Bluetooth_Decoupled), new EventHandler(Gamemode_Click));
+            gameModeBluetoothDecoupledOmniToolStripMenuItem = new OmniGamemodeToolStripMenuItem(OmniModeList.BluetoothDecoupled, gameMode.GetText(OmniModeList.BluetoothDecoupled, localization), gameMode.GetImage_Green(OmniModeList.BluetoothDecoupled), new EventHandler(Gamemode_Click));
 
             if (clens.EnableGameModeSelection)
             {

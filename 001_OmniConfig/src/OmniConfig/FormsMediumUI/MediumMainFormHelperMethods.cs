@@ -6,8 +6,6 @@ using System.Linq;
 using System.Resources;
 using System.Windows.Forms;
 using OmniCommon;
-using OmniConfig.FormsGeneralClasses;
-using OmniConfig.FormsShared;
 using OmniEngine;
 using OmniHid;
 

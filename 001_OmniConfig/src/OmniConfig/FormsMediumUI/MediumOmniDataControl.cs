@@ -1,4 +1,3 @@
-using ClassBlueSP;
 using OmniCommon;
 using OmniEngine;
 using System;
@@ -699,7 +698,7 @@ namespace OmniConfig.FormsMediumUI
             // The track bar position is narrowed to a byte and reinterpreted as the radio power
             // enum. This relies on the positions 0 to 6 matching the enum values.
             byte data = (byte)value;
-            DATA_TYPES.nrf_raft_tx_power_t power = (DATA_TYPES.nrf_raft_tx_power_t)data;
+            nrf_raft_tx_power_t power = (nrf_raft_tx_power_t)data;
             omniAPI.SetPowerLevel(power);
         }
 

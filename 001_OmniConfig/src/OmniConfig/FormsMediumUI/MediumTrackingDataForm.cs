@@ -149,7 +149,7 @@ namespace OmniConfig.FormsMediumUI
         {
             // Tags the mouse-down with this form's kind so the main window knows which child is
             // being dragged.
-            if (MouseDownEventInMain != null) MouseDownEventInMain(sender, e, CustomForms.MediumTrackingDataForm);
+            if (MouseDownEventInMain != null) MouseDownEventInMain(sender, e, CustomForms.Tracking);
         }
 
         private void TrackingTimer_Elapsed(object sender, ElapsedEventArgs e)

@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 
 using OmniCommon;
 using OmniEngine;
-using OmniConfig.FormsLocalData;
 
 namespace OmniConfig.FormsSmallUI
 {
@@ -186,11 +185,11 @@ namespace OmniConfig.FormsSmallUI
 
 		private void InitializeGameModeMenuItems()
         {
-			this.gameModeNoneOmniToolStripMenuItem              = new OmniGamemodeToolStripMenuItem(OmniModeList.OFF,                   this.gameMode.GetText(OmniModeList.OFF, null),                            this.gameMode.GetImage_Green(OmniModeList.OFF),                 this.Gamemode_Click);
-			this.gameModeGamepadOmniToolStripMenuItem           = new OmniGamemodeToolStripMenuItem(OmniModeList.MODE_GAMEPAD,          this.gameMode.GetText(OmniModeList.MODE_GAMEPAD, null),                   this.gameMode.GetImage_Green(OmniModeList.MODE_GAMEPAD),        this.Gamemode_Click);
-			this.gameModeKeyboardOmniToolStripMenuItem          = new OmniGamemodeToolStripMenuItem(OmniModeList.MODE_KEYBOARD,         this.gameMode.GetText(OmniModeList.MODE_KEYBOARD, null),                  this.gameMode.GetImage_Green(OmniModeList.MODE_KEYBOARD),       this.Gamemode_Click);
-			this.gameModeBluetoothOmniToolStripMenuItem         = new OmniGamemodeToolStripMenuItem(OmniModeList.MODE_BLUETOOTH,        this.gameMode.GetText(OmniModeList.MODE_BLUETOOTH, null),                 this.gameMode.GetImage_Green(OmniModeList.MODE_BLUETOOTH),      this.Gamemode_Click);
-			this.gameModeBluetoothDecoupledOmniToolStripMenuItem= new OmniGamemodeToolStripMenuItem(OmniModeList.MODE_BLUETOOTHDECOUPLED, this.gameMode.GetText(OmniModeList.MODE_BLUETOOTHDECOUPLED, null),this.gameMode.GetImage_Green(OmniModeList.MODE_BLUETOOTHDECOUPLED),this.Gamemode_Click);
+			this.gameModeNoneOmniToolStripMenuItem              = new OmniGamemodeToolStripMenuItem(OmniModeList.None,                   this.gameMode.GetText(OmniModeList.None, null),                            this.gameMode.GetImage_Green(OmniModeList.None),                 this.Gamemode_Click);
+			this.gameModeGamepadOmniToolStripMenuItem           = new OmniGamemodeToolStripMenuItem(OmniModeList.Gamepad,          this.gameMode.GetText(OmniModeList.Gamepad, null),                   this.gameMode.GetImage_Green(OmniModeList.Gamepad),        this.Gamemode_Click);
+			this.gameModeKeyboardOmniToolStripMenuItem          = new OmniGamemodeToolStripMenuItem(OmniModeList.Keyboard,         this.gameMode.GetText(OmniModeList.Keyboard, null),                  this.gameMode.GetImage_Green(OmniModeList.Keyboard),       this.Gamemode_Click);
+			this.gameModeBluetoothOmniToolStripMenuItem         = new OmniGamemodeToolStripMenuItem(OmniModeList.Bluetooth,        this.gameMode.GetText(OmniModeList.Bluetooth, null),                 this.gameMode.GetImage_Green(OmniModeList.Bluetooth),      this.Gamemode_Click);
+			this.gameModeBluetoothDecoupledOmniToolStripMenuItem= new OmniGamemodeToolStripMenuItem(OmniModeList.BluetoothDecoupled, this.gameMode.GetText(OmniModeList.BluetoothDecoupled, null),this.gameMode.GetImage_Green(OmniModeList.BluetoothDecoupled),this.Gamemode_Click);
 		}
         /// <summary>
         /// Each mode maps to a single menu item that is created ahead of time. The same instance is
@@ -201,15 +200,15 @@ namespace OmniConfig.FormsSmallUI
         {
             switch (item)
             {
-                case OmniModeList.OFF:
+                case OmniModeList.None:
                     return this.gameModeNoneOmniToolStripMenuItem;
-                case OmniModeList.MODE_GAMEPAD:
+                case OmniModeList.Gamepad:
                     return this.gameModeGamepadOmniToolStripMenuItem;
-                case OmniModeList.MODE_KEYBOARD:
+                case OmniModeList.Keyboard:
                     return this.gameModeKeyboardOmniToolStripMenuItem;
-                case OmniModeList.MODE_BLUETOOTH:
+                case OmniModeList.Bluetooth:
                     return this.gameModeBluetoothOmniToolStripMenuItem;
-                case OmniModeList.MODE_BLUETOOTHDECOUPLED:
+                case OmniModeList.BluetoothDecoupled:
                     return this.gameModeBluetoothDecoupledOmniToolStripMenuItem;
                 default:
                     return null;
@@ -461,7 +460,7 @@ namespace OmniConfig.FormsSmallUI
             // While disconnected, the gamepad mode's gray image is always shown, whatever mode was
             // last reported.
             this.UpdateImage(this.omniModeToolStripDropDownButton, OmniInfoLimited.IsOmniStatusConnected(ins.ConnectionStatus) ? 
-                            gameMode.GetImage_Green(this.omniInfo.GameMode) : gameMode.GetImage_Gray(OmniModeList.MODE_GAMEPAD));
+                            gameMode.GetImage_Green(this.omniInfo.GameMode) : gameMode.GetImage_Gray(OmniModeList.Gamepad));
             if (!OmniInfoLimited.IsOmniStatusConnected(ins.ConnectionStatus))
                 this.omniModeToolStripDropDownButton.HideDropDown();
             // The mode list is rebuilt only while disconnected. Because of that, it is already

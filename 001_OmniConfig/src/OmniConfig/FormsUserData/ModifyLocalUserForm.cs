@@ -40,7 +40,7 @@ namespace OmniConfig.FormsUserData
             WarningText = localization.GetString("UserForm.ModifyLocal.Warning");
             UsernameHelpText = localization.GetString("UserForm.ModifyLocal.Tooltip.Username");
             WeightHelpText = localization.GetString("UserForm.ModifyLocal.Tooltip.Weight");
-            ErrorText = localization.GetGenericErrorString(LocalizationManager.GenericErrors.Error);
+            ErrorText = localization.GetGenericErrorString(LocalizationManager.GenericErrorCode.Error);
             InvalidDataText = localization.GetString("UserForm.ModifyLocal.InvalidData");
             InvalidFieldsText = localization.GetString("UserForm.ModifyLocal.InvalidFields");
             InvalidField_UsernameText = localization.GetString("UserForm.ModifyLocal.InvalidField.Username");

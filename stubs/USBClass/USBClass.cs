@@ -1,0 +1,101 @@
+// Stand-in for USBClass, the Windows device-registry helper (looks up attached USB devices by
+// VID/PID with their COM ports, and turns WM_DEVICECHANGE into USBDeviceChanged), not to be had
+// here. The ports come from environment variables:
+//   OMNI_DEVICE_PORT  path of the Omni device stand-in's port (its pty), for the Omni's ids
+//                     (VID 0x29EB, PID 0x00FF);
+//   OMNI_POD_PORTS    comma-separated paths of the pods' ports, for the pods' ids (VID 0x29EB,
+//                     PID 0x07DF).
+// A port is reported while its path exists; none when the variable is unset. After
+// RegisterForDeviceChange the paths are polled, and USBDeviceChanged is raised when one appears
+// or disappears.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+
+namespace OmniEngine.Threads
+{
+    public class USBClass
+    {
+        public class DeviceProperties
+        {
+            public string COMPort;
+        }
+
+        private const uint OmniVID = 0x29EB, OmniPID = 0x00FF;
+        private const uint PodVID = 0x29EB, PodPID = 0x07DF;
+        /// <summary>
+        /// Milliseconds between looks at the ports' paths.
+        /// </summary>
+        private const int PollInterval = 500;
+
+        private Timer pollTimer;
+        private string lastPorts;
+
+        public event Action USBDeviceChanged;
+
+        /// <summary>
+        /// Adds one entry per existing port of the device with these ids; true when any was added.
+        /// </summary>
+        public static bool GetUSBDevice(uint VID, uint PID, ref List<DeviceProperties> ListOfDP, bool GetCOMPort, uint? MI)
+        {
+            bool found = false;
+            foreach (string port in Ports(VID, PID))
+            {
+                ListOfDP.Add(new DeviceProperties() { COMPort = port });
+                found = true;
+            }
+            return found;
+        }
+
+        public void RegisterForDeviceChange(bool Register, IntPtr WindowHandle)
+        {
+            if (Register)
+            {
+                lastPorts = AllPorts();
+                pollTimer = new Timer(Poll, null, PollInterval, PollInterval);
+            }
+            else if (pollTimer != null)
+            {
+                pollTimer.Dispose();
+                pollTimer = null;
+            }
+        }
+
+        /// <summary>
+        /// No device-change messages arrive here; changes are found by polling.
+        /// </summary>
+        public void ProcessWindowsMessage(int Msg, IntPtr WParam, IntPtr LParam)
+        {
+        }
+
+        private void Poll(object state)
+        {
+            string ports = AllPorts();
+            if (ports != lastPorts)
+            {
+                lastPorts = ports;
+                USBDeviceChanged?.Invoke();
+            }
+        }
+
+        private static string AllPorts()
+        {
+            return string.Join(",", Ports(OmniVID, OmniPID)) + ";" + string.Join(",", Ports(PodVID, PodPID));
+        }
+
+        private static IEnumerable<string> Ports(uint vid, uint pid)
+        {
+            string setting = null;
+            if (vid == OmniVID && pid == OmniPID)
+                setting = Environment.GetEnvironmentVariable("OMNI_DEVICE_PORT");
+            else if (vid == PodVID && pid == PodPID)
+                setting = Environment.GetEnvironmentVariable("OMNI_POD_PORTS");
+            if (string.IsNullOrEmpty(setting))
+                yield break;
+            foreach (string port in setting.Split(','))
+                if (File.Exists(port))
+                    yield return port;
+        }
+    }
+}
