@@ -1,12 +1,13 @@
+using System.Collections.Generic;
+
 namespace OmniCommon
 {
     /// <summary>
-    /// One firmware data message for a radio bootloader: a run of bytes and the address of the
-    /// first one.
+    /// One packet for a radio bootloader, converted to the bytes the serial threads write as they
+    /// stand: 0xC0, the escaped packet, 0xC0 (see BootloaderUpdater).
     /// </summary>
     public class BootloaderSentence
     {
-        public uint Address;
-        public byte[] Data;
+        public List<byte> data_converted = new List<byte>();
     }
 }

@@ -163,10 +163,10 @@ namespace OmniConfig
             /// the contents of this method with the code editor.
             /// </summary>
             private void InitializeComponent() {
-            this.mainTableLayoutPanel = new OmniConfig.FormsMediumUI.OmniTableLayoutPanel();
-            this.titleOmniLabel = new OmniConfig.FormsMediumUI.OmniLabel();
-            this.messageOmniLabel = new OmniConfig.FormsMediumUI.OmniLabel();
-            this.mainOmniBorderedPanel = new OmniConfig.FormsMediumUI.OmniBorderedPanel();
+            this.mainTableLayoutPanel = new OmniConfig.OmniTableLayoutPanel();
+            this.titleOmniLabel = new OmniConfig.OmniLabel();
+            this.messageOmniLabel = new OmniConfig.OmniLabel();
+            this.mainOmniBorderedPanel = new OmniConfig.OmniBorderedPanel();
             this.mainTableLayoutPanel.SuspendLayout();
             this.mainOmniBorderedPanel.SuspendLayout();
             this.SuspendLayout();

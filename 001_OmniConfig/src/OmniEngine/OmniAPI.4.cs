@@ -564,7 +564,7 @@ namespace OmniEngine
                         }
                     }
                     break;
-                case MessageType.SerialPortConnected:
+                case MessageType.OmniDisconnectedMessageResponse:
                     // Only the first serial connect after a reset triggers a USB check; ReInitOmni
                     // blocks repeats until the next Connected or Disconnected state.
                     if (msg.Thread == OMNI_SERIAL_THREAD)
@@ -591,8 +591,8 @@ namespace OmniEngine
                 case MessageType.SotwareMotionPressed:
                 case MessageType.SotwareMotionReleased:
                 case MessageType.BatteryVoltage:
-                case MessageType.MotionData:
-                case MessageType.RawData:
+                case MessageType.OmniMotionData:
+                case MessageType.OmniRawData:
                 case MessageType.AccelerometerVals:
                 case MessageType.SettingsInitialized:
                 case MessageType.SelfTestInitialized:
@@ -631,7 +631,7 @@ namespace OmniEngine
                     break;
                 #endregion
 
-                case MessageType.PressAndHoldDetected:
+                case MessageType.OmniShutdownMessage:
                     threadMgr.StopAllThreads();
                     break;
             }

@@ -34,7 +34,7 @@ namespace OmniEngine
                     // error marking the Tiva link.
                     SendRequest(OMNI_SERIAL_THREAD, new OmniVersionInfoMessage());
                     break;
-                case MessageType.OmniVersionInfo:    // get the version info
+                case MessageType.Msg_GetVersionInfo:    // get the version info
                     OmniVersionInfoMessage omniVIMsg = new OmniVersionInfoMessage(msg);
                     currentOmni.SetInfo(omniVIMsg.GetInfo());
                     if (!IsUpToDate(currentOmni.FirmwareVersion, "00.14"))
@@ -106,7 +106,7 @@ namespace OmniEngine
                         SendRequest(OMNI_SERIAL_THREAD, new OmniBoardInfoMessage());
                     }
                     break;
-                case MessageType.GetGamepadMode:
+                case MessageType.Msg_GetGamepadMode:
                     OmniGetGamepadModeMessage omniGGPMMsg = new OmniGetGamepadModeMessage(msg);
                     // An undefined mode value is treated as not forward-only rather than rejected.
                     if (Enum.IsDefined(typeof(OmniMode), omniGGPMMsg.GameMode))    // confirm gamemode is valid
@@ -147,11 +147,11 @@ namespace OmniEngine
                     break;
                 // A notification during init skips the remaining pre-radio steps and jumps to
                 // board info.
-                case MessageType.OmniNotification:
+                case MessageType.OmniSecureAuthenticationProtocolDeactivatedMovementResponse:
                     OmniInitError = OmniErrors.FailedRadioCommunication;
                     SendRequest(OMNI_SERIAL_THREAD, new OmniBoardInfoMessage());
                     break;
-                case MessageType.OmniBoardInfo:         // this tells if the wireless radio is connected.  Step 4.
+                case MessageType.OmniBoardInfoMessageResponse:         // this tells if the wireless radio is connected.  Step 4.
                     int boardInfoPipe = msg.Pipe;
                     if (boardInfoPipe != 0) break;
                     if (currentOmni != null && cData != null)
@@ -186,12 +186,12 @@ namespace OmniEngine
                     else
                         SendRequest(OMNI_SERIAL_THREAD, new OmniGetRaftAddressMessage());
                     break;
-                case MessageType.OmniGetRaftAddress:    // if the wireless radio is connected next get the radio address
+                case MessageType.OmniGetRaftAddressMessageResponse:    // if the wireless radio is connected next get the radio address
                     OmniGetRaftAddressMessage raftAddrMsg = new OmniGetRaftAddressMessage(msg);
                     currentOmni.SetInfo(raftAddrMsg.GetInfo());
                     SendRequest(OMNI_SERIAL_THREAD, new OmniGetRaftConfigurationMessage());   // then get the radio settings
                     break;
-                case MessageType.OmniGetRaftConfiguration:    // if we got this response it says the raft is connected
+                case MessageType.OmniGetRaftConfigurationMessageResponse:    // if we got this response it says the raft is connected
                     OmniGetRaftConfigurationMessage raftConfigMsg = new OmniGetRaftConfigurationMessage(msg);
                     currentOmni.SetInfo(raftConfigMsg.GetInfo(), -1);
                     currentOmni.SetRadioSettingsVersionNumber(cData.RadioSettingsList);
@@ -201,7 +201,7 @@ namespace OmniEngine
                     cData.Save();   // update config data for this omni
                     SendRequest(OMNI_SERIAL_THREAD, new OmniBluetoothMessage(BluetoothGetOrSet.START, BluetoothState.BluetoothDisconnected));   // check bluetooth status
                     break;
-                case MessageType.OmniGetBluetoothStatus:
+                case MessageType.OmniBluetoothMessageResponse:
                     OmniBluetoothMessage oBTMsg = new OmniBluetoothMessage(msg);
                     currentOmni.BTState = oBTMsg.State;
                     switch (currentOmni.BTState)
@@ -260,7 +260,7 @@ namespace OmniEngine
                         break;
                     }
                      break;
-                case MessageType.OmniDisable:           // Notification that something wnt wrong
+                case MessageType.BT_Disconnected_Errored:           // Notification that something wnt wrong
                     // The first failure retries once after ReInitTimerDelay; the second sets the
                     // Error state and a minimum firmware version.
                     if (ReInitOmni)
@@ -280,7 +280,7 @@ namespace OmniEngine
                         SendRequestWithoutFollowUp(OMNI_SERIAL_THREAD, new OmniDisconnectedMessage { Errored = false });
                     }
                     break;
-                case MessageType.Shutdown:              // notification from the serial port that the port was closed.
+                case MessageType.OmniDisconnectedMessageResponse:              // notification from the serial port that the port was closed.
                     // Only a close from the USB thread ends the session; a close from any other
                     // thread reopens the serial port on the same COM port.
                     if (msg.Thread == OMNI_USB_THREAD)     // we got a notification from the USB port no longer being active.
@@ -293,7 +293,7 @@ namespace OmniEngine
                         SendRequestWithoutFollowUp(OMNI_SERIAL_THREAD, new OmniStartSerialPortMessage(currentOmni.ComPort, OMNI_BAUD_RATE));
                     }
                     break;
-                case MessageType.StopAll:               // user or otherwise stopped the threads.
+                case MessageType.OmniShutdownMessage:               // user or otherwise stopped the threads.
                     threadMgr.StopAllThreads();
                     break;
                 default:                                // message that isn't expected.
@@ -321,7 +321,7 @@ namespace OmniEngine
             int boardInfoPipe;  // temp variable to drive switch statement on Pipes
             switch (msg.MsgType)
             {
-                case MessageType.OmniBoardInfo:         // get board info
+                case MessageType.OmniBoardInfoMessageResponse:         // get board info
                     OmniBoardInfoMessage omniBoardInfoMsg = new OmniBoardInfoMessage(msg);
                     boardInfoPipe = msg.Pipe;
                     if (boardInfoPipe != 0)
@@ -338,7 +338,7 @@ namespace OmniEngine
                         cData.Save();
                     }
                     break;
-                case MessageType.OmniVersionInfo:       // get omni firmware version
+                case MessageType.Msg_GetVersionInfo:       // get omni firmware version
                     boardInfoPipe = msg.Pipe;
                     if (boardInfoPipe != 0) break;
                     if (currentOmni != null)
@@ -349,7 +349,7 @@ namespace OmniEngine
                         cData.Save();
                     }
                     break;
-                case MessageType.OmniGetRaftAddress:
+                case MessageType.OmniGetRaftAddressMessageResponse:
                     boardInfoPipe = msg.Pipe;
                     if (boardInfoPipe != 0) break;
                     if (currentOmni != null)
@@ -360,7 +360,7 @@ namespace OmniEngine
                         cData.Save();
                     }
                     break;
-                case MessageType.OmniSetRaftAddress:
+                case MessageType.OmniPodSetsRaftAddress:
                     boardInfoPipe = msg.Pipe;
                     if (boardInfoPipe != 0) break;
                     if (currentOmni != null)
@@ -371,7 +371,7 @@ namespace OmniEngine
                         cData.Save();
                     }
                     break;
-                case MessageType.OmniGetRaftConfiguration:
+                case MessageType.OmniGetRaftConfigurationMessageResponse:
                     boardInfoPipe = msg.Pipe;
                     if (boardInfoPipe != 0) break;
                     if (currentOmni != null)
@@ -382,7 +382,7 @@ namespace OmniEngine
                         cData.Save();
                     }
                     break;
-                case MessageType.OmniSetRaftConfiguration:
+                case MessageType.OmniSetRaftConfigurationMessageResponse:
                     boardInfoPipe = msg.Pipe;
                     if (boardInfoPipe != 0) break;
                     if (currentOmni != null)
@@ -393,7 +393,7 @@ namespace OmniEngine
                         cData.Save();
                     }
                     break;
-                case MessageType.OmniGetBluetoothStatus:
+                case MessageType.OmniBluetoothMessageResponse:
                     boardInfoPipe = msg.Pipe;
                     if (boardInfoPipe != 0) break;
                     if (currentOmni != null)
@@ -403,7 +403,7 @@ namespace OmniEngine
                         OmniInfoEventWrapper(currentOmni);
                     }
                     break;
-                case MessageType.OmniGetRSSI:
+                case MessageType.OmniGetRSSIMessageResponse:
                     boardInfoPipe = msg.Pipe;
                     if (boardInfoPipe != 0) break;
                     if (currentOmni != null)
@@ -450,7 +450,7 @@ namespace OmniEngine
                     if (boardInfoPipe != 0) break;
                     ProcessRawData(msg);
                     break;
-                case MessageType.OmniPodBatteryLife:
+                case MessageType.OmniPodBatteryLifeMessageResponse:
                     boardInfoPipe = msg.Pipe;
                     // Battery reports only come from pod pipes, so pipe 0 is ignored here.
                     if (boardInfoPipe == 0) break;
@@ -467,19 +467,19 @@ namespace OmniEngine
                             PodUpdateEventWrapper(cdpBat.MACAddress, obattMsg.BatteryLife, obattMsg.IsCharging, cdpBat.RSSI);
                     }
                     break;
-                case MessageType.GetGamepadMode:
+                case MessageType.Msg_GetGamepadMode:
                     OmniGetGamepadModeMessage omniGGPMMsg = new OmniGetGamepadModeMessage(msg);
                     if (Enum.IsDefined(typeof(OmniMode), omniGGPMMsg.GameMode))    // confirm game mode is valid
                         currentOmni.ForwardOnly = omniGGPMMsg.GameMode == OmniMode.OmniMode_Gamepad_Forward_Only;
                     else
                         currentOmni.ForwardOnly = false;
                     break;
-                case MessageType.ChangeGamepadMode:
+                case MessageType.Msg_ChangeGamepadMode:
                     OmniChangeGamepadModeMessage omniCGPMMsg = new OmniChangeGamepadModeMessage(msg);
                     // Mode 0 is taken as forward-only; every other value clears it.
                     currentOmni.ForwardOnly = omniCGPMMsg.Mode == 0;
                     break;
-                case MessageType.OmniNotification:
+                case MessageType.OmniSecureAuthenticationProtocolDeactivatedMovementResponse:
                     // A hardware notification only matters while secure movement is enabled; it
                     // drops to disabled and is logged once.
                     if (currentOmni.SAPStatus == SecureAuthenticationProtocolStatus.Secure_EnabledMovement)
@@ -493,17 +493,25 @@ namespace OmniEngine
                 // session.
                 case MessageType.OmniComError:          // Comm error between the com port and TIVA
                     break;
-                case MessageType.OmniDisable:           // notification something went wrong
-                case MessageType.Shutdown:              // notification the serial port was closed.
+                case MessageType.BT_Disconnected_Errored:           // notification something went wrong
+                case MessageType.OmniDisconnectedMessageResponse:              // notification the serial port was closed.
                     ChangeState_Omni(OmniState.Disconnected);
                     // Errored is true only for OmniDisable; a plain port close reports a clean
                     // disconnect.
-                    SendRequestWithoutFollowUp(OMNI_SERIAL_THREAD, new OmniDisconnectedMessage { Errored = msg.MsgType == MessageType.OmniDisable });
+                    SendRequestWithoutFollowUp(OMNI_SERIAL_THREAD, new OmniDisconnectedMessage { Errored = msg.MsgType == MessageType.BT_Disconnected_Errored });
                     break;
-                case MessageType.StopAll:               // user closed program or otherwise stopped
+                case MessageType.OmniShutdownMessage:               // user closed program or otherwise stopped
                     threadMgr.StopAllThreads();
                     break;
             }
+        }
+
+        /// <summary>
+        /// A wireless pod's Pipe label is its pipe number as text ("1", "2", "3").
+        /// </summary>
+        private string GetPipeLabel(int pipe)
+        {
+            return pipe.ToString();
         }
         #endregion
         #region MsgProcess_OmniError
@@ -515,7 +523,7 @@ namespace OmniEngine
         {
             switch (msg.MsgType)
             {
-                case MessageType.OmniVersionInfo:       // omni version info
+                case MessageType.Msg_GetVersionInfo:       // omni version info
                     break;
                 case MessageType.OmniMotionData:        // motion data
                     break;
@@ -523,13 +531,13 @@ namespace OmniEngine
                     break;
                 case MessageType.OmniComError:          // Comm error between the com port and TIVA
                     break;
-                case MessageType.OmniDisable:           // notification something went wrong
+                case MessageType.BT_Disconnected_Errored:           // notification something went wrong
                     break;
-                case MessageType.Shutdown:              // notification the serial port was closed.
+                case MessageType.OmniDisconnectedMessageResponse:              // notification the serial port was closed.
                     ChangeState_Omni(OmniState.Disconnected);
                     SendRequestWithoutFollowUp(OMNI_SERIAL_THREAD, new OmniDisconnectedMessage { Errored = false });
                     break;
-                case MessageType.StopAll:               // user or otherwise stopped the threads.
+                case MessageType.OmniShutdownMessage:               // user or otherwise stopped the threads.
                     threadMgr.StopAllThreads();
                     break;
             }

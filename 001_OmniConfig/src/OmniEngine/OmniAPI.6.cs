@@ -15,7 +15,7 @@ namespace OmniEngine
         {
             switch (msg.MsgType)
             {
-                case OmniCommon.Messages.MessageType.Msg_GetBoardInfo:
+                case OmniCommon.Messages.MessageType.OmniBoardInfoMessageResponse:
                     {
                         OmniCommon.Messages.OmniBoardInfoMessage received = new OmniCommon.Messages.OmniBoardInfoMessage(msg);
 
@@ -61,7 +61,7 @@ namespace OmniEngine
 
                     break;
 
-                case OmniCommon.Messages.MessageType.Msg_GetRadioAddress:
+                case OmniCommon.Messages.MessageType.OmniGetRaftAddressMessageResponse:
                     switch (msg.Pipe)
                     {
                         case 0:
@@ -79,7 +79,7 @@ namespace OmniEngine
 
                     break;
 
-                case OmniCommon.Messages.MessageType.Msg_SetRadioAddress:
+                case OmniCommon.Messages.MessageType.OmniPodSetsRaftAddress:
                     switch (msg.Pipe)
                     {
                         case 0:
@@ -97,7 +97,7 @@ namespace OmniEngine
 
                     break;
 
-                case OmniCommon.Messages.MessageType.Msg_GetRadioConfig:
+                case OmniCommon.Messages.MessageType.OmniGetRaftConfigurationMessageResponse:
 
                     switch (msg.Pipe)
                     {
@@ -116,7 +116,7 @@ namespace OmniEngine
                     }
 
                     break;
-                case OmniCommon.Messages.MessageType.Msg_SetRadioConfig:
+                case OmniCommon.Messages.MessageType.OmniSetRaftConfigurationMessageResponse:
                     switch (msg.Pipe)
                     {
                         case 0:
@@ -133,7 +133,7 @@ namespace OmniEngine
                     }
 
                     break;
-                case OmniCommon.Messages.MessageType.Msg_GetBTState:
+                case OmniCommon.Messages.MessageType.OmniBluetoothMessageResponse:
                     switch (msg.Pipe)
                     {
                         case 0:
@@ -155,7 +155,7 @@ namespace OmniEngine
                     }
 
                     break;
-                case OmniCommon.Messages.MessageType.Msg_GetRSSI:
+                case OmniCommon.Messages.MessageType.OmniGetRSSIMessageResponse:
                     switch (msg.Pipe)
                     {
                         case 0:
@@ -206,8 +206,8 @@ namespace OmniEngine
                             break;
                     }
                     break;
-                case OmniCommon.Messages.MessageType.Msg_EnableStreaming:
-                case OmniCommon.Messages.MessageType.Msg_DisableStreaming:
+                case OmniCommon.Messages.MessageType.OmniSetMotionData:
+                case OmniCommon.Messages.MessageType.OmniSetRawData:
                     switch (msg.Pipe)
                     {
                         case 0:
@@ -215,7 +215,7 @@ namespace OmniEngine
                             break;
                     }
                     break;
-                case OmniCommon.Messages.MessageType.Msg_EnableLiveDataPoints:
+                case OmniCommon.Messages.MessageType.OmniMotionData:
                     switch (msg.Pipe)
                     {
                         case 0:
@@ -223,7 +223,7 @@ namespace OmniEngine
                             break;
                     }
                     break;
-                case OmniCommon.Messages.MessageType.Msg_EnableRawSensorData:
+                case OmniCommon.Messages.MessageType.OmniRawData:
                     switch (msg.Pipe)
                     {
                         case 0:
@@ -231,7 +231,7 @@ namespace OmniEngine
                             break;
                     }
                     break;
-                case OmniCommon.Messages.MessageType.Msg_GetPodBatteryLife:
+                case OmniCommon.Messages.MessageType.OmniPodBatteryLifeMessageResponse:
                     switch (msg.Pipe)
                     {
                         case 0:
@@ -241,7 +241,7 @@ namespace OmniEngine
 
                             OmniCommon.Messages.OmniPodBatteryLifeMessage batteryLifeMessage = new OmniCommon.Messages.OmniPodBatteryLifeMessage(msg);
 
-                            CompletePodData podData = wirelessPodInfo.Find(it => it.Pipe == batteryLifeMessage.Pipe);
+                            CompletePodData podData = wirelessPodInfo.Find(it => it.Pipe == batteryLifeMessage.Pipe.ToString());
 
                             if (podData != null)
                             {
@@ -282,7 +282,7 @@ namespace OmniEngine
                             break;
                     }
                     break;
-                case OmniCommon.Messages.MessageType.Msg_Reset:
+                case OmniCommon.Messages.MessageType.OmniMaxSensitivity:
                     ChangeState_Omni(OmniState.Connected);
                     break;
                 case OmniCommon.Messages.MessageType.Msg_GetGamepadMode:
@@ -315,7 +315,7 @@ namespace OmniEngine
                     cData.Save();
 
                     break;
-                case OmniCommon.Messages.MessageType.Msg_Board_DisableMovement:
+                case OmniCommon.Messages.MessageType.OmniSecureAuthenticationProtocolDeactivatedMovementResponse:
                     {
                         OmniCommon.Messages.OmniDisableMovement disableMovement = new OmniCommon.Messages.OmniDisableMovement(msg);
 
@@ -376,14 +376,14 @@ namespace OmniEngine
                 case OmniCommon.Messages.MessageType.Msg_Write_BL_Pulse_T4:
                 case OmniCommon.Messages.MessageType.Msg_Write_BL_Pulse_T5:
                 case OmniCommon.Messages.MessageType.Msg_Write_BL_Pulse_Complete:
-                case OmniCommon.Messages.MessageType.Msg_ResetRadio:
+                case OmniCommon.Messages.MessageType.OmniResetRadioMessageResponse:
                 case OmniCommon.Messages.MessageType.Msg_PulseRadio:
                 case OmniCommon.Messages.MessageType.Msg_SnapShotRadio:
                 case OmniCommon.Messages.MessageType.BT_FirmwareProgramming:
                 case OmniCommon.Messages.MessageType.BT_Receiver_RawFWMsgs:
                     // These replies need no action while waiting for a reply.
                     break;
-                case OmniCommon.Messages.MessageType.BT_Disconnected:
+                case OmniCommon.Messages.MessageType.OmniDisconnectedMessageResponse:
                 case OmniCommon.Messages.MessageType.BT_Disconnected_Errored:
                     ChangeState_Omni(OmniState.Disconnected);
                     // The disconnect is passed on to the serial thread, and the Errored flag
@@ -391,7 +391,7 @@ namespace OmniEngine
                     SendRequestWithoutFollowUp(OMNI_SERIAL_THREAD,
                         new OmniCommon.Messages.OmniDisconnectedMessage() { Errored = (msg.MsgType == OmniCommon.Messages.MessageType.BT_Disconnected_Errored) });
                     break;
-                case OmniCommon.Messages.MessageType.ThreadCmd_Shutdown:     // No Response to this message
+                case OmniCommon.Messages.MessageType.OmniShutdownMessage:     // No Response to this message
                     threadMgr.StopAllThreads();
                     break;
             }
@@ -407,7 +407,7 @@ namespace OmniEngine
         {
             switch (msg.MsgType)
             {
-                case OmniCommon.Messages.MessageType.Msg_GetPodBatteryLife:
+                case OmniCommon.Messages.MessageType.OmniPodBatteryLifeMessageResponse:
                     switch (msg.Pipe)
                     {
                         case 0:
@@ -416,7 +416,7 @@ namespace OmniEngine
 
                             OmniCommon.Messages.OmniPodBatteryLifeMessage batteryLifeMessage = new OmniCommon.Messages.OmniPodBatteryLifeMessage(msg);
 
-                            CompletePodData podData = wirelessPodInfo.Find(it => it.Pipe == batteryLifeMessage.Pipe);
+                            CompletePodData podData = wirelessPodInfo.Find(it => it.Pipe == batteryLifeMessage.Pipe.ToString());
 
                             if (podData != null)
                             {
@@ -448,7 +448,7 @@ namespace OmniEngine
                     }
                     break;
 
-                case OmniCommon.Messages.MessageType.Msg_GetRSSI:
+                case OmniCommon.Messages.MessageType.OmniGetRSSIMessageResponse:
                     switch (msg.Pipe)
                     {
                         case 0:
@@ -503,7 +503,7 @@ namespace OmniEngine
                             break;
                     }
                     break;
-                case OmniCommon.Messages.MessageType.Msg_EnableLiveDataPoints:
+                case OmniCommon.Messages.MessageType.OmniMotionData:
                     switch (msg.Pipe)
                     {
                         case 0:
@@ -512,7 +512,7 @@ namespace OmniEngine
                     }
                     break;
 
-                 case OmniCommon.Messages.MessageType.Msg_EnableRawSensorData:
+                 case OmniCommon.Messages.MessageType.OmniRawData:
                     switch (msg.Pipe)
                     {
                         case 0:
@@ -521,7 +521,7 @@ namespace OmniEngine
                     }
                     break;
 
-                case OmniCommon.Messages.MessageType.Msg_GetBTState:
+                case OmniCommon.Messages.MessageType.OmniBluetoothMessageResponse:
                     switch (msg.Pipe)
                     {
                         case 0:
@@ -540,7 +540,7 @@ namespace OmniEngine
 
                     break;
 
-                case OmniCommon.Messages.MessageType.Msg_GetBoardInfo:
+                case OmniCommon.Messages.MessageType.OmniBoardInfoMessageResponse:
                     {
                         OmniCommon.Messages.OmniBoardInfoMessage received = new OmniCommon.Messages.OmniBoardInfoMessage(msg);
 
@@ -565,7 +565,7 @@ namespace OmniEngine
                         break;
                     }
 
-                case OmniCommon.Messages.MessageType.Msg_Board_DisableMovement:
+                case OmniCommon.Messages.MessageType.OmniSecureAuthenticationProtocolDeactivatedMovementResponse:
                     // Only the enabled-to-disabled change is recorded here, and without a save.
                     if (currentOmni.SAPStatus == SecureAuthenticationProtocolStatus.Secure_EnabledMovement)
                     {
@@ -578,16 +578,16 @@ namespace OmniEngine
                 case OmniCommon.Messages.MessageType.Msg_GetVersionInfo:
                 case OmniCommon.Messages.MessageType.Msg_EnableGamepad:
                 case OmniCommon.Messages.MessageType.Msg_SetFCCTestMode:
-                case OmniCommon.Messages.MessageType.Msg_EnableStreaming:
-                case OmniCommon.Messages.MessageType.Msg_DisableStreaming:
-                case OmniCommon.Messages.MessageType.Msg_Reset:
+                case OmniCommon.Messages.MessageType.OmniSetMotionData:
+                case OmniCommon.Messages.MessageType.OmniSetRawData:
+                case OmniCommon.Messages.MessageType.OmniMaxSensitivity:
                 case OmniCommon.Messages.MessageType.Msg_GetGamepadMode:
                 case OmniCommon.Messages.MessageType.Msg_ChangeGamepadMode:
-                case OmniCommon.Messages.MessageType.Msg_GetRadioConfig:
-                case OmniCommon.Messages.MessageType.Msg_SetRadioConfig:
-                case OmniCommon.Messages.MessageType.Msg_GetRadioAddress:
-                case OmniCommon.Messages.MessageType.Msg_SetRadioAddress:
-                case OmniCommon.Messages.MessageType.Msg_ResetRadio:
+                case OmniCommon.Messages.MessageType.OmniGetRaftConfigurationMessageResponse:
+                case OmniCommon.Messages.MessageType.OmniSetRaftConfigurationMessageResponse:
+                case OmniCommon.Messages.MessageType.OmniGetRaftAddressMessageResponse:
+                case OmniCommon.Messages.MessageType.OmniPodSetsRaftAddress:
+                case OmniCommon.Messages.MessageType.OmniResetRadioMessageResponse:
                 case OmniCommon.Messages.MessageType.Msg_PulseRadio:
                 case OmniCommon.Messages.MessageType.Msg_SnapShotRadio:
                 case OmniCommon.Messages.MessageType.Msg_Write_BL_Start:
@@ -610,13 +610,13 @@ namespace OmniEngine
                     // These replies are ignored during battery collection.
                     break;
 
-                case OmniCommon.Messages.MessageType.BT_Disconnected:
+                case OmniCommon.Messages.MessageType.OmniDisconnectedMessageResponse:
                 case OmniCommon.Messages.MessageType.BT_Disconnected_Errored:
                     ChangeState_Omni(OmniState.Disconnected);
                     SendRequestWithoutFollowUp(OMNI_SERIAL_THREAD,
                         new OmniCommon.Messages.OmniDisconnectedMessage() { Errored = (msg.MsgType == OmniCommon.Messages.MessageType.BT_Disconnected_Errored) });
                     break;
-                case OmniCommon.Messages.MessageType.ThreadCmd_Shutdown:     // No Response to this message
+                case OmniCommon.Messages.MessageType.OmniShutdownMessage:     // No Response to this message
                     threadMgr.StopAllThreads();
                     break;
             }
@@ -632,7 +632,7 @@ namespace OmniEngine
         {
             switch (msg.MsgType)
             {
-                case OmniCommon.Messages.MessageType.Msg_GetRadioConfig:
+                case OmniCommon.Messages.MessageType.OmniGetRaftConfigurationMessageResponse:
                     switch (msg.Pipe)
                     {
                         case 0:
@@ -653,7 +653,7 @@ namespace OmniEngine
 
                     break;
 
-                case OmniCommon.Messages.MessageType.Msg_SetRadioConfig:
+                case OmniCommon.Messages.MessageType.OmniSetRaftConfigurationMessageResponse:
                     switch (msg.Pipe)
                     {
                         case 0:
@@ -698,7 +698,7 @@ namespace OmniEngine
 
                     break;
 
-                case OmniCommon.Messages.MessageType.Msg_ResetRadio:
+                case OmniCommon.Messages.MessageType.OmniResetRadioMessageResponse:
 
                     switch (msg.Pipe)
                     {
@@ -752,7 +752,7 @@ namespace OmniEngine
                             break;
                     }
                     break;
-                case OmniCommon.Messages.MessageType.Msg_GetBoardInfo:
+                case OmniCommon.Messages.MessageType.OmniBoardInfoMessageResponse:
                     {
                         OmniCommon.Messages.OmniBoardInfoMessage received = new OmniCommon.Messages.OmniBoardInfoMessage(msg);
 
@@ -778,7 +778,7 @@ namespace OmniEngine
                         break;
                     }
 
-                case OmniCommon.Messages.MessageType.Msg_GetRSSI:
+                case OmniCommon.Messages.MessageType.OmniGetRSSIMessageResponse:
                     switch (msg.Pipe)
                     {
                         case 0:
@@ -831,7 +831,7 @@ namespace OmniEngine
                     }
                     break;
 
-                case OmniCommon.Messages.MessageType.Msg_Board_DisableMovement:
+                case OmniCommon.Messages.MessageType.OmniSecureAuthenticationProtocolDeactivatedMovementResponse:
 
                     if (currentOmni.SAPStatus == SecureAuthenticationProtocolStatus.Secure_EnabledMovement)
                     {
@@ -847,11 +847,11 @@ namespace OmniEngine
                 case OmniCommon.Messages.MessageType.Msg_SetFCCTestMode:
                 case OmniCommon.Messages.MessageType.Msg_GetGamepadMode:
                 case OmniCommon.Messages.MessageType.Msg_ChangeGamepadMode:
-                case OmniCommon.Messages.MessageType.Msg_EnableStreaming:
-                case OmniCommon.Messages.MessageType.Msg_DisableStreaming:
-                case OmniCommon.Messages.MessageType.Msg_Reset:
-                case OmniCommon.Messages.MessageType.Msg_GetRadioAddress:
-                case OmniCommon.Messages.MessageType.Msg_SetRadioAddress:
+                case OmniCommon.Messages.MessageType.OmniSetMotionData:
+                case OmniCommon.Messages.MessageType.OmniSetRawData:
+                case OmniCommon.Messages.MessageType.OmniMaxSensitivity:
+                case OmniCommon.Messages.MessageType.OmniGetRaftAddressMessageResponse:
+                case OmniCommon.Messages.MessageType.OmniPodSetsRaftAddress:
                 case OmniCommon.Messages.MessageType.Msg_Write_BL_Start:
                 case OmniCommon.Messages.MessageType.Msg_Write_BL_GoToBootLoader:
                 case OmniCommon.Messages.MessageType.Msg_Write_BL_Data:
@@ -865,26 +865,26 @@ namespace OmniEngine
                 case OmniCommon.Messages.MessageType.Msg_Write_BL_Pulse_T4:
                 case OmniCommon.Messages.MessageType.Msg_Write_BL_Pulse_T5:
                 case OmniCommon.Messages.MessageType.Msg_Write_BL_Pulse_Complete:
-                case OmniCommon.Messages.MessageType.Msg_EnableLiveDataPoints:
-                case OmniCommon.Messages.MessageType.Msg_EnableRawSensorData:
+                case OmniCommon.Messages.MessageType.OmniMotionData:
+                case OmniCommon.Messages.MessageType.OmniRawData:
                 case OmniCommon.Messages.MessageType.Msg_PulseRadio:
                 case OmniCommon.Messages.MessageType.Msg_SnapShotRadio:
                 case OmniCommon.Messages.MessageType.Msg_Board_EnableChallenge1:
                 case OmniCommon.Messages.MessageType.Msg_Board_EnableChallenge2:
-                case OmniCommon.Messages.MessageType.Msg_GetPodBatteryLife:
-                case OmniCommon.Messages.MessageType.Msg_GetBTState:
+                case OmniCommon.Messages.MessageType.OmniPodBatteryLifeMessageResponse:
+                case OmniCommon.Messages.MessageType.OmniBluetoothMessageResponse:
                 case OmniCommon.Messages.MessageType.BT_FirmwareProgramming:
                 case OmniCommon.Messages.MessageType.BT_Receiver_RawFWMsgs:
                     // These replies are ignored while a radio setting change is in progress.
                     break;
 
-                case OmniCommon.Messages.MessageType.BT_Disconnected:
+                case OmniCommon.Messages.MessageType.OmniDisconnectedMessageResponse:
                 case OmniCommon.Messages.MessageType.BT_Disconnected_Errored:
                     ChangeState_Omni(OmniState.Disconnected);
                     SendRequestWithoutFollowUp(OMNI_SERIAL_THREAD,
                         new OmniCommon.Messages.OmniDisconnectedMessage() { Errored = (msg.MsgType == OmniCommon.Messages.MessageType.BT_Disconnected_Errored) });
                     break;
-                case OmniCommon.Messages.MessageType.ThreadCmd_Shutdown:     // No Response to this message
+                case OmniCommon.Messages.MessageType.OmniShutdownMessage:     // No Response to this message
                     threadMgr.StopAllThreads();
                     break;
             }

@@ -175,15 +175,15 @@ namespace OmniEngine
                 case MessageType.OmniGetRaftAddressMessageResponse:
                 case MessageType.OmniRaftLinkTestMessageResponse:
                 case MessageType.OmniSetRawDataMessageResponse:
-                case MessageType.OmniUpgradeRadioMessageResponse:
+                case MessageType.OmniSetRawData:
                 case MessageType.OmniFirmwareDataMessageResponse:
-                case MessageType.OmniEnableBootloaderModeMessageResponse:
+                case MessageType.OmniSetMotionData:
                 case MessageType.OmniDisableBootloaderModeMessageResponse:
                 case MessageType.OmniEnableBootloaderModeMessage:
                 case MessageType.OmniDisableBootloaderModeMessage:
                 case MessageType.OmniPodBatteryLifeMessageResponse:
-                case MessageType.OmniGetMotionThresholdMessageResponse:
-                case MessageType.OmniGetRawDataMessageResponse:
+                case MessageType.OmniMotionData:
+                case MessageType.OmniRawData:
                 case MessageType.OmniCheckAllUSBMessageResponse:
                 case MessageType.OmniSetMotionThresholdMessageResponse:
                 case MessageType.OmniSetHubHeightOffsetMessageResponse:
@@ -194,12 +194,12 @@ namespace OmniEngine
                     // These replies need no action while the configuration is being changed.
                     break;
                 case MessageType.OmniDisconnectedMessageResponse:
-                case MessageType.OmniDisconnectedMessage:
+                case MessageType.BT_Disconnected_Errored:
                 {
                     ChangeState_Omni(OmniState.Disconnected);
                     // Errored is true only for an unsolicited disconnect from the device. A
                     // disconnect reply that answers a request is sent on as a normal disconnect.
-                    SendRequestWithoutFollowUp(OMNI_SERIAL_THREAD, new OmniDisconnectedMessage {Errored = (msg.MsgType == MessageType.OmniDisconnectedMessage)});
+                    SendRequestWithoutFollowUp(OMNI_SERIAL_THREAD, new OmniDisconnectedMessage {Errored = (msg.MsgType == MessageType.BT_Disconnected_Errored)});
                     break;
                 }
                 case MessageType.OmniShutdownMessage:
@@ -532,7 +532,7 @@ namespace OmniEngine
                     }
                     break;
                 }
-                case MessageType.OmniGetMotionThresholdMessageResponse:
+                case MessageType.OmniMotionData:
                 {
                     switch (msg.Pipe)
                     {
@@ -544,7 +544,7 @@ namespace OmniEngine
                     }
                     break;
                 }
-                case MessageType.OmniGetRawDataMessageResponse:
+                case MessageType.OmniRawData:
                 {
                     switch (msg.Pipe)
                     {
@@ -594,9 +594,9 @@ namespace OmniEngine
                 case MessageType.OmniSetRaftConfigurationMessageResponse:
                 case MessageType.OmniResetRadioMessageResponse:
                 case MessageType.OmniSetRawDataMessageResponse:
-                case MessageType.OmniUpgradeRadioMessageResponse:
+                case MessageType.OmniSetRawData:
                 case MessageType.OmniFirmwareDataMessageResponse:
-                case MessageType.OmniEnableBootloaderModeMessageResponse:
+                case MessageType.OmniSetMotionData:
                 case MessageType.OmniDisableBootloaderModeMessageResponse:
                 case MessageType.OmniEnableBootloaderModeMessage:
                 case MessageType.OmniDisableBootloaderModeMessage:
@@ -608,11 +608,11 @@ namespace OmniEngine
                 case MessageType.OmniGetBootloaderVersionMessageResponse:
                     break;
                 case MessageType.OmniDisconnectedMessageResponse:
-                case MessageType.OmniDisconnectedMessage:
+                case MessageType.BT_Disconnected_Errored:
                 {
                     ChangeState_Omni(OmniState.Disconnected);
                     // Errored is true only for an unsolicited disconnect from the device.
-                    SendRequestWithoutFollowUp(OMNI_SERIAL_THREAD, new OmniDisconnectedMessage {Errored = (msg.MsgType == MessageType.OmniDisconnectedMessage)});
+                    SendRequestWithoutFollowUp(OMNI_SERIAL_THREAD, new OmniDisconnectedMessage {Errored = (msg.MsgType == MessageType.BT_Disconnected_Errored)});
                     break;
                 }
                 case MessageType.OmniShutdownMessage:
@@ -638,7 +638,7 @@ namespace OmniEngine
                 {
                     switch (msg.MsgType)
                     {
-                        case MessageType.OmniEnableBootloaderModeMessageResponse:
+                        case MessageType.OmniSetMotionData:
                         {
                             FirmwareDataEventWrapper("Radio.Preparing;2;5");
                             // Raw data output is turned off before the upgrade, so sensor traffic
@@ -646,7 +646,7 @@ namespace OmniEngine
                             SendRequest(OMNI_SERIAL_THREAD, new OmniSetRawDataMessage(RawDataSelection.AllOff()));
                             break;
                         }
-                        case MessageType.OmniUpgradeRadioMessageResponse:
+                        case MessageType.OmniSetRawData:
                         {
                             // The upgrade command is sent once per upgrade. Repeated replies would
                             // otherwise restart the 5 s timer and send the command again.
@@ -797,7 +797,7 @@ namespace OmniEngine
                         case MessageType.OmniConnectSerialMessageResponse:
                         case MessageType.OmniBoardInfoMessageResponse:
                         case MessageType.OmniCheckUSBMessageResponse:
-                        case MessageType.OmniGetMotionThresholdMessageResponse:
+                        case MessageType.OmniMotionData:
                         case MessageType.OmniDataStreamStatusMessageResponse:
                         case MessageType.OmniDataStreamDestinationMessageResponse:
                         case MessageType.OmniBluetoothMessageResponse:
@@ -818,10 +818,10 @@ namespace OmniEngine
                         case MessageType.OmniSetDistanceThresholdMessageResponse:
                         case MessageType.OmniSetMotionThresholdMessageResponse:
                         case MessageType.OmniSetRawDataMessageResponse:
-                        case MessageType.OmniGetRawDataMessageResponse:
+                        case MessageType.OmniRawData:
                         case MessageType.OmniGetBootloaderVersionMessageResponse:
                             break;
-                        case MessageType.OmniDisconnectedMessage:
+                        case MessageType.BT_Disconnected_Errored:
                         {
                             ChangeState_Omni(OmniState.Disconnected);
 

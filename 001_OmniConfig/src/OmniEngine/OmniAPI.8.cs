@@ -19,7 +19,7 @@ namespace OmniEngine
 			{
 				case MessageType.Init:
 					break;
-				case MessageType.Start:
+				case MessageType.OmniDisconnectedMessageResponse:
 					if (msg.Thread == OMNI_SERIAL_THREAD)
 					{
 						TivaUpdater upd = new TivaUpdater();
@@ -46,7 +46,7 @@ namespace OmniEngine
 				case MessageType.CRU_Disconnect:
 				case MessageType.CRU_Connect:
 					break;
-				case MessageType.Shutdown: threadMgr.StopAllThreads(); break;
+				case MessageType.OmniShutdownMessage: threadMgr.StopAllThreads(); break;
 			}
 		}
 
@@ -111,8 +111,8 @@ namespace OmniEngine
 
 				// A dropped battery request moves on to an RSSI request; a dropped raft data
 				// request falls back to Connected.
-				if (msgType == MessageType.OmniPodBatteryLife) SendRequest(OMNI_SERIAL_THREAD, new OmniGetRSSIMessage());
-				else if (msgType == MessageType.OmniGetRaftData) ChangeState_Omni(OmniState.Connected);
+				if (msgType == MessageType.OmniPodBatteryLifeMessageResponse) SendRequest(OMNI_SERIAL_THREAD, new OmniGetRSSIMessage());
+				else if (msgType == MessageType.OmniGetRSSIMessageResponse) ChangeState_Omni(OmniState.Connected);
 			}
 		}
 
@@ -129,20 +129,20 @@ namespace OmniEngine
 				case MessageType.OmniPodErrorOpeningSerialPort: break;
 				case MessageType.OmniPodStopSerialPort: break;
 				case MessageType.OmniBoardInfoReq: break;
-				case MessageType.OmniBoardInfo: break;
-				case MessageType.OmniPodGetSerialNo: break;
+				case MessageType.OmniBoardInfoMessageResponse: break;
+				case MessageType.OmniPodGetSerialNumberMessageResponse: break;
 				case MessageType.OmniPodSetsSerialNo: break;
 				case MessageType.OmniStartKernal: break;
 				case MessageType.OmniPodGetAccCal: break;
 				case MessageType.OmniPodSetsAccCal: break;
-				case MessageType.OmniPodSetsRaftConfiguration: break;
+				case MessageType.OmniSetRaftConfigurationMessageResponse: break;
 				case MessageType.OmniRaftPacket: break;
-				case MessageType.OmniPodBatteryLife: break;
+				case MessageType.OmniPodBatteryLifeMessageResponse: break;
 				case MessageType.OmniPodBatteryRSSILife: break;
 				case MessageType.OmniPodSetsRaftAddress: break;
 				case MessageType.OmniStop: break;
 				case MessageType.OmniError: break;
-				case MessageType.OmniShutdown: podThreadMgr.StopAllThreads(); break;
+				case MessageType.OmniShutdownMessage: podThreadMgr.StopAllThreads(); break;
 			}
 		}
 
@@ -158,7 +158,7 @@ namespace OmniEngine
 					SendRequest(CreatePodSerialThreadName(msg.ComPort), new OmniBoardInfoMessage());
 
 					break;
-				case MessageType.OmniBoardInfo:
+				case MessageType.OmniBoardInfoMessageResponse:
 					// Each reply is accepted only while a pod is in progress and only from its
 					// port; late replies from other ports are dropped.
 					if (currentPod != null)
@@ -188,7 +188,7 @@ namespace OmniEngine
 						}
 					}
 					break;
-				case MessageType.OmniRaftAddress:
+				case MessageType.OmniGetRaftAddressMessageResponse:
 					if (currentPod != null)
 					{
 						if (msg.ComPort == currentPod.ComPort)
@@ -200,7 +200,7 @@ namespace OmniEngine
 						}
 					}
 					break;
-				case MessageType.OmniRaftConfiguration:
+				case MessageType.OmniGetRaftConfigurationMessageResponse:
 					if (currentPod != null)
 					{
 						if (msg.ComPort == currentPod.ComPort)
@@ -244,7 +244,7 @@ namespace OmniEngine
 						}
 					}
 					break;
-				case MessageType.OmniPodGetSerialNo:
+				case MessageType.OmniPodGetSerialNumberMessageResponse:
 					if (currentPod != null)
 					{
 						if (msg.ComPort == currentPod.ComPort)
@@ -256,7 +256,7 @@ namespace OmniEngine
 						}
 					}
 					break;
-				case MessageType.OmniPodBatteryLife:
+				case MessageType.OmniPodBatteryLifeMessageResponse:
 					if (currentPod != null)
 					{
 						if (msg.ComPort == currentPod.ComPort)
@@ -347,7 +347,7 @@ namespace OmniEngine
 				case MessageType.OmniPodStopSerialPort: break;
 				#endregion Serial Port Start,Error
 
-				case MessageType.OmniShutdown: podThreadMgr.StopAllThreads(); break;
+				case MessageType.OmniShutdownMessage: podThreadMgr.StopAllThreads(); break;
 			}
 		}
 
@@ -355,7 +355,7 @@ namespace OmniEngine
 		{
 			switch (msg.MsgType)
 			{
-				case MessageType.OmniRaftAddress:
+				case MessageType.OmniGetRaftAddressMessageResponse:
 					CompletePodData pd = podInfo.Find(p => (p.ComPort == msg.ComPort));
 
 					if (pd != null)
@@ -415,7 +415,7 @@ namespace OmniEngine
 					}
 					break;
 
-				case MessageType.OmniRaftConfiguration:
+				case MessageType.OmniGetRaftConfigurationMessageResponse:
 					pd = podInfo.Find(p => (p.ComPort == msg.ComPort));
 
 					if (pd != null)
@@ -478,7 +478,7 @@ namespace OmniEngine
 						}
 					}
 					break;
-				case MessageType.OmniPodSetsRaftConfiguration:
+				case MessageType.OmniSetRaftConfigurationMessageResponse:
 					pd = podInfo.Find(p => (p.ComPort == msg.ComPort));
 
 					if (pd != null)
@@ -523,10 +523,10 @@ namespace OmniEngine
 				case MessageType.OmniPodErrorOpeningSerialPort:
 					ChangeState_Pod(PodState.Disconnected);
 					break;
-				case MessageType.OmniBoardInfo: break;
-				case MessageType.OmniPodBatteryLife: break;
+				case MessageType.OmniBoardInfoMessageResponse: break;
+				case MessageType.OmniPodBatteryLifeMessageResponse: break;
 				case MessageType.OmniPodBatteryRSSILife: break;
-				case MessageType.OmniShutdown: podThreadMgr.StopAllThreads(); break;
+				case MessageType.OmniShutdownMessage: podThreadMgr.StopAllThreads(); break;
 			}
 		}
 
@@ -548,8 +548,8 @@ namespace OmniEngine
 				#endregion OmniPodConnect(),OmniPodDisconnect()
 
 				#region Update PodData
-				case MessageType.OmniBoardInfo:
-					CompletePodData pd = podInfo.Find(p => (p.BoardType == ((OmniBoardInfoMessage)msg).BoardType) && (p.ComPort == msg.ComPort));
+				case MessageType.OmniBoardInfoMessageResponse:
+					CompletePodData pd = podInfo.Find(p => (p.HardwareVersion == ((OmniBoardInfoMessage)msg).BoardType) && (p.ComPort == msg.ComPort));
 					if (pd != null)
 					{
 						OmniBoardInfoMessage bi = new OmniBoardInfoMessage(msg);
@@ -560,7 +560,7 @@ namespace OmniEngine
 					}
 					break;
 
-				case MessageType.OmniRaftAddress:
+				case MessageType.OmniGetRaftAddressMessageResponse:
 					pd = podInfo.Find(p => (p.ComPort == msg.ComPort));
 					if (pd != null)
 					{
@@ -572,7 +572,7 @@ namespace OmniEngine
 					}
 					break;
 
-				case MessageType.OmniRaftConfiguration:
+				case MessageType.OmniGetRaftConfigurationMessageResponse:
 					pd = podInfo.Find(p => (p.ComPort == msg.ComPort));
 					if (pd != null)
 					{
@@ -598,7 +598,7 @@ namespace OmniEngine
 					}
 					break;
 
-				case MessageType.OmniPodSetsRaftConfiguration:
+				case MessageType.OmniSetRaftConfigurationMessageResponse:
 					pd = podInfo.Find(p => (p.ComPort == msg.ComPort));
 					if (pd != null)
 					{
@@ -612,7 +612,7 @@ namespace OmniEngine
 					}
 					break;
 
-				case MessageType.OmniPodBatteryLife:
+				case MessageType.OmniPodBatteryLifeMessageResponse:
 					pd = podInfo.Find(p => p.ComPort == msg.ComPort);
 					if (pd != null)
 					{
@@ -639,7 +639,7 @@ namespace OmniEngine
 				case MessageType.OmniPodErrorOpeningSerialPort:
 					ChangeState_Pod(PodState.Disconnected);
 					break;
-				case MessageType.OmniShutdown: podThreadMgr.StopAllThreads(); break;
+				case MessageType.OmniShutdownMessage: podThreadMgr.StopAllThreads(); break;
 			}
 		}
 
@@ -647,7 +647,7 @@ namespace OmniEngine
 		{
 			switch (msg.MsgType)
 			{
-				case MessageType.OmniRaftConfiguration:
+				case MessageType.OmniGetRaftConfigurationMessageResponse:
 					CompletePodData pd = podInfo.Find(p => (p.ComPort == msg.ComPort));
 
 					if (pd != null)
@@ -655,7 +655,7 @@ namespace OmniEngine
 							if (PodRaftUnivChange != null)
 								SendRequest(msg.Thread, new OmniSetRaftConfigurationMessage(msg, PodRaftUnivChange));
 					break;
-				case MessageType.OmniPodSetsRaftConfiguration:
+				case MessageType.OmniSetRaftConfigurationMessageResponse:
 					pd = podInfo.Find(p => (p.ComPort == msg.ComPort));
 
 					if (pd != null)
@@ -706,7 +706,7 @@ namespace OmniEngine
 				case MessageType.OmniPodErrorOpeningSerialPort:
 					ChangeState_Pod(PodState.Disconnected);
 					break;
-				case MessageType.OmniShutdown: podThreadMgr.StopAllThreads(); break;
+				case MessageType.OmniShutdownMessage: podThreadMgr.StopAllThreads(); break;
 			}
 		}
 		#endregion OmniAPI.ProcessMessage_x()

@@ -23,7 +23,7 @@ namespace OmniEngine
         {
             switch (msg.MsgType)
             {
-                case MessageType.PodRaftUnivConfig:
+                case MessageType.OmniGetRaftConfigurationMessageResponse:
                     // The reply is matched to a pod by COM port. Only the pod chosen for the
                     // change, and only while a change is pending, gets the new configuration.
                     CompletePodData connectedPod = podInfo.Find(delegate(CompletePodData p) { return (p.ComPort == ((OmniResponseMessage)msg).Port); });
@@ -32,7 +32,7 @@ namespace OmniEngine
                             if (PodRaftUnivChange_Most != null)
                                 SendRequest(msg.Thread, new OmniSetRaftConfigurationMessage(msg, this.PodRaftUnivChange_Most));
                     break;
-                case MessageType.PodSetRaftConfiguration:
+                case MessageType.OmniSetRaftConfigurationMessageResponse:
                     CompletePodData raftUnivPod = podInfo.Find(delegate(CompletePodData p) { return (p.ComPort == ((OmniResponseMessage)msg).Port); });
                     if (raftUnivPod != null)
                         if (raftUnivPod.ComPort == PodRaftUnivProtocolChangeComPort)
@@ -58,23 +58,23 @@ namespace OmniEngine
                                 ChangeState_Pod(PodState.Connected);
                             }
                     break;
-                case MessageType.PodDisconnect_All:
+                case MessageType.OmniPodErrorOpeningSerialPort:
                     ChangeState_Pod(PodState.Disconnected);
                     break;
-                case MessageType.PodConnected:
-                case MessageType.PodDisconnected:
-                case MessageType.PodStartSerialPort:
+                case MessageType.OmniPodConnected:
+                case MessageType.OmniPodDisconnected:
+                case MessageType.OmniPodStartSerialPort:
                 case MessageType.PodFirmwareVersion:
-                case MessageType.PodRaftAddress:
+                case MessageType.OmniGetRaftAddressMessageResponse:
                 case MessageType.PodGetBatteryLife:
-                case MessageType.PodBatteryLife:
+                case MessageType.OmniPodBatteryLifeMessageResponse:
                 case MessageType.SetPodOptions:
                 case MessageType.PodBootloaderMode:
                 case MessageType.PodOptions:
-                case MessageType.PodFirmwareData:
+                case MessageType.OmniFirmwareDataMessageResponse:
                 case MessageType.PodRSSI:
                     break;
-                case MessageType.Error_Runtime:
+                case MessageType.OmniShutdownMessage:
                     podThreadMgr.StopAllThreads();
                     break;
             }
@@ -87,7 +87,7 @@ namespace OmniEngine
         {
             switch (msg.MsgType)
             {
-                case MessageType.PodBatteryLife:
+                case MessageType.OmniPodBatteryLifeMessageResponse:
                     CompletePodData batteryLifePod = podInfo.Find(delegate(CompletePodData p) { return (p.ComPort == ((OmniResponseMessage)msg).Port); });
                     if (batteryLifePod != null)
                     {
@@ -117,34 +117,34 @@ namespace OmniEngine
                         }
                     }
                     break;
-                case MessageType.PodConnected:
+                case MessageType.OmniPodConnected:
                     // A true result means ports are still queued, so polling restarts at the head
                     // of the list after hot-plug changes.
                     bool stillInBatteryProcessing = PodConnDisconn_Other(((OmniPodConnectedMessage)msg).Ports);
                     if (stillInBatteryProcessing)
                         SendRequest(CreatePodSerialThreadName(PodComPortList[0]), new OmniPodBatteryLifeMessage());
                     break;
-                case MessageType.PodDisconnected:
+                case MessageType.OmniPodDisconnected:
                     bool stillInBatteryProcessing2 = PodConnDisconn_Other(((OmniPodDisconnectedMessage)msg).Ports);
                     if (stillInBatteryProcessing2)
                         SendRequest(CreatePodSerialThreadName(PodComPortList[0]), new OmniPodBatteryLifeMessage());
                     break;
-                case MessageType.PodDisconnect_All:
+                case MessageType.OmniPodErrorOpeningSerialPort:
                     ChangeState_Pod(PodState.Disconnected);
                     break;
-                case MessageType.PodStartSerialPort:
+                case MessageType.OmniPodStartSerialPort:
                 case MessageType.PodFirmwareVersion:
-                case MessageType.PodRaftUnivConfig:
-                case MessageType.PodSetRaftConfiguration:
-                case MessageType.PodRaftAddress:
+                case MessageType.OmniGetRaftConfigurationMessageResponse:
+                case MessageType.OmniSetRaftConfigurationMessageResponse:
+                case MessageType.OmniGetRaftAddressMessageResponse:
                 case MessageType.PodGetBatteryLife:
                 case MessageType.SetPodOptions:
                 case MessageType.PodBootloaderMode:
                 case MessageType.PodOptions:
-                case MessageType.PodFirmwareData:
+                case MessageType.OmniFirmwareDataMessageResponse:
                 case MessageType.PodRSSI:
                     break;
-                case MessageType.Error_Runtime:
+                case MessageType.OmniShutdownMessage:
                     podThreadMgr.StopAllThreads();
                     break;
             }
@@ -162,7 +162,7 @@ namespace OmniEngine
                     FirmwareDataEventWrapper("Pod.Preparing;2;8");
                     SendRequestWithoutFollowUp(msg.Thread, new OmniPodDisconnectedMessage(null));
                     break;
-                case MessageType.PodDisconnected:
+                case MessageType.OmniPodDisconnected:
                     // Disconnects from OMNI_POD_USB_THREAD are real unplug events. Any other
                     // thread means the simulated disconnect sent above, which starts the switch
                     // into bootloader mode.
@@ -239,7 +239,7 @@ namespace OmniEngine
                         }
                     }
                     break;
-                case MessageType.PodStartSerialPort:
+                case MessageType.OmniPodStartSerialPort:
                     // The first firmware sentence waits 3 s after the serial port starts, not for
                     // a reply. The timer fires on a thread-pool thread, not on the
                     // message-processing thread.
@@ -248,25 +248,25 @@ namespace OmniEngine
                     pod_BL_1stMsg_Timer.Start();
                     FirmwareDataEventWrapper("Pod.Preparing;7;8");
                     break;
-                case MessageType.PodConnected:
+                case MessageType.OmniPodConnected:
                     PodConnDisconn_Bootloader(((OmniPodConnectedMessage)msg).Ports);
                     break;
-                case MessageType.PodDisconnect_All:
+                case MessageType.OmniPodErrorOpeningSerialPort:
                     podActionQueue.AddConnectOrDisconnect(null);
                     ChangeState_Pod(PodState.Connected);
                     break;
                 case MessageType.PodFirmwareVersion:
-                case MessageType.PodRaftUnivConfig:
-                case MessageType.PodSetRaftConfiguration:
-                case MessageType.PodRaftAddress:
+                case MessageType.OmniGetRaftConfigurationMessageResponse:
+                case MessageType.OmniSetRaftConfigurationMessageResponse:
+                case MessageType.OmniGetRaftAddressMessageResponse:
                 case MessageType.PodGetBatteryLife:
-                case MessageType.PodBatteryLife:
+                case MessageType.OmniPodBatteryLifeMessageResponse:
                 case MessageType.SetPodOptions:
                 case MessageType.PodOptions:
-                case MessageType.PodFirmwareData:
+                case MessageType.OmniFirmwareDataMessageResponse:
                 case MessageType.PodRSSI:
                     break;
-                case MessageType.Error_Runtime:
+                case MessageType.OmniShutdownMessage:
                     podThreadMgr.StopAllThreads();
                     break;
             }
@@ -307,7 +307,7 @@ namespace OmniEngine
         {
             switch (msg.MsgType)
             {
-                case MessageType.PodFirmwareData:
+                case MessageType.OmniFirmwareDataMessageResponse:
                     byte newAck = ((OmniFirmwareDataMessage)msg).ack;
 
                     // 255 is the "no ack seen yet" sentinel: the first ack after sentence 0 is
@@ -379,28 +379,28 @@ namespace OmniEngine
                         }
                     }
                     break;
-                case MessageType.PodConnected:
+                case MessageType.OmniPodConnected:
                     PodConnDisconn_Bootloader(((OmniPodConnectedMessage)msg).Ports);
                     break;
-                case MessageType.PodDisconnected:
+                case MessageType.OmniPodDisconnected:
                     PodConnDisconn_Bootloader(((OmniPodDisconnectedMessage)msg).Ports);
                     break;
-                case MessageType.PodDisconnect_All:
+                case MessageType.OmniPodErrorOpeningSerialPort:
                     ChangeState_Pod(PodState.Disconnected);
                     break;
-                case MessageType.PodStartSerialPort:
+                case MessageType.OmniPodStartSerialPort:
                 case MessageType.PodFirmwareVersion:
-                case MessageType.PodRaftUnivConfig:
-                case MessageType.PodSetRaftConfiguration:
-                case MessageType.PodRaftAddress:
+                case MessageType.OmniGetRaftConfigurationMessageResponse:
+                case MessageType.OmniSetRaftConfigurationMessageResponse:
+                case MessageType.OmniGetRaftAddressMessageResponse:
                 case MessageType.PodGetBatteryLife:
-                case MessageType.PodBatteryLife:
+                case MessageType.OmniPodBatteryLifeMessageResponse:
                 case MessageType.SetPodOptions:
                 case MessageType.PodBootloaderMode:
                 case MessageType.PodOptions:
                 case MessageType.PodRSSI:
                     break;
-                case MessageType.Error_Runtime:
+                case MessageType.OmniShutdownMessage:
                     podThreadMgr.StopAllThreads();
                     break;
             }
@@ -411,7 +411,7 @@ namespace OmniEngine
         {
             switch (msg.MsgType)
             {
-                case MessageType.PodDisconnected:
+                case MessageType.OmniPodDisconnected:
                     if (msg.Thread == OMNI_POD_USB_THREAD)
                     {
                         PodConnDisconn_Bootloader(((OmniPodDisconnectedMessage)msg).Ports);
@@ -426,26 +426,26 @@ namespace OmniEngine
                         pod_BL_CheckBLMode_Timer.Start();
                     }
                     break;
-                case MessageType.PodConnected:
+                case MessageType.OmniPodConnected:
                     PodConnDisconn_Bootloader(((OmniPodConnectedMessage)msg).Ports);
                     break;
-                case MessageType.PodDisconnect_All:
+                case MessageType.OmniPodErrorOpeningSerialPort:
                     ChangeState_Pod(PodState.Disconnected);
                     break;
-                case MessageType.PodStartSerialPort:
+                case MessageType.OmniPodStartSerialPort:
                 case MessageType.PodFirmwareVersion:
-                case MessageType.PodRaftUnivConfig:
-                case MessageType.PodSetRaftConfiguration:
-                case MessageType.PodRaftAddress:
+                case MessageType.OmniGetRaftConfigurationMessageResponse:
+                case MessageType.OmniSetRaftConfigurationMessageResponse:
+                case MessageType.OmniGetRaftAddressMessageResponse:
                 case MessageType.PodGetBatteryLife:
-                case MessageType.PodBatteryLife:
+                case MessageType.OmniPodBatteryLifeMessageResponse:
                 case MessageType.SetPodOptions:
                 case MessageType.PodBootloaderMode:
                 case MessageType.PodOptions:
-                case MessageType.PodFirmwareData:
+                case MessageType.OmniFirmwareDataMessageResponse:
                 case MessageType.PodRSSI:
                     break;
-                case MessageType.Error_Runtime:
+                case MessageType.OmniShutdownMessage:
                     podThreadMgr.StopAllThreads();
                     break;
             }

@@ -468,13 +468,13 @@ namespace OmniConfig.FormsEngineeringData
 
                 if (msg != null)
                 {
-                    if (msg.MsgType == MessageType.ostDataMotionReport)
+                    if (msg.MsgType == MessageType.OmniMotionData)
                     {
                         OmniMotionDataMessage motionDataMesssage = new OmniMotionDataMessage(msg);
 
                         HIDSetMotionData(motionDataMesssage.GetMotionData());
                     }
-                    else if (msg.MsgType == MessageType.ostOmniRawData)
+                    else if (msg.MsgType == MessageType.OmniRawData)
                     {
                         OmniRawDataMessage rawDataMessage = new OmniRawDataMessage(msg);
 

@@ -16,7 +16,7 @@ namespace OmniConfig.FormsMediumUI
             // Invoke runs UpdateDevice on the popup's UI thread and blocks the caller until it
             // finishes. Without it, a background worker would touch the form's controls directly.
             // When no popup exists, the update is dropped.
-            if (AutomaticFirmwareUpdateForm != null) AutomaticFirmwareUpdateForm.Invoke(new Action(() => AutomaticFirmwareUpdateForm.UpdateDevice(device)));
+            if (AutomaticFirmwareUpdateForm != null) AutomaticFirmwareUpdateForm.Invoke(new Action(() => AutomaticFirmwareUpdateForm.SetMessageText(device)));
         }
 
         /// <summary>

@@ -25,13 +25,12 @@ namespace OmniConfig.FormsMediumUI {
             // for every entry in the list.
             string pod2comport = UpdateData.GetPodComPort(2); // only get this once and use it for speed
 
-            // Matching only on Radio2COMPort keeps a pod 1 answer from being taken as pod 2 when
-            // both report the same COM port. If no answer matches, WaitingOn_Status is left
-            // unchanged.
+            // The answer is matched on pod 2's COM port only. If no answer matches,
+            // WaitingOn_Status is left unchanged.
             CurrentPod = Answers.Find(
 
                 delegate (CompletePodData q) {
-                    return (q.Radio2COMPort == pod2comport);
+                    return (q.ComPort == pod2comport);
                 }
             
                 // Don't use Pod1 - hard coding in the *event* that Pod2 and Pod1 are on the same COM port

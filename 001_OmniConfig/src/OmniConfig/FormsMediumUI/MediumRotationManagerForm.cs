@@ -42,7 +42,7 @@ namespace OmniConfig.FormsMediumUI
 		/// <summary>
 		/// Delegate to <c>MouseDownEvent</c> in <c>OmniConnectForm</c>.
 		/// </summary>
-		private Action<object, MouseEventArgs, FormsMediumUI.CustomForms> MouseDownEventInMain;
+		private Action<object, MouseEventArgs, CustomForms> MouseDownEventInMain;
 
 		private List<Control> Draggables;
 		private PreLoadedImages images;
@@ -92,7 +92,7 @@ namespace OmniConfig.FormsMediumUI
 
 		#region Public Functions
 
-		internal MediumRotationManagerForm(CustomFonts fonts, OmniAPI api, PreLoadedImages ims, CommandLineEnables clen, Action<object, MouseEventArgs, FormsMediumUI.CustomForms> mouseDown, Action<object, MouseEventArgs> mouseUp, Action<object, MouseEventArgs> mouseMove)
+		internal MediumRotationManagerForm(CustomFonts fonts, OmniAPI api, PreLoadedImages ims, CommandLineEnables clen, Action<object, MouseEventArgs, CustomForms> mouseDown, Action<object, MouseEventArgs> mouseUp, Action<object, MouseEventArgs> mouseMove)
 		{
 			this.customFonts = fonts;
 			this.omniAPI = api;
@@ -345,7 +345,7 @@ namespace OmniConfig.FormsMediumUI
 		/// <summary>
 		/// Initializes the components within MediumRotationManagerForm.cs that isn't initialized in InitializeComponents().
 		/// </summary>
-		private void InitializeOtherComponents(Action<object, MouseEventArgs, FormsMediumUI.CustomForms> mouseDown)
+		private void InitializeOtherComponents(Action<object, MouseEventArgs, CustomForms> mouseDown)
 		{
 			windowClosePictureBox.Image = images.WINDOW_CLOSE_GREEN;
 			this.Width = 1037;

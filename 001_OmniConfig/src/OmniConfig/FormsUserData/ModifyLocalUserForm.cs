@@ -373,15 +373,15 @@ namespace OmniConfig.FormsUserData
             //- Adding text for some controls
             //- Adding rows to help textboxes line up properly with their labels
             this.mainTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
-            this.warningOmniLabel = new OmniConfig.FormsUserData.OmniLabel();
-            this.usernameOmniLabel = new OmniConfig.FormsUserData.OmniLabel();
-            this.weightOmniLabel = new OmniConfig.FormsUserData.OmniLabel();
-            this.usernameOmniTextBox = new OmniConfig.FormsUserData.OmniTextBox();
-            this.weightOmniComboBox = new OmniConfig.FormsUserData.OmniComboBox();
-            this.metricOmniCheckBox = new OmniConfig.FormsUserData.OmniCheckBox();
+            this.warningOmniLabel = new OmniConfig.OmniLabel();
+            this.usernameOmniLabel = new OmniConfig.OmniLabel();
+            this.weightOmniLabel = new OmniConfig.OmniLabel();
+            this.usernameOmniTextBox = new OmniConfig.OmniTextBox();
+            this.weightOmniComboBox = new OmniConfig.OmniComboBox();
+            this.metricOmniCheckBox = new OmniConfig.OmniCheckBox();
             this.buttonTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
-            this.modifyProfileOmniButton = new OmniConfig.FormsUserData.OmniButton();
-            this.cancelOmniButton = new OmniConfig.FormsUserData.OmniButton();
+            this.modifyProfileOmniButton = new OmniConfig.OmniButton();
+            this.cancelOmniButton = new OmniConfig.OmniButton();
             this.usernameHelpPictureBox = new System.Windows.Forms.PictureBox();
             this.weightHelpPictureBox = new System.Windows.Forms.PictureBox();
             this.mainTableLayoutPanel.SuspendLayout();

@@ -22,7 +22,7 @@ namespace OmniConfig.FormsUserData
         private string ResetKeyText = "Reset Key";
         private string PasswordText = "New Password";
         private string ConfirmPasswordText = "Confirm Password";
-        private string ResetText = "Reset";
+        private string ResetButtonText = "Reset";
         private string CancelText = "Cancel";
         private string InvalidDataText = "Invalid Data";
         private string InvalidFieldsText = "Invalid fields:";
@@ -76,7 +76,7 @@ namespace OmniConfig.FormsUserData
             ResetKeyText = localization.GetString("UserForm.ResetPassword.ResetKey");
             PasswordText = localization.GetString("UserForm.ResetPassword.Password");
             ConfirmPasswordText = localization.GetString("UserForm.ResetPassword.ConfirmPassword");
-            ResetText = localization.GetString("UserForm.ResetPassword.Reset");
+            ResetButtonText = localization.GetString("UserForm.ResetPassword.Reset");
             CancelText = localization.GetString("UserForm.ResetPassword.Cancel");
             InvalidDataText = localization.GetString("UserForm.ResetPassword.InvalidData");
             InvalidFieldsText = localization.GetString("UserForm.ResetPassword.InvalidFields");
@@ -94,7 +94,7 @@ namespace OmniConfig.FormsUserData
             resetKeyOmniLabel.Text = ResetKeyText;
             passwordOmniLabel.Text = PasswordText;
             confirmPasswordOmniLabel.Text = ConfirmPasswordText;
-            resetOmniButton.Text = ResetText;
+            resetOmniButton.Text = ResetButtonText;
             cancelOmniButton.Text = CancelText;
         }
 

@@ -378,21 +378,21 @@ namespace OmniEngine.Threads
                     }
                     break;
 
-                case MessageType.MSG_ONPU:
-                case MessageType.MSG_OSPMT:
-                case MessageType.MSG_OSPMT_BOTH:
-                case MessageType.MSG_OSLPT:
-                case MessageType.MSG_OETPT:
-                case MessageType.MSG_ODSPT:
-                case MessageType.MSG_ONPF:
+                case MessageType.OmniPodBatteryLifeMessageResponse:
+                case MessageType.OmniSetRaftConfigurationMessageResponse:
+                case MessageType.OmniPodSetsRaftAddress:
+                case MessageType.OmniPodGetSerialNumberMessageResponse:
+                case MessageType.OmniGetRaftAddressMessageResponse:
+                case MessageType.OmniGetRaftConfigurationMessageResponse:
+                case MessageType.PodBootloaderMode:
                     data = msg.Encode();
                     break;
 
-                case MessageType.MSG_OIPT:
+                case MessageType.OmniBoardInfoMessageResponse:
                     data = msg.Encode();
                     break;
 
-                case MessageType.MSG_FIRMWARE_DATA_PAYLOAD: // receive a converted sentence ready to be handle as a firmware payload
+                case MessageType.OmniFirmwareDataMessageResponse: // receive a converted sentence ready to be handle as a firmware payload
                     data = ((OmniFirmwareDataMessage)msg).Sentence.data_converted.ToArray();
                     // Any partly captured reply is dropped before the chunk is sent, so the next
                     // 0xC0 after it opens a new reply.
@@ -404,8 +404,8 @@ namespace OmniEngine.Threads
                     data = OmniPacketBuilder.buildPacket(m2.CommandToUse, m2.Payload, m2.PipeStatusByte);
                     break;
 
-                case MessageType.MSG_EXIT:
-                case MessageType.MSG_THREAD_EXIT:
+                case MessageType.StopSerial:
+                case MessageType.OmniPodDisconnected:
                     try
                     {
                         // Close errors are swallowed and serialPort is nulled in every case. A
@@ -421,7 +421,7 @@ namespace OmniEngine.Threads
 
                     serialPort = null;
                     // Only a thread exit is echoed back, tagged with this port and thread.
-                    if (msg.MsgType == MessageType.MSG_THREAD_EXIT)
+                    if (msg.MsgType == MessageType.OmniPodDisconnected)
                     {
                         msg.ComPort = ComPort;
                         msg.Thread = ThreadName;

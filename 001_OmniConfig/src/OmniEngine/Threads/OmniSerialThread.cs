@@ -202,7 +202,7 @@ namespace OmniEngine.Threads {
 							if (msg != null) {
 								// From here on the receive handlers pass bytes to
 								// CaptureBootloaderResponses instead of this method.
-								if (msg.MsgType == MessageType.WBLPayload)
+								if (msg.MsgType == MessageType.OmniEnableBootloaderModeMessage)
 									isBootloaderMode = true;
 								sendMsg(msg);
 							} else
@@ -245,7 +245,7 @@ namespace OmniEngine.Threads {
 					if (buffer[bufferUsedLength - 1] == EOT) {
 						msg = OmniPacketBuilder.decodePacket(buffer, bufferUsedLength);
 						if (msg != null) {
-							if (msg.MsgType == MessageType.WBLPayload)
+							if (msg.MsgType == MessageType.OmniEnableBootloaderModeMessage)
 								isBootloaderMode = true;
 							sendMsg(msg);
 						} else
@@ -276,7 +276,7 @@ namespace OmniEngine.Threads {
 					if (buffer[bufferUsedLength - 1] == EOT) {
 						msg = OmniPacketBuilder.decodePacket(buffer, bufferUsedLength);
 						if (msg != null) {
-							if (msg.MsgType == MessageType.WBLPayload)
+							if (msg.MsgType == MessageType.OmniEnableBootloaderModeMessage)
 								isBootloaderMode = true;
 							sendMsg(msg);
 						} else
@@ -370,7 +370,7 @@ namespace OmniEngine.Threads {
 						if (buffer[bufferUsedLength - 1] == EOT) {
 							msg = OmniPacketBuilder.decodePacket(buffer, bufferUsedLength);
 							if (msg != null) {
-								if (msg.MsgType == MessageType.WBLPayload)
+								if (msg.MsgType == MessageType.OmniEnableBootloaderModeMessage)
 									isBootloaderMode = true;
 								sendMsg(msg);
 							} else
@@ -413,7 +413,7 @@ namespace OmniEngine.Threads {
 					if (buffer[bufferUsedLength - 1] == EOT) {
 						msg = OmniPacketBuilder.decodePacket(buffer, bufferUsedLength);
 						if (msg != null) {
-							if (msg.MsgType == MessageType.WBLPayload)
+							if (msg.MsgType == MessageType.OmniEnableBootloaderModeMessage)
 								isBootloaderMode = true;
 							sendMsg(msg);
 						} else
@@ -442,7 +442,7 @@ namespace OmniEngine.Threads {
 					if (buffer[bufferUsedLength - 1] == EOT) {
 						msg = OmniPacketBuilder.decodePacket(buffer, bufferUsedLength);
 						if (msg != null) {
-							if (msg.MsgType == MessageType.WBLPayload)
+							if (msg.MsgType == MessageType.OmniEnableBootloaderModeMessage)
 								isBootloaderMode = true;
 							sendMsg(msg);
 						} else
@@ -603,35 +603,35 @@ namespace OmniEngine.Threads {
 
 					break;
 
-				case MessageType.LEDMode:
-				case MessageType.Ping:
-				case MessageType.ActiveSupportMode:
-				case MessageType.WirelessOn:
-				case MessageType.WirelessOff:
+				case MessageType.OmniGetRaftAddressMessageResponse:
+				case MessageType.OmniPodBatteryLifeMessageResponse:
+				case MessageType.Msg_GetGamepadMode:
+				case MessageType.OmniSetMotionData:
+				case MessageType.OmniSetRawData:
 				case MessageType.FirmwareData:
 				case MessageType.Firmware256:
 				case MessageType.FirmwareInverted:
 				case MessageType.BootloaderPayload:
 				case MessageType.BootloaderPing:
-				case MessageType.LEDColor:
-				case MessageType.LEDBrightness:
+				case MessageType.OmniGetRaftConfigurationMessageResponse:
+				case MessageType.OmniSetRaftConfigurationMessageResponse:
 				case MessageType.GetBootLoaderVersion:
-				case MessageType.GetDFU_PipeInfo:
-				case MessageType.GetFirmwareVersion:
-				case MessageType.ActiveSupportStatus:
-				case MessageType.Recover_ActiveSupport:
-				case MessageType.Recover_AutoUpdate:
-				case MessageType.SwitchToPairingMode:
-				case MessageType.PipeControllerConnectionStatus:
-				case MessageType.OmniLinkControllerConnectionStatus:
-				case MessageType.CommTest:
-				case MessageType.PulseTest:
-				case MessageType.ResetWirelessOffCount:
-				case MessageType.ChangeSystemMode:
-				case MessageType.RetrieveCtrlLog:
-				case MessageType.Logging:
-				case MessageType.StartLog:
-				case MessageType.StopLog:
+				case MessageType.OmniBoardInfoMessageResponse:
+				case MessageType.Msg_GetVersionInfo:
+				case MessageType.OmniGetKeyState:
+				case MessageType.OmniSecureAuthenticationProtocolDeactivatedMovementResponse:
+				case MessageType.Msg_Board_EnableChallenge2:
+				case MessageType.Msg_Board_EnableChallenge1:
+				case MessageType.OmniGetRSSIMessageResponse:
+				case MessageType.OmniBluetoothMessageResponse:
+				case MessageType.Msg_EnableGamepad:
+				case MessageType.Msg_SetFCCTestMode:
+				case MessageType.OmniResetRadioMessageResponse:
+				case MessageType.Msg_ChangeGamepadMode:
+				case MessageType.OmniGetSerialNumber:
+				case MessageType.OmniGetAggSerialNumber:
+				case MessageType.OmniPodGetSerialNumberMessageResponse:
+				case MessageType.OmniMaxSensitivity:
 				case MessageType.ClearLog:
 					// These types are framed by their own Encode, and the result is written below
 					// if it is longer than 4 bytes.
@@ -642,7 +642,7 @@ namespace OmniEngine.Threads {
 					buffer = msg.Encode();
 					break;
 
-				case MessageType.FirmwareDataConverted:
+				case MessageType.OmniFirmwareDataMessageResponse:
 					// Converted firmware data is written raw, not wrapped by Encode. Clearing
 					// collected replies keeps leftovers from an earlier exchange out of the reply
 					// to this block.
@@ -651,7 +651,7 @@ namespace OmniEngine.Threads {
 
 					break;
 
-				case MessageType.SwitchToNormalMode:
+				case MessageType.OmniDisableBootloaderModeMessage:
 					// Only the mode flag changes. buffer stays null, so nothing goes to the
 					// device, and the message is echoed back tagged with ThreadName.
 					isBootloaderMode = false;
@@ -660,12 +660,12 @@ namespace OmniEngine.Threads {
 					sendMsg(msg);
 					break;
 
-				case MessageType.Generic:
+				case MessageType.GENERIC_RESPONSE_DATA_PAYLOAD:
 					GenericMessage gMsg = (GenericMessage)msg;
 					buffer = OmniPacketBuilder.buildPacket(gMsg.CommandToUse, gMsg.Payload, gMsg.PipeStatusByte);
 					break;
 
-				case MessageType.DeviceDisconnected:
+				case MessageType.OmniDisconnectedMessageResponse:
 				case MessageType.StopSerial:
 					// Close errors are ignored and the field is nulled regardless, so a stop
 					// always reaches the log close.
@@ -690,7 +690,7 @@ namespace OmniEngine.Threads {
 					WriteToFile_Motion_Stop();
 
 					// Only an errored disconnect is passed on.
-					if (msg.MsgType == MessageType.DeviceDisconnected)
+					if (msg.MsgType == MessageType.OmniDisconnectedMessageResponse)
 						if (((OmniDisconnectedMessage)msg).Errored) {
 							msg.Thread = ThreadName;
 							sendMsg(msg);
