@@ -17,13 +17,29 @@ namespace OmniConfig
         static void Main(string[] args)
         {
             CommandLineEnables clens = new CommandLineEnables(args);
-            FormManager formManager = new FormManager(new CustomFonts(), clens);
-            if (formManager.FailedToStart)
+            CustomFonts fonts = new CustomFonts();
+            LocalizationManager localization = new LocalizationManager(clens.Language);
+            bool onlyInstance;
+            using (new System.Threading.Mutex(true, "OmniConfig", out onlyInstance))
             {
-                MessageBox.Show(formManager.FailedString);
-                return;
+                if (!onlyInstance)
+                {
+                    OmniMessageBox.ShowOmniConnectAlreadyRunningMessage(fonts, clens, localization);
+                    return;
+                }
+                FormManager formManager = new FormManager(fonts, clens);
+                if (formManager.FailedToStart)
+                {
+                    if (formManager.FailedString == OmniAPI.SaveFileError)
+                        OmniMessageBox.ShowReadWriteAccessErrorMessage(clens.EnableTestServer, fonts, clens, localization);
+                    else if (formManager.FailedString == OmniAPI.SoftwareDriverError)
+                        OmniMessageBox.ShowSWDriverNotInstalledErrorMessage(fonts, clens, localization);
+                    else
+                        OmniMessageBox.ShowGenericStartupErrorMessage(fonts, clens, localization);
+                    return;
+                }
+                Application.Run();
             }
-            Application.Run();
         }
     }
 }

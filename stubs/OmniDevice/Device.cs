@@ -49,6 +49,11 @@ namespace OmniDevice
         private const int BootloaderIdle = 5000;
         private const byte BootloaderDelimiter = 0xC0;
         private const int MaxPayload = 92;
+        /// <summary>
+        /// The Omni answers on pipe 0 and on its USB radio's pipe; pipes 1 to 7 are the radio
+        /// pods', and nothing answers on a pipe without one.
+        /// </summary>
+        private const int OmniRadioPipe = 8;
 
         private readonly string name;
         private readonly bool isPod;
@@ -68,7 +73,6 @@ namespace OmniDevice
         private byte location;
         private uint address0 = 0xE7E7E7E7, address1 = 0xC2C2C2C2;
         private byte[] radioConfig = { 0, 0xE8, 0x03, 4, 3, 0, 0, 2, 100, 0 };
-        private byte[] sensitivity = BitConverter.GetBytes(1.0f);
         private byte gamepadMode = (byte)OmniMode.OmniGamepad;
         private byte bluetooth = (byte)BluetoothState.BluetoothDisconnected;
         private byte battery = 85;
@@ -101,7 +105,7 @@ namespace OmniDevice
         }
 
         /// <summary>
-        /// A board without a pty: a wireless pod the Omni answers for.
+        /// The board's state alone, without a pty: a wireless pod the Omni answers for.
         /// </summary>
         private Device(string name, int number, bool isPod)
         {
@@ -175,11 +179,13 @@ namespace OmniDevice
                 Log.Line(channel.Name, "<-", "bad frame " + Log.Hex(frame));
                 return;
             }
-            Device board = request.Pipe == 0 || !wireless.ContainsKey(request.Pipe) ? this : wireless[request.Pipe];
             Log.Line(channel.Name, "<-", Describe(request));
-            List<OmniBaseMessage> replies;
+            List<OmniBaseMessage> replies = new List<OmniBaseMessage>();
             lock (this)
-                replies = board.Answer(request, channel);
+                if (request.Pipe == 0 || request.Pipe == OmniRadioPipe)
+                    replies = Answer(request, channel);
+                else if (wireless.ContainsKey(request.Pipe))
+                    replies = wireless[request.Pipe].Answer(request, channel);
             if (replies.Count == 0)
                 Log.Line(channel.Name, "--", "no answer");
             foreach (OmniBaseMessage reply in replies)
@@ -266,7 +272,6 @@ namespace OmniDevice
                     reply = p;
                     break;
                 case MessageType.OmniMaxSensitivity:
-                    sensitivity = p;
                     reply = p;
                     break;
                 case MessageType.Msg_GetGamepadMode:

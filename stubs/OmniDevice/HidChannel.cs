@@ -19,6 +19,7 @@ namespace OmniDevice
         private readonly UdpClient socket;
         private readonly List<IPEndPoint> clients = new List<IPEndPoint>();
         private readonly Device device;
+        private string lastReport;
         /// <summary>
         /// What this channel streams, set by its own set motion/raw data requests.
         /// </summary>
@@ -66,7 +67,12 @@ namespace OmniDevice
                         socket.Send(new[] { (byte)'A' }, 1, from);
                         break;
                     case 'R':
-                        Log.Line("hid", "<-", "report " + Log.Hex(body));
+                        // The driver sends its report every few milliseconds; one is logged when
+                        // it differs from the last, the counter (its last byte) aside.
+                        string report = BitConverter.ToString(body, 0, Math.Max(body.Length - 1, 0));
+                        if (report != lastReport)
+                            Log.Line("hid", "<-", "report " + Log.Hex(body));
+                        lastReport = report;
                         break;
                     case 'M':
                         device.Receive(body, Channel);

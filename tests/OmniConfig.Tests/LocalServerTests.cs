@@ -24,6 +24,8 @@ namespace OmniConfig.Tests
 
         public MainWindowFixture()
         {
+            // The software motion driver's HID channel is the device stand-in's; the engine needs it to start.
+            new OmniDevice.HidChannel(new OmniDevice.Device("omni", false));
             var built = new ManualResetEventSlim();
             ui = new Thread(() =>
             {

@@ -27,7 +27,8 @@ namespace OmniCommon.Messages
         {
             if (Payload.Length < FullLength)
             {
-                FirmwareVersion = Payload[0].ToString("X2");
+                if (Payload.Length > 0)
+                    FirmwareVersion = Payload[0].ToString("X2");
                 return;
             }
             FirmwareVersion = WireFormat.Version(Payload, 0);

@@ -38,6 +38,8 @@ namespace OmniConfig.FormsEngineeringData
             omniAPI = api;
 
             InitializeComponent();
+            // The engine's own default radio for the Omni setters.
+            radioComboBox.SelectedItem = RadioNumber.RadioNumber_1;
 
             omniAPI.OmniInfoEvents += HandleOmniInfoEvents;
             omniAPI.PodInfoEvents += HandlePodInfoEvents;
@@ -233,7 +235,7 @@ namespace OmniConfig.FormsEngineeringData
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(120F, 120F);
             this.AutoScaleMode = AutoScaleMode.Dpi;
-            this.ClientSize = new System.Drawing.Size(640, 360);
+            this.ClientSize = new System.Drawing.Size(700, 460);
             this.Controls.Add(this.mainTableLayoutPanel);
             this.Name = "RaftUnivConfigForm";
             this.Text = "Raft Univ Config";

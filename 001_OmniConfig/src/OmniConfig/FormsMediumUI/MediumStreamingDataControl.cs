@@ -221,14 +221,14 @@ namespace OmniConfig.FormsMediumUI
             this.SuspendLayout();
             // 
             // mainOmniTableLayoutPanel: one row per motion field, the indicator and the button
-            // below
+            // below, and the rest of the height left empty
             // 
             this.mainOmniTableLayoutPanel.ColumnCount = 4;
             this.mainOmniTableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 20F));
             this.mainOmniTableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 200F));
             this.mainOmniTableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
             this.mainOmniTableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 20F));
-            this.mainOmniTableLayoutPanel.RowCount = CaptionTexts.Length + 3;
+            this.mainOmniTableLayoutPanel.RowCount = CaptionTexts.Length + 4;
             this.mainOmniTableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 10F));
             for (int i = 0; i < CaptionTexts.Length; i++)
             {
@@ -240,6 +240,7 @@ namespace OmniConfig.FormsMediumUI
             }
             this.mainOmniTableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 45F));
             this.mainOmniTableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 50F));
+            this.mainOmniTableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
             this.mainOmniTableLayoutPanel.Controls.Add(this.receivingPictureBox, 1, CaptionTexts.Length + 1);
             this.mainOmniTableLayoutPanel.Controls.Add(this.receivingOmniLabel, 2, CaptionTexts.Length + 1);
             this.mainOmniTableLayoutPanel.Controls.Add(this.startStreamingOmniButton, 1, CaptionTexts.Length + 2);

@@ -16,6 +16,12 @@ namespace OmniEngine.Threads
 
         private readonly List<IOmniThread> threads = new List<IOmniThread>();
 
+        /// <summary>
+        /// Messages sent before StartAllThreads wait here, so one a thread sends while it is being
+        /// built (a device already attached) reaches ReceivedMessage once it is attached.
+        /// </summary>
+        private List<OmniBaseMessage> pendingMessages = new List<OmniBaseMessage>();
+
         public event Action<OmniBaseMessage> ReceivedMessage;
 
         private OmniThreadManager() { }
@@ -51,6 +57,15 @@ namespace OmniEngine.Threads
         {
             foreach (IOmniThread thread in GetThreads())
                 thread.StartThread();
+            List<OmniBaseMessage> pending;
+            lock (threads)
+            {
+                pending = pendingMessages;
+                pendingMessages = null;
+            }
+            if (pending != null)
+                foreach (OmniBaseMessage msg in pending)
+                    SendMessage(msg);
         }
 
         public void StopAllThreads()
@@ -83,6 +98,12 @@ namespace OmniEngine.Threads
 
         public void SendMessage(OmniBaseMessage msg)
         {
+            lock (threads)
+                if (pendingMessages != null)
+                {
+                    pendingMessages.Add(msg);
+                    return;
+                }
             Action<OmniBaseMessage> handler = ReceivedMessage;
             if (handler != null)
                 handler(msg);
