@@ -12,55 +12,6 @@ using Xunit;
 
 namespace OmniConfig.Tests
 {
-    /// <summary>
-    /// Builds the main window as FormManager does, started minimized (so no start-up dialog waits
-    /// for a click), on its own UI thread with a message loop. The window's constructor starts the
-    /// local HTTP interface on http://localhost:8085/. No Omni is connected in these tests.
-    /// </summary>
-    public sealed class MainWindowFixture : IDisposable
-    {
-        internal FormManager Manager;
-        private readonly Thread ui;
-
-        public MainWindowFixture()
-        {
-            // The software motion driver's HID channel is the device stand-in's; the engine needs it to start.
-            new OmniDevice.HidChannel(new OmniDevice.Device("omni", false));
-            var built = new ManualResetEventSlim();
-            ui = new Thread(() =>
-            {
-                Manager = new FormManager(new CustomFonts(), new CommandLineEnables { OpenMinimized = true, Language = Languages.en });
-                built.Set();
-                if (!Manager.FailedToStart)
-                    Application.Run();
-            });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.IsBackground = true;
-            ui.Start();
-            built.Wait(TimeSpan.FromMinutes(1));
-            if (Manager == null || Manager.FailedToStart)
-                throw new InvalidOperationException("The main window did not start: " + Manager?.FailedString);
-        }
-
-        internal T Field<T>(string name)
-        {
-            return (T)typeof(FormManager).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Manager);
-        }
-
-        public void Dispose()
-        {
-            MethodInfo exit = typeof(FormManager).GetMethod("Exit", BindingFlags.NonPublic | BindingFlags.Instance);
-            Field<Form>("displayedForm").Invoke(new Action(() => exit.Invoke(Manager, null)));
-            ui.Join(TimeSpan.FromSeconds(30));
-        }
-    }
-
-    /// <summary>
-    /// Each main window listens on port 8085, so every test that builds one belongs to this collection.
-    /// </summary>
-    [CollectionDefinition("MainWindow")]
-    public class MainWindowCollection : ICollectionFixture<MainWindowFixture> { }
-
     [Collection("MainWindow")]
     public class LocalServerTests
     {

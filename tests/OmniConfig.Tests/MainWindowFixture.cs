@@ -1,0 +1,102 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using OmniEngine;
+using Xunit;
+
+namespace OmniConfig.Tests
+{
+    /// <summary>
+    /// The program as a user starts it: the service replacement (TELBEREX_URL), the device stand-in
+    /// (an Omni with two radio pods on its pipes and one wired pod, found through OMNI_DEVICE_PORT and
+    /// OMNI_POD_PORTS, and its HID channel), then the main window built as FormManager does, started
+    /// minimized, on its own UI thread with a message loop. The window's constructor starts the local
+    /// HTTP interface on http://localhost:8085/.
+    /// </summary>
+    public sealed class MainWindowFixture : IDisposable
+    {
+        internal FormManager Manager;
+        public readonly OmniDevice.Device Omni, WiredPod;
+        public readonly TelbeRexServer.Server Server;
+        public readonly string FilesDir = Path.Combine(Path.GetTempPath(), "omnifiles_" + Guid.NewGuid().ToString("N"));
+        private readonly Thread ui;
+
+        public MainWindowFixture()
+        {
+            foreach (string folder in new[] { "files", "files_v2", "files_v3" })
+                Directory.CreateDirectory(Path.Combine(FilesDir, folder));
+            int port = TelbeRexServerFixture.FreePort();
+            Server = new TelbeRexServer.Server(FilesDir);
+            Server.Start(port);
+            Environment.SetEnvironmentVariable("TELBEREX_URL", "http://127.0.0.1:" + port);
+
+            Omni = new OmniDevice.Device("omni", false, 0, 2);
+            WiredPod = new OmniDevice.Device("pod1", true, 1);
+            new OmniDevice.HidChannel(Omni);
+            Environment.SetEnvironmentVariable("OMNI_DEVICE_PORT", Omni.Path);
+            Environment.SetEnvironmentVariable("OMNI_POD_PORTS", WiredPod.Path);
+
+            var built = new ManualResetEventSlim();
+            ui = new Thread(() =>
+            {
+                Manager = new FormManager(new CustomFonts(), new CommandLineEnables { OpenMinimized = true, Language = Languages.en });
+                built.Set();
+                if (!Manager.FailedToStart)
+                    Application.Run();
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            built.Wait(TimeSpan.FromMinutes(1));
+            if (Manager == null || Manager.FailedToStart)
+                throw new InvalidOperationException("The main window did not start: " + Manager?.FailedString);
+        }
+
+        internal T Field<T>(string name)
+        {
+            return (T)typeof(FormManager).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Manager);
+        }
+
+        internal OmniAPI Api
+        {
+            get { return Field<OmniAPI>("omniAPI"); }
+        }
+
+        internal Form Window
+        {
+            get { return Field<Form>("displayedForm"); }
+        }
+
+        /// <summary>
+        /// Polls until the condition holds or the time runs out; gives the condition's last answer.
+        /// </summary>
+        public static bool WaitFor(Func<bool> condition, int seconds = 20)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!condition() && DateTime.Now < end)
+                Thread.Sleep(100);
+            return condition();
+        }
+
+        public void Dispose()
+        {
+            MethodInfo exit = typeof(FormManager).GetMethod("Exit", BindingFlags.NonPublic | BindingFlags.Instance);
+            Window.Invoke(new Action(() => exit.Invoke(Manager, null)));
+            ui.Join(TimeSpan.FromSeconds(30));
+            Omni.Close();
+            WiredPod.Close();
+            Server.Stop();
+            Environment.SetEnvironmentVariable("TELBEREX_URL", null);
+            Directory.Delete(FilesDir, true);
+        }
+    }
+
+    /// <summary>
+    /// Each main window listens on port 8085 and the engine's serial threads share static state, so
+    /// every test that needs the running program belongs to this collection.
+    /// </summary>
+    [CollectionDefinition("MainWindow")]
+    public class MainWindowCollection : ICollectionFixture<MainWindowFixture> { }
+}
