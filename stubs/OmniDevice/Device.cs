@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using OmniCommon;
 using OmniCommon.Messages;
@@ -84,6 +85,7 @@ namespace OmniDevice
         private float ringAngle;
         private bool bootloaderMode;
         private List<byte> sentence = new List<byte>();
+        private readonly List<byte> firmware = new List<byte>();
         private int acks;
 
         /// <summary>
@@ -124,6 +126,22 @@ namespace OmniDevice
         {
             get { return pty.Path; }
         }
+
+        /// <summary>
+        /// What the program last set, for tests: the Bluetooth state, the gamepad (forward-only)
+        /// mode byte, the radio's 0-based Omni selection, and whether movement is enabled.
+        /// </summary>
+        public byte Bluetooth { get { return bluetooth; } }
+        public byte GamepadMode { get { return gamepadMode; } }
+        public byte Selection { get { return radioConfig[0]; } }
+        public bool MovementEnabled { get { return movementEnabled; } }
+
+        /// <summary>
+        /// False while the radio pods are switched off (as a user does before a firmware update,
+        /// which refuses wireless pods): they answer nothing and report no signal, and the Omni,
+        /// which tracks through them, streams no motion data.
+        /// </summary>
+        public bool RadioPodsOn = true;
 
         public void Close()
         {
@@ -184,7 +202,7 @@ namespace OmniDevice
             lock (this)
                 if (request.Pipe == 0 || request.Pipe == OmniRadioPipe)
                     replies = Answer(request, channel);
-                else if (wireless.ContainsKey(request.Pipe))
+                else if (RadioPodsOn && wireless.ContainsKey(request.Pipe))
                     replies = wireless[request.Pipe].Answer(request, channel);
             if (replies.Count == 0)
                 Log.Line(channel.Name, "--", "no answer");
@@ -200,9 +218,13 @@ namespace OmniDevice
             return string.Format("{0} pipe {1} [{2}]", (MessageType)msg.SerialCmd, msg.Pipe, Log.Hex(msg.Payload));
         }
 
+        /// <summary>
+        /// The USB radio answers as the Omni (pipe 0): the engine follows the radio configuration
+        /// chain only on pipe 0 replies, whichever radio it asked.
+        /// </summary>
         private OmniBaseMessage Reply(OmniBaseMessage request, byte[] payload)
         {
-            return new OmniResponseMessage((MessageType)request.SerialCmd) { Pipe = request.Pipe, IsResponse = true, Payload = payload };
+            return new OmniResponseMessage((MessageType)request.SerialCmd) { Pipe = request.Pipe == OmniRadioPipe ? 0 : request.Pipe, IsResponse = true, Payload = payload };
         }
 
         /// <summary>
@@ -255,7 +277,10 @@ namespace OmniDevice
 
                 // Omni requests.
                 case MessageType.Msg_GetVersionInfo:
-                    reply = version.Concat(Encoding.ASCII.GetBytes(buildDate)).ToArray();
+                    // The controller runs the image last flashed into the DFU stand-in's folder.
+                    string dfu = Environment.GetEnvironmentVariable("OMNI_DFU_DIR");
+                    string flashed = dfu == null ? null : System.IO.Path.Combine(dfu, "tiva_firmware.bin");
+                    reply = VersionOf(File.Exists(flashed) ? File.ReadAllBytes(flashed) : new byte[0], version).Concat(Encoding.ASCII.GetBytes(buildDate)).ToArray();
                     break;
                 case MessageType.OmniGetSerialNumber:
                     reply = Encoding.ASCII.GetBytes(serialNumber);
@@ -290,7 +315,7 @@ namespace OmniDevice
                     // -45 dBm (0xD3) for each wireless pod present, 0 for an empty pipe.
                     reply = new byte[3];
                     for (int pipe = 1; pipe <= 3; pipe++)
-                        reply[pipe - 1] = wireless.ContainsKey(pipe) ? (byte)0xD3 : (byte)0;
+                        reply[pipe - 1] = RadioPodsOn && wireless.ContainsKey(pipe) ? (byte)0xD3 : (byte)0;
                     break;
                 case MessageType.OmniGetKeyState:
                     reply = new[] { (byte)(keyProgrammed ? 1 : 0) };
@@ -327,11 +352,38 @@ namespace OmniDevice
             return reply == null ? new List<OmniBaseMessage>() : new List<OmniBaseMessage> { Reply(request, reply) };
         }
 
+        /// <summary>
+        /// The file in the temp folder that tells the pod USB bridge stand-in (PodUSBComms) that
+        /// this wired pod sits in its bootloader.
+        /// </summary>
+        private string BootloaderMarker
+        {
+            get { return System.IO.Path.Combine(System.IO.Path.GetTempPath(), "omni_pod_bootloader_" + System.IO.Path.GetFileName(pty.Path)); }
+        }
+
+        /// <summary>
+        /// A firmware image names its version in the text "FW-VERSION XX.YY" (hex); versions with
+        /// their first two bytes (major, minor) set to it, or as they are when it names none.
+        /// </summary>
+        private static byte[] VersionOf(byte[] image, byte[] versions)
+        {
+            Match m = Regex.Match(Encoding.ASCII.GetString(image), @"FW-VERSION ([0-9A-F]{2})\.([0-9A-F]{2})");
+            if (!m.Success)
+                return versions;
+            byte[] named = (byte[])versions.Clone();
+            named[0] = Convert.ToByte(m.Groups[1].Value, 16);
+            named[1] = Convert.ToByte(m.Groups[2].Value, 16);
+            return named;
+        }
+
         private void StartBootloader()
         {
             bootloaderMode = true;
             sentence.Clear();
+            firmware.Clear();
             acks = 0;
+            if (isPod && pty != null)
+                File.WriteAllText(BootloaderMarker, "");
             bootloaderTimer = new Timer(EndBootloader, null, BootloaderIdle, Timeout.Infinite);
         }
 
@@ -351,6 +403,7 @@ namespace OmniDevice
             if (sentence.Count == 1)
                 return;
             Log.Line(name, "<-", "firmware sentence " + Log.Hex(sentence.ToArray()));
+            firmware.AddRange(sentence);
             sentence.Clear();
             acks = (acks + 1) % 8;
             byte[] ack = { BootloaderDelimiter, (byte)(acks << 3), BootloaderDelimiter };
@@ -360,14 +413,18 @@ namespace OmniDevice
         }
 
         /// <summary>
-        /// The firmware stopped coming: back to frames. The Omni tells that its radio restarts.
+        /// The firmware stopped coming: back to frames, running the version the firmware names.
+        /// The Omni tells that its radio restarts.
         /// </summary>
         private void EndBootloader(object state)
         {
             if (!bootloaderMode)
                 return;
             bootloaderMode = false;
-            Log.Line(name, "--", "bootloader mode ended");
+            boardVersions = VersionOf(firmware.ToArray(), boardVersions);
+            if (isPod && pty != null)
+                File.Delete(BootloaderMarker);
+            Log.Line(name, "--", string.Format("bootloader mode ended, firmware {0:X2}.{1:X2}", boardVersions[0], boardVersions[1]));
             if (!isPod)
             {
                 OmniBaseMessage notice = new OmniResponseMessage(MessageType.OmniDisableBootloaderModeMessageResponse);
@@ -398,7 +455,7 @@ namespace OmniDevice
                 frameNumber++;
                 foreach (Channel channel in Channels)
                 {
-                    if (channel.Motion.ToByte() != 0)
+                    if (channel.Motion.ToByte() != 0 && RadioPodsOn)
                         channel.Send(new OmniResponseMessage(MessageType.OmniMotionData) { Payload = MotionPayload(channel.Motion, stepped) }.Encode());
                     if (channel.Raw[0] != 0)
                         channel.Send(new OmniResponseMessage(MessageType.OmniRawData) { Payload = RawPayload(channel.Raw) }.Encode());

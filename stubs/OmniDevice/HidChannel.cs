@@ -25,6 +25,14 @@ namespace OmniDevice
         /// </summary>
         public readonly Channel Channel;
 
+        /// <summary>
+        /// The software driver's last report without its counter, e.g. "00-01-00-1A", for tests.
+        /// </summary>
+        public string LastReport
+        {
+            get { return lastReport; }
+        }
+
         public HidChannel(Device device)
         {
             this.device = device;

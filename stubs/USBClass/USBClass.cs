@@ -5,7 +5,9 @@
 //                     (VID 0x29EB, PID 0x00FF);
 //   OMNI_POD_PORTS    comma-separated paths of the pods' ports, for the pods' ids (VID 0x29EB,
 //                     PID 0x07DF).
-// A port is reported while its path exists; none when the variable is unset. After
+// A port is reported while its path exists; none when the variable is unset; the Omni's none while
+// the TivaDfu stand-in has its controller in DFU mode (OMNI_DFU_DIR/dfu_mode exists), and a pod's
+// for a second after the PodUSBComms stand-in resets it (as while the pod re-enumerates). After
 // RegisterForDeviceChange the paths are polled, and USBDeviceChanged is raised when one appears
 // or disappears.
 using System;
@@ -28,6 +30,10 @@ namespace OmniEngine.Threads
         /// Milliseconds between looks at the ports' paths.
         /// </summary>
         private const int PollInterval = 500;
+        /// <summary>
+        /// Milliseconds a reset pod takes to come back.
+        /// </summary>
+        private const int PodRestartTime = 1000;
 
         private Timer pollTimer;
         private string lastPorts;
@@ -87,15 +93,24 @@ namespace OmniEngine.Threads
         private static IEnumerable<string> Ports(uint vid, uint pid)
         {
             string setting = null;
-            if (vid == OmniVID && pid == OmniPID)
+            string dfu = Environment.GetEnvironmentVariable("OMNI_DFU_DIR");
+            if (vid == OmniVID && pid == OmniPID && !(dfu != null && File.Exists(Path.Combine(dfu, "dfu_mode"))))
                 setting = Environment.GetEnvironmentVariable("OMNI_DEVICE_PORT");
             else if (vid == PodVID && pid == PodPID)
                 setting = Environment.GetEnvironmentVariable("OMNI_POD_PORTS");
             if (string.IsNullOrEmpty(setting))
                 yield break;
             foreach (string port in setting.Split(','))
-                if (File.Exists(port))
+                if (File.Exists(port) && !(pid == PodPID && (DateTime.Now - File.GetLastWriteTime(ResetMarker(port))).TotalMilliseconds < PodRestartTime))
                     yield return port;
+        }
+
+        /// <summary>
+        /// The file PodUSBComms.ResetPod leaves in the temp folder when it resets the pod on this port.
+        /// </summary>
+        internal static string ResetMarker(string port)
+        {
+            return Path.Combine(Path.GetTempPath(), "omni_pod_reset_" + Path.GetFileName(port));
         }
     }
 }

@@ -19,11 +19,17 @@ namespace OmniConfig.Tests
     {
         internal FormManager Manager;
         public readonly OmniDevice.Device Omni, WiredPod;
+        public readonly OmniDevice.HidChannel Hid;
         public readonly TelbeRexServer.Server Server;
         public readonly string FilesDir = Path.Combine(Path.GetTempPath(), "omnifiles_" + Guid.NewGuid().ToString("N"));
         private readonly Thread ui;
 
-        public MainWindowFixture()
+        public MainWindowFixture() : this(new string[0]) { }
+
+        /// <summary>
+        /// The program started with these command-line flags, read as Program.Main reads them.
+        /// </summary>
+        internal MainWindowFixture(params string[] args)
         {
             foreach (string folder in new[] { "files", "files_v2", "files_v3" })
                 Directory.CreateDirectory(Path.Combine(FilesDir, folder));
@@ -34,14 +40,14 @@ namespace OmniConfig.Tests
 
             Omni = new OmniDevice.Device("omni", false, 0, 2);
             WiredPod = new OmniDevice.Device("pod1", true, 1);
-            new OmniDevice.HidChannel(Omni);
+            Hid = new OmniDevice.HidChannel(Omni);
             Environment.SetEnvironmentVariable("OMNI_DEVICE_PORT", Omni.Path);
             Environment.SetEnvironmentVariable("OMNI_POD_PORTS", WiredPod.Path);
 
             var built = new ManualResetEventSlim();
             ui = new Thread(() =>
             {
-                Manager = new FormManager(new CustomFonts(), new CommandLineEnables { OpenMinimized = true, Language = Languages.en });
+                Manager = new FormManager(new CustomFonts(), new CommandLineEnables(args) { OpenMinimized = true, Language = Languages.en });
                 built.Set();
                 if (!Manager.FailedToStart)
                     Application.Run();
