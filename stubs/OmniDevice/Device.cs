@@ -77,6 +77,7 @@ namespace OmniDevice
         private byte gamepadMode = (byte)OmniMode.OmniGamepad;
         private byte bluetooth = (byte)BluetoothState.BluetoothDisconnected;
         private byte battery = 85;
+        private float sensitivity;
         private bool keyProgrammed, movementEnabled = true;
         private byte[] challengeKey;
 
@@ -129,11 +130,14 @@ namespace OmniDevice
 
         /// <summary>
         /// What the program last set, for tests: the Bluetooth state, the gamepad (forward-only)
-        /// mode byte, the radio's 0-based Omni selection, and whether movement is enabled.
+        /// mode byte, the radio's 0-based Omni selection and output power, the sensitivity, and
+        /// whether movement is enabled.
         /// </summary>
         public byte Bluetooth { get { return bluetooth; } }
         public byte GamepadMode { get { return gamepadMode; } }
         public byte Selection { get { return radioConfig[0]; } }
+        public byte PowerLevel { get { return radioConfig[6]; } }
+        public float Sensitivity { get { return sensitivity; } }
         public bool MovementEnabled { get { return movementEnabled; } }
 
         /// <summary>
@@ -142,6 +146,11 @@ namespace OmniDevice
         /// which tracks through them, streams no motion data.
         /// </summary>
         public bool RadioPodsOn = true;
+
+        /// <summary>
+        /// When the program last sent a frame, for tests.
+        /// </summary>
+        public DateTime LastFrame { get; private set; }
 
         public void Close()
         {
@@ -181,6 +190,7 @@ namespace OmniDevice
         /// </summary>
         public void Receive(byte[] frame, Channel channel)
         {
+            LastFrame = DateTime.Now;
             OmniBaseMessage request;
             try
             {
@@ -297,6 +307,7 @@ namespace OmniDevice
                     reply = p;
                     break;
                 case MessageType.OmniMaxSensitivity:
+                    sensitivity = BitConverter.ToSingle(p, 0);
                     reply = p;
                     break;
                 case MessageType.Msg_GetGamepadMode:

@@ -8,7 +8,8 @@
 // A port is reported while its path exists; none when the variable is unset; the Omni's none while
 // the TivaDfu stand-in has its controller in DFU mode (OMNI_DFU_DIR/dfu_mode exists), and a pod's
 // for a second after the PodUSBComms stand-in resets it (as while the pod re-enumerates). After
-// RegisterForDeviceChange the paths are polled, and USBDeviceChanged is raised when one appears
+// RegisterForDeviceChange the paths are polled until the registering thread ends (as a window's
+// notifications end with its thread), and USBDeviceChanged is raised when one appears
 // or disappears.
 using System;
 using System.Collections.Generic;
@@ -37,6 +38,7 @@ namespace OmniEngine.Threads
 
         private Timer pollTimer;
         private string lastPorts;
+        private Thread windowThread;
 
         public event Action USBDeviceChanged;
 
@@ -58,6 +60,7 @@ namespace OmniEngine.Threads
         {
             if (Register)
             {
+                windowThread = Thread.CurrentThread;
                 lastPorts = AllPorts();
                 pollTimer = new Timer(Poll, null, PollInterval, PollInterval);
             }
@@ -75,8 +78,16 @@ namespace OmniEngine.Threads
         {
         }
 
+        /// <summary>
+        /// Ends with the thread that registered (a window's notifications end with its thread).
+        /// </summary>
         private void Poll(object state)
         {
+            if (!windowThread.IsAlive)
+            {
+                RegisterForDeviceChange(false, IntPtr.Zero);
+                return;
+            }
             string ports = AllPorts();
             if (ports != lastPorts)
             {

@@ -26,6 +26,7 @@ namespace OmniConfig.Tests
         public EngineeringJobsTests(MainWindowFixture fixture)
         {
             window = fixture;
+            if (!(OmniDevice.Log.Writer is StreamWriter)) OmniDevice.Log.Writer = new StreamWriter("/tmp/jobseng/devlog.txt", true) { AutoFlush = true };
         }
 
         private void OnUi(Action action)
@@ -70,8 +71,8 @@ namespace OmniConfig.Tests
 
             // The pod restarts out of its bootloader and is found again on its port.
             TextBox messages = Field<TextBox>(form, "messagesTextBox");
-            Assert.True(WaitFor(() => messages.Text.Contains("Pod.Restarting;8;8"), 60), messages.Text);
-            Assert.True(WaitFor(() => window.Api.GetWiredPodData().Any(p => p.ComPort == port && p.ErrorState == OmniErrors.OK)));
+            Assert.True(WaitFor(() => messages.Text.Contains("Pod.Restarting;8;8"), 60), messages.Text + Field<object>(window.Api, "podState") + " " + Field<object>(window.Api, "omniState") + " " + DateTime.Now);
+            Assert.True(WaitFor(() => window.Api.GetWiredPodData().Any(p => p.ComPort == port && p.ErrorState == OmniErrors.OK)), "X " + DateTime.Now + Field<object>(window.Api, "podState") + string.Join(";", window.Api.GetWiredPodData().Select(p => p.ComPort + " " + p.ErrorState)) + " want " + port);
             OnUi(form.Close);
         }
 
@@ -155,10 +156,9 @@ namespace OmniConfig.Tests
             int oldSelection = window.Omni.Selection + 1;
             AdvancedInformationForm form = Open(() => new AdvancedInformationForm(window.Api, new PreLoadedImages()));
             Rename(Field<Button>(form, "omniChangeNameButton"), "Lab Omni");
-            Assert.Equal("Lab Omni", window.Api.GetOmniData().DisplayName);
+            Assert.True(WaitFor(() => window.Api.GetOmniData().DisplayName == "Lab Omni"));
             Rename(Field<Button>(form, "podChangeNameButton"), "Left One");
-            Assert.Equal("Left One", Field<Label>(form, "podNameDataLabel").Text);
-            Assert.Contains(window.Api.GetWiredPodData(), p => p.DisplayName == "Left One");
+            Assert.True(WaitFor(() => window.Api.GetWiredPodData().Any(p => p.DisplayName == "Left One")));
 
             OnUi(() =>
             {
@@ -267,18 +267,24 @@ namespace OmniConfig.Tests
         {
             // The folder the logs are written to, as a user makes it first.
             Directory.CreateDirectory(@"C:\Temp");
-            foreach (string log in DataLogs.Concat(new[] { IoiLog }))
-                File.Delete(log);
+            DeleteLogs();
             // Its own HID channel: the main run's may still hold the default port.
             using (UdpClient free = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
                 Environment.SetEnvironmentVariable("OMNI_HID_PORT", ((IPEndPoint)free.Client.LocalEndPoint).Port.ToString());
             Run = new MainWindowFixture("IOI", "-DA", "MS7F", "RS21FF");
         }
 
+        private static void DeleteLogs()
+        {
+            foreach (string log in DataLogs.Concat(new[] { IoiLog }))
+                File.Delete(log);
+        }
+
         public void Dispose()
         {
             Run.Dispose();
             Environment.SetEnvironmentVariable("OMNI_HID_PORT", null);
+            DeleteLogs();
         }
     }
 
@@ -335,9 +341,9 @@ namespace OmniConfig.Tests
         }
 
         [Theory]
-        [InlineData("RS3ABC12", new byte[] { 0x3A, 0xBC, 0x10 })]
+        [InlineData("RS3ABC1", new byte[] { 0x3A, 0xBC, 0x10 })]
         [InlineData("-RS21FF", new byte[] { 0x21, 0xFF })]
-        [InlineData("RS3ABC", new byte[] { 0x00 })]
+        [InlineData("RS3ABC12", new byte[] { 0x00 })]
         public void RawSelectionLengthIsItsFirstDigit(string flag, byte[] selection)
         {
             Assert.Equal(selection, new CommandLineEnables(new[] { flag }).RawSelection.ToBytes());

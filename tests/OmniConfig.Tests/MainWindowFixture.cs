@@ -89,7 +89,9 @@ namespace OmniConfig.Tests
         public void Dispose()
         {
             MethodInfo exit = typeof(FormManager).GetMethod("Exit", BindingFlags.NonPublic | BindingFlags.Instance);
-            Window.Invoke(new Action(() => exit.Invoke(Manager, null)));
+            // A test may already have ended the program the way a user does.
+            if (ui.IsAlive)
+                Window.Invoke(new Action(() => exit.Invoke(Manager, null)));
             ui.Join(TimeSpan.FromSeconds(30));
             Omni.Close();
             WiredPod.Close();

@@ -15,6 +15,5 @@ namespace OmniCommon
         RelativeMotionMode,
         StaticMode,
         Wireless,
-        Locomotion,
     }
 }

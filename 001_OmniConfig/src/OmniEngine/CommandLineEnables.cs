@@ -165,7 +165,7 @@ namespace OmniEngine
                         // convert the string to a buffer
                         Byte[] buffer = new byte[(int)Math.Ceiling(temp_num.Length / 2.0)];
                         // The first hex digit gives the count of hex digits that follow the
-                        // 2-digit header byte. For example "RS3ABC12" has length 3, total 5
+                        // 2-digit header byte. For example "RS3ABC1" has length 3, total 5
                         // digits, giving buffer {0x3A, 0xBC, 0x10}. A final single digit is placed
                         // in the high nibble.
                         buffer[0] = Convert.ToByte(temp_num.Substring(0, 2), 16);

@@ -338,7 +338,7 @@ namespace OmniConfig.FormsMediumUI
                         }
                         catch
                         {
-                            modeNow = OmniModeList.Locomotion;
+                            modeNow = OmniModeList.Gamepad;
                         }
                         omniAPI.ChangeMode(modeNow);
                         omniAPI.WriteToFile_IOI_Message(String.Format("WEBREQUEST - GameMode - Post; OK, {0}", mode));
