@@ -6,9 +6,9 @@
 // pipes 1 to N (answered through the Omni's port); `--key` makes the Omni's movement key
 // programmed, so it starts with movement disabled until the movement challenges succeed. It answers the engine's frames from the state it
 // keeps (settings it is sent are answered back on later reads), streams motion and raw data while
-// asked, takes firmware updates, and serves the HID channel of the OmniHid stand-in (UDP, see
-// HidChannel). Each request and reply is logged on one line to stderr, or to the file given by
-// `--log FILE`.
+// asked, takes firmware updates (and then runs the version they name, "FW-VERSION XX.YY"), and
+// serves the HID channel of the OmniHid stand-in (UDP, see HidChannel). Each request and reply is
+// logged on one line to stderr, or to the file given by `--log FILE`.
 //   mono OmniDevice.exe [--pods N] [--wireless N] [--key] [--log FILE]
 using System;
 using System.IO;

@@ -35,6 +35,12 @@ namespace OmniConfig.Tests
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
+        /// <summary>
+        /// What Application.ProductVersion gives inside the program (in a test it would give the
+        /// test assembly's).
+        /// </summary>
+        private static readonly string ProgramVersion = typeof(FormManager).Assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion;
+
         private static string StubsFolder(string name, [CallerFilePath] string source = "")
         {
             return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(source), "../../stubs", name));
@@ -65,13 +71,14 @@ namespace OmniConfig.Tests
         /// <summary>
         /// Puts updates.data and its files in every files folder: this program's version and a newer
         /// one (its installer), Omni firmware 00.17, Omni radio 00.30, pod radio 00.14 and radio
-        /// settings 1.0.1.0, all newer than the device stand-in's.
+        /// settings 1.0.1.0, all newer than the device stand-in's; with newer false, this program's
+        /// version alone.
         /// </summary>
-        private UpdatesDataFile PutUpdates()
+        private void PutUpdates(bool newer = true)
         {
             var files = new Dictionary<string, byte[]>();
             var current = UpdatesDataFile.AddFakeVersions(UpdatesDataFile.OmniConnect_GetVersion_1_0_0_0());
-            current.Version = Application.ProductVersion;
+            current.Version = ProgramVersion;
             var installer = UpdatesDataFile.AddFakeVersions(UpdatesDataFile.OmniConnect_GetVersion_2_0_0_0_fake_noncrit());
             installer.Filename = "Omni_Connect_2_0_0_0.exe";
             files[installer.Filename] = Encoding.ASCII.GetBytes("installer");
@@ -90,20 +97,18 @@ namespace OmniConfig.Tests
             omniRadio.App_Hash = Md5(files[omniRadio.App_Filename]);
             podRadio.App_Hash = Md5(files[podRadio.App_Filename]);
 
-            var data = new UpdatesDataFile
+            var data = newer ? new UpdatesDataFile
             {
-                Version = "1",
                 OmniConnectVersions = new List<OmniConnectUpdateInfo> { current, installer },
                 OmniVersions = new List<OmniUpdateInfo> { omni },
                 OmniRadioVersions = new List<OmniRadioUpdateInfo> { omniRadio },
                 PodRadioVersions = new List<PodRadioUpdateInfo> { podRadio },
                 RadioSettingVersions = new List<RadioSettingsUpdateInfo> { settings },
-            };
+            } : new UpdatesDataFile { OmniConnectVersions = new List<OmniConnectUpdateInfo> { current } };
             files["updates.data"] = Encoding.ASCII.GetBytes(new JavaScriptSerializer().Serialize(data));
             foreach (string folder in new[] { "files", "files_v2", "files_v3" })
                 foreach (var file in files)
                     File.WriteAllBytes(Path.Combine(window.FilesDir, folder, file.Key), file.Value);
-            return data;
         }
 
         /// <summary>
@@ -148,11 +153,15 @@ namespace OmniConfig.Tests
                     typeof(MediumFirmwareUpdateForm).GetField("CloseTheProgram", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, new Action(() => closed = true));
                 }));
                 Func<string, string> cell = name => (string)main.Invoke(new Func<string>(() => Member<Control>(form, "selection" + name + "OmniLabel").Text));
-                Assert.True(MainWindowFixture.WaitFor(() => cell("OmniAvailable") == "00.17"));
-                Assert.Equal(new[] { Application.ProductVersion, "2.0.0.0", "00.16", "00.30", "0.0.0.0", "1.0.1.0" },
+                // Every row is listed and selected once the pod's rows are out of date and the
+                // button offers to update all.
+                Assert.True(MainWindowFixture.WaitFor(() => new[] { "Pod1", "Pod2" }.Any(row => cell(row + "RadioSettingsStatus") == "Out-of-date")
+                    && (string)main.Invoke(new Func<string>(() => Member<Control>(form, "updateOmniButton").Text)) == "Update All"));
+                Assert.Equal(new[] { ProgramVersion, "2.0.0.0", "00.16", "00.30", "0.0.0.0", "1.0.1.0" },
                     new[] { "OmniConnectInstalled", "OmniConnectAvailable", "OmniRadioInstalled", "OmniRadioAvailable", "OmniRadioSettingsInstalled", "OmniRadioSettingsAvailable" }.Select(cell));
 
-                main.Invoke(new Action(() => Member<Button>(form, "updateOmniButton").PerformClick()));
+                // The Update button is a label; a click raises its Click event.
+                main.Invoke(new Action(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Member<Control>(form, "updateOmniButton"), new object[] { EventArgs.Empty })));
                 Assert.True(MainWindowFixture.WaitFor(() => closed, 180));
 
                 CompleteOmniData omniData = window.Api.GetOmniData();
@@ -162,7 +171,14 @@ namespace OmniConfig.Tests
             }
             finally
             {
-                main.Invoke(new Action(main.CloseFirmwareForm));
+                main.Invoke(new Action(() =>
+                {
+                    // A question or failure the window still shows is answered No.
+                    foreach (Form box in Application.OpenForms.OfType<OmniTitledMessageBox>().ToList())
+                        box.DialogResult = DialogResult.No;
+                    main.CloseFirmwareForm();
+                }));
+                File.Delete(Path.Combine(Path.GetTempPath(), "Omni_Connect_2_0_0_0.exe"));
                 Environment.SetEnvironmentVariable("OMNI_DFU_DIR", null);
                 Environment.SetEnvironmentVariable("CMD_EXE_LOG", null);
                 Environment.SetEnvironmentVariable("PATH", path);
@@ -172,17 +188,27 @@ namespace OmniConfig.Tests
             }
         }
 
+        /// <summary>
+        /// Puts updates.data, ends the five minutes the main window keeps the last one, and plugs the
+        /// fixture's devices in again.
+        /// </summary>
+        private void ChangeDevicesWith(bool newer)
+        {
+            PutUpdates(newer);
+            typeof(MediumMainForm).GetMethod("UpdatesTimer_Elapsed", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window.Window, new object[] { null, null });
+            Plug(window.Omni.Path, window.WiredPod.Path);
+        }
+
         [Fact]
         public void DeviceChange_ShowsTheListedUpdatesInTheIconsAndTooltips()
         {
             var main = (MediumMainForm)window.Window;
-            PutUpdates();
-            // The program keeps updates.data for five minutes; this is the end of that time.
-            typeof(MediumMainForm).GetMethod("UpdatesTimer_Elapsed", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, null });
-
-            Plug(window.Omni.Path, window.WiredPod.Path);
-
             Func<string> tooltip = () => (string)main.Invoke(new Func<string>(() => Member<ToolTip>(main, "omniToolTip").GetToolTip(Member<PictureBox>(main, "omniConnectUpdatePictureBox"))));
+            ChangeDevicesWith(newer: false);
+            Assert.True(MainWindowFixture.WaitFor(() => tooltip() == string.Empty && window.Api.GetOmniData().UpdateStatus == DeviceUpdateStatus.NoUpdateAvailable));
+
+            ChangeDevicesWith(newer: true);
+
             Assert.True(MainWindowFixture.WaitFor(() => tooltip() == Member<string>(main, "TooltipText_OmniConnect_Update")));
             Assert.Equal(DeviceUpdateStatus.UpdateAvailable, Member<DeviceUpdateStatus>(main, "OverallUpdateStatus"));
             Assert.True(MainWindowFixture.WaitFor(() => window.Api.GetOmniData().UpdateStatus == DeviceUpdateStatus.UpdateAvailable));

@@ -1,0 +1,24 @@
+#!/usr/bin/env bash
+# Builds the solution once, then runs the tests one group at a time, each in a fresh test process:
+# the tests that drive the running program share one program instance (device stand-in, service
+# replacement, main window) per process, so each group of them starts from a program of its own.
+# Prints "N passed, N failed" at the end; exits non-zero when the build or a test fails.
+cd "$(dirname "$0")/.."
+dotnet build OmniConfig.sln || exit 1
+program="OmniJobsTests UserJobsTests UpdateJobsTests EngineeringJobsTests Diagnostic FrameJobsTests ExitTests LocalServerTests"
+unit=""
+for group in $program; do unit="$unit&FullyQualifiedName!~OmniConfig.Tests.$group"; done
+passed=0; failed=0; rc=0
+for filter in "${unit#&}" $(for group in $program; do echo "FullyQualifiedName~OmniConfig.Tests.$group"; done); do
+  # The diagnostic logs are named with a drive letter (C:\Temp\...), which MONO_IOMAP does not map:
+  # that group runs without it, so each such name is one file in the working folder.
+  iomap=${MONO_IOMAP-}; [[ $filter == *Diagnostic ]] && iomap=
+  out=$(MONO_IOMAP=$iomap dotnet test OmniConfig.sln --no-build --filter "$filter" 2>&1) || rc=1
+  echo "$out"
+  summary=$(echo "$out" | grep -E "^(Passed|Failed)! " | tail -1)
+  passed=$((passed + $(echo "$summary" | sed -nE 's/.*Passed: +([0-9]+).*/\1/p' | grep . || echo 0)))
+  failed=$((failed + $(echo "$summary" | sed -nE 's/.*Failed: +([0-9]+),.*/\1/p' | grep . || echo 0)))
+  [ -n "$summary" ] || rc=1
+done
+echo "$passed passed, $failed failed"
+exit $rc
