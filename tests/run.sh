@@ -10,10 +10,7 @@ unit=""
 for group in $program; do unit="$unit&FullyQualifiedName!~OmniConfig.Tests.$group"; done
 passed=0; failed=0; rc=0
 for filter in "${unit#&}" $(for group in $program; do echo "FullyQualifiedName~OmniConfig.Tests.$group"; done); do
-  # The diagnostic logs are named with a drive letter (C:\Temp\...), which MONO_IOMAP does not map:
-  # that group runs without it, so each such name is one file in the working folder.
-  iomap=${MONO_IOMAP-}; [[ $filter == *Diagnostic ]] && iomap=
-  out=$(MONO_IOMAP=$iomap dotnet test OmniConfig.sln --no-build --filter "$filter" 2>&1) || rc=1
+  out=$(dotnet test OmniConfig.sln --no-build --filter "$filter" 2>&1) || rc=1
   echo "$out"
   summary=$(echo "$out" | grep -E "^(Passed|Failed)! " | tail -1)
   passed=$((passed + $(echo "$summary" | sed -nE 's/.*Passed: +([0-9]+).*/\1/p' | grep . || echo 0)))

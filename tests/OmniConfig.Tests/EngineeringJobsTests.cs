@@ -26,7 +26,6 @@ namespace OmniConfig.Tests
         public EngineeringJobsTests(MainWindowFixture fixture)
         {
             window = fixture;
-            if (!(OmniDevice.Log.Writer is StreamWriter)) OmniDevice.Log.Writer = new StreamWriter("/tmp/jobseng/devlog.txt", true) { AutoFlush = true };
         }
 
         private void OnUi(Action action)
@@ -71,15 +70,24 @@ namespace OmniConfig.Tests
 
             // The pod restarts out of its bootloader and is found again on its port.
             TextBox messages = Field<TextBox>(form, "messagesTextBox");
-            Assert.True(WaitFor(() => messages.Text.Contains("Pod.Restarting;8;8"), 60), messages.Text + Field<object>(window.Api, "podState") + " " + Field<object>(window.Api, "omniState") + " " + DateTime.Now);
-            Assert.True(WaitFor(() => window.Api.GetWiredPodData().Any(p => p.ComPort == port && p.ErrorState == OmniErrors.OK)), "X " + DateTime.Now + Field<object>(window.Api, "podState") + string.Join(";", window.Api.GetWiredPodData().Select(p => p.ComPort + " " + p.ErrorState)) + " want " + port);
+            Assert.True(WaitFor(() => messages.Text.Contains("Pod.Restarting;8;8"), 60), messages.Text);
+            Assert.True(WaitFor(() => window.Api.GetWiredPodData().Any(p => p.ComPort == port && p.ErrorState == OmniErrors.OK)));
             OnUi(form.Close);
+        }
+
+        /// <summary>
+        /// The engine reads a reply it did not ask for only while it waits for nothing else.
+        /// </summary>
+        private bool Idle()
+        {
+            return Field<object>(window.Api, "omniState").ToString() == "Connected";
         }
 
         [Fact]
         public void CommsTestersSendAGenericMessageAndTheEngineReadsTheReply()
         {
             CommsTesterRawForm raw = Open(() => new CommsTesterRawForm(window.Api));
+            Assert.True(WaitFor(Idle));
             OnUi(() =>
             {
                 Field<TextBox>(raw, "msgTypeTextBox").Text = "0x98";
@@ -92,6 +100,7 @@ namespace OmniConfig.Tests
             OnUi(raw.Close);
 
             CommsTesterNotRawForm notRaw = Open(() => new CommsTesterNotRawForm(window.Api));
+            Assert.True(WaitFor(Idle));
             OnUi(() =>
             {
                 Field<ComboBox>(notRaw, "msgTypeComboBox").Text = "ChangeGamePadMode";
@@ -260,13 +269,17 @@ namespace OmniConfig.Tests
 
         internal static readonly string IoiLog = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)
             + "\\Lorvirex\\Omni Connect\\logs\\" + string.Format("ioi {0:yyyy.MM.dd}.log", DateTime.Now);
-        internal static readonly string[] DataLogs = { @"C:\Temp\data_serial.txt", @"C:\Temp\data_serial_pod.txt",
-            @"C:\Temp\data_states.txt", @"C:\Temp\data_gameData_motion.txt", @"C:\Temp\data_gameData_raw.txt" };
+        /// <summary>
+        /// The code's C:\Temp\data_*.txt, with slashes: Mono's MONO_IOMAP maps the program's
+        /// backslashes when it writes, but not a test's when it looks for the file.
+        /// </summary>
+        internal static readonly string[] DataLogs = { "C:/Temp/data_serial.txt", "C:/Temp/data_serial_pod.txt",
+            "C:/Temp/data_states.txt", "C:/Temp/data_gameData_motion.txt", "C:/Temp/data_gameData_raw.txt" };
 
         public DiagnosticRunFixture()
         {
             // The folder the logs are written to, as a user makes it first.
-            Directory.CreateDirectory(@"C:\Temp");
+            Directory.CreateDirectory("C:/Temp");
             DeleteLogs();
             // Its own HID channel: the main run's may still hold the default port.
             using (UdpClient free = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))

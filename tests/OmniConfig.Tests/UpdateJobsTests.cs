@@ -72,13 +72,18 @@ namespace OmniConfig.Tests
         /// Puts updates.data and its files in every files folder: this program's version and a newer
         /// one (its installer), Omni firmware 00.17, Omni radio 00.30, pod radio 00.14 and radio
         /// settings 1.0.1.0, all newer than the device stand-in's; with newer false, this program's
-        /// version alone.
+        /// version alone, valid with the stand-in's versions.
         /// </summary>
         private void PutUpdates(bool newer = true)
         {
             var files = new Dictionary<string, byte[]>();
             var current = UpdatesDataFile.AddFakeVersions(UpdatesDataFile.OmniConnect_GetVersion_1_0_0_0());
             current.Version = ProgramVersion;
+            if (!newer)
+            {
+                current.ValidVersions_PodRadio.Add("00.10");
+                current.ValidVersions_RadioSettings.Add("0.0.0.0");
+            }
             var installer = UpdatesDataFile.AddFakeVersions(UpdatesDataFile.OmniConnect_GetVersion_2_0_0_0_fake_noncrit());
             installer.Filename = "Omni_Connect_2_0_0_0.exe";
             files[installer.Filename] = Encoding.ASCII.GetBytes("installer");
@@ -182,7 +187,7 @@ namespace OmniConfig.Tests
                 Environment.SetEnvironmentVariable("OMNI_DFU_DIR", null);
                 Environment.SetEnvironmentVariable("CMD_EXE_LOG", null);
                 Environment.SetEnvironmentVariable("PATH", path);
-                Plug(window.Omni.Path, window.WiredPod.Path);
+                Reset();
                 omni.Close();
                 pod.Close();
             }
@@ -199,19 +204,40 @@ namespace OmniConfig.Tests
             Plug(window.Omni.Path, window.WiredPod.Path);
         }
 
+        private string UpdateIconTooltip()
+        {
+            var main = (MediumMainForm)window.Window;
+            return (string)main.Invoke(new Func<string>(() => Member<ToolTip>(main, "omniToolTip").GetToolTip(Member<PictureBox>(main, "omniConnectUpdatePictureBox"))));
+        }
+
+        /// <summary>
+        /// Leaves the fixture's devices as the other tests find them: shown with nothing to update,
+        /// and no updates.data.
+        /// </summary>
+        private void Reset()
+        {
+            ChangeDevicesWith(newer: false);
+            Assert.True(MainWindowFixture.WaitFor(() => UpdateIconTooltip() == string.Empty && window.Api.GetOmniData().UpdateStatus == DeviceUpdateStatus.NoUpdateAvailable));
+            foreach (string folder in new[] { "files", "files_v2", "files_v3" })
+                File.Delete(Path.Combine(window.FilesDir, folder, "updates.data"));
+        }
+
         [Fact]
         public void DeviceChange_ShowsTheListedUpdatesInTheIconsAndTooltips()
         {
-            var main = (MediumMainForm)window.Window;
-            Func<string> tooltip = () => (string)main.Invoke(new Func<string>(() => Member<ToolTip>(main, "omniToolTip").GetToolTip(Member<PictureBox>(main, "omniConnectUpdatePictureBox"))));
-            ChangeDevicesWith(newer: false);
-            Assert.True(MainWindowFixture.WaitFor(() => tooltip() == string.Empty && window.Api.GetOmniData().UpdateStatus == DeviceUpdateStatus.NoUpdateAvailable));
+            Reset();
+            try
+            {
+                ChangeDevicesWith(newer: true);
 
-            ChangeDevicesWith(newer: true);
-
-            Assert.True(MainWindowFixture.WaitFor(() => tooltip() == Member<string>(main, "TooltipText_OmniConnect_Update")));
-            Assert.Equal(DeviceUpdateStatus.UpdateAvailable, Member<DeviceUpdateStatus>(main, "OverallUpdateStatus"));
-            Assert.True(MainWindowFixture.WaitFor(() => window.Api.GetOmniData().UpdateStatus == DeviceUpdateStatus.UpdateAvailable));
+                Assert.True(MainWindowFixture.WaitFor(() => UpdateIconTooltip() == Member<string>(window.Window, "TooltipText_OmniConnect_Update")));
+                Assert.Equal(DeviceUpdateStatus.UpdateAvailable, Member<DeviceUpdateStatus>(window.Window, "OverallUpdateStatus"));
+                Assert.True(MainWindowFixture.WaitFor(() => window.Api.GetOmniData().UpdateStatus == DeviceUpdateStatus.UpdateAvailable));
+            }
+            finally
+            {
+                Reset();
+            }
         }
 
         [Theory]
