@@ -5,7 +5,7 @@
 # Prints "N passed, N failed" at the end; exits non-zero when the build or a test fails.
 cd "$(dirname "$0")/.."
 dotnet build OmniConfig.sln || exit 1
-program="OmniJobsTests UserJobsTests UpdateJobsTests EngineeringJobsTests Diagnostic FrameJobsTests ExitTests LocalServerTests"
+program="OmniJobsTests UserJobsTests UpdateJobsTests EngineeringJobsTests Diagnostic FrameJobsTests ExitTests LanguageTests LocalServerTests"
 unit=""
 for group in $program; do unit="$unit&FullyQualifiedName!~OmniConfig.Tests.$group"; done
 passed=0; failed=0; rc=0

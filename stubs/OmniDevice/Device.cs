@@ -1,3 +1,5 @@
+// Part of the stand-in for the Omni device (see Program.cs): one board, the Omni or a wired pod,
+// on its pseudo-terminal, answering the engine's frames from the state it keeps.
 using System;
 using System.Collections.Generic;
 using System.IO;

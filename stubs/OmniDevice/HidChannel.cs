@@ -1,3 +1,5 @@
+// Part of the stand-in for the Omni device (see Program.cs): the Omni's HID channel, which the
+// OmniHid stand-in reaches over UDP on 127.0.0.1.
 using System;
 using System.Collections.Generic;
 using System.Net;

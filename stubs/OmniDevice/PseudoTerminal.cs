@@ -1,3 +1,5 @@
+// Part of the stand-in for the Omni device (see Program.cs): the pseudo-terminal that stands for a
+// board's serial port.
 using System;
 using System.IO;
 using System.Runtime.InteropServices;

@@ -88,13 +88,15 @@ namespace TelbeRexServer
                 if (users.Exists(u => Equals(u["username"], body["username"]))) throw new Fail(500);
                 body["id"] = (++lastId).ToString();
                 users.Add(body);
+                Mail(req, body["id"].ToString());
                 return Public(body);
             }
             if (Is("GET /user")) return Public(Auth(req));
             if (Is("PUT /user/([^/]+)"))
             {
                 Rec user = Owner(req, m.Groups[1].Value);
-                foreach (var field in body.Where(f => f.Key != "id")) user[field.Key] = field.Value;
+                // Verification is the service's own state: a client's change leaves the status as it is.
+                foreach (var field in body.Where(f => f.Key != "id" && f.Key != "status")) user[field.Key] = field.Value;
                 return Public(user);
             }
             if (Is("(GET|POST|PUT) /user/([^/]+)/(address|info)"))
@@ -125,7 +127,14 @@ namespace TelbeRexServer
             if (Is("GET /register/user/([^/]+)/resend"))
             {
                 Owner(req, m.Groups[1].Value);
-                Console.WriteLine("verification mail for user " + m.Groups[1].Value);
+                Mail(req, m.Groups[1].Value);
+                return "OK";
+            }
+            if (Is("GET /register/user/([^/]+)/verify"))
+            {
+                Rec user = users.Find(u => Equals(u["id"], m.Groups[1].Value));
+                if (user == null) throw new Fail(404);
+                user["status"] = 1;
                 return "OK";
             }
             if (Is("(GET|POST) /register/user/([^/]+)/forgot"))
@@ -162,6 +171,12 @@ namespace TelbeRexServer
             }
             if (Is("GET /freegeoip/json")) return new Rec { { "ip", req.RemoteEndPoint.Address.ToString() }, { "country_code", "" } };
             throw new Fail(404);
+        }
+
+        /// <summary>Prints the verification mail: the link that verifies the account.</summary>
+        private static void Mail(HttpListenerRequest req, string userId)
+        {
+            Console.WriteLine("verification mail for user " + userId + ": " + req.Url.GetLeftPart(UriPartial.Authority) + "/register/user/" + userId + "/verify");
         }
 
         /// <summary>The user named by the request's Basic credentials; 401 when they match none.</summary>

@@ -19,12 +19,6 @@ namespace OmniConfig.Tests
             Assert.True(clens.EnableSkins);
             Assert.False(clens.EnableIOIDebugging);
         }
-
-        [Fact]
-        public void LanguageFlagChoosesTheLanguage()
-        {
-            Assert.Equal(Languages.zh, new CommandLineEnables(new[] { "Language.ZH" }).Language);
-        }
     }
 
     public class DpapiTests
@@ -47,13 +41,19 @@ namespace OmniConfig.Tests
     public class ProfileFileCollection { }
 
     [Collection("ProfileFile")]
-    public class ProfileFileTests
+    public class ProfileFileTests : IDisposable
     {
         static readonly string file = ConfigurationData.Test_FileName_AppData();
+        private readonly KeptFile kept = new KeptFile(file);
 
         public ProfileFileTests()
         {
             Directory.CreateDirectory(Path.GetDirectoryName(file));
+        }
+
+        public void Dispose()
+        {
+            kept.Dispose();
         }
 
         static ConfigurationData Load()
@@ -78,38 +78,24 @@ namespace OmniConfig.Tests
         public void SavedProfilesLoadBack()
         {
             File.Delete(file);
-            try
-            {
-                ConfigurationData data = Load();
-                data.UserList.Add(new UserProfile { Name = "Ann" });
-                data.UserList.Add(new UserProfile { Name = "Bob", Online = true });
-                data.LastUser = "Bob";
-                data.Save();
+            ConfigurationData data = Load();
+            data.UserList.Add(new UserProfile { Name = "Ann" });
+            data.UserList.Add(new UserProfile { Name = "Bob", Online = true });
+            data.LastUser = "Bob";
+            data.Save();
 
-                ConfigurationData loaded = Load();
-                Assert.Equal(new[] { "Ann", "Bob" }, loaded.UserList.Select(u => u.Name));
-                Assert.True(loaded.UserList[1].Online);
-                Assert.Equal("Bob", loaded.LastUser);
-            }
-            finally
-            {
-                File.Delete(file);
-            }
+            ConfigurationData loaded = Load();
+            Assert.Equal(new[] { "Ann", "Bob" }, loaded.UserList.Select(u => u.Name));
+            Assert.True(loaded.UserList[1].Online);
+            Assert.Equal("Bob", loaded.LastUser);
         }
 
         [Fact]
         public void CorruptFileIsRefused()
         {
             File.WriteAllText(file, "not an encrypted profile");
-            try
-            {
-                // Closing the corrupt-file question cancels, so nothing is loaded.
-                Assert.Null(Load());
-            }
-            finally
-            {
-                File.Delete(file);
-            }
+            // Closing the corrupt-file question cancels, so nothing is loaded.
+            Assert.Null(Load());
         }
     }
 }

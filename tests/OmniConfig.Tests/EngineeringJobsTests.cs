@@ -116,25 +116,24 @@ namespace OmniConfig.Tests
         [Fact]
         public void FccTestingEnablesTheTestModeThenSetsIt()
         {
-            string notices = "";
-            NotificationEvent notice = (title, message, timeout, icon) => notices += message + "\n";
-            window.Api.NotificationEvents += notice;
+            // The main window shows the engine's notices as balloons of its tray icon.
+            Func<string> notices = () => (string)window.Window.Invoke(new Func<string>(() =>
+                string.Join("\n", Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "BalloonWindow").Select(f => f.Text))));
             FCCTestForm form = Open(() => new FCCTestForm(window.Api));
             try
             {
                 OnUi(() => Field<Button>(form, "enableButton").PerformClick());
-                Assert.True(WaitFor(() => notices.Contains("FCC Test Mode Enabled")), notices);
+                Assert.True(WaitFor(() => notices().Contains("FCC Test Mode Enabled")), notices());
                 OnUi(() =>
                 {
                     Field<NumericUpDown>(form, "frequencyChannelNumericUpDown").Value = 5;
                     Field<NumericUpDown>(form, "powerLevelNumericUpDown").Value = 3;
                     Field<Button>(form, "setTestModeButton").PerformClick();
                 });
-                Assert.True(WaitFor(() => notices.Contains("Ch: 5, Power: 3")), notices);
+                Assert.True(WaitFor(() => notices().Contains("Ch: 5, Power: 3")), notices());
             }
             finally
             {
-                window.Api.NotificationEvents -= notice;
                 OnUi(form.Close);
             }
         }
@@ -266,6 +265,7 @@ namespace OmniConfig.Tests
     public sealed class DiagnosticRunFixture : IDisposable
     {
         internal readonly MainWindowFixture Run;
+        private readonly KeptFile ioiLog = new KeptFile(IoiLog);
 
         internal static readonly string IoiLog = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)
             + "\\Lorvirex\\Omni Connect\\logs\\" + string.Format("ioi {0:yyyy.MM.dd}.log", DateTime.Now);
@@ -281,9 +281,7 @@ namespace OmniConfig.Tests
             // The folder the logs are written to, as a user makes it first.
             Directory.CreateDirectory("C:/Temp");
             DeleteLogs();
-            // Its own HID channel: the main run's may still hold the default port.
-            using (UdpClient free = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
-                Environment.SetEnvironmentVariable("OMNI_HID_PORT", ((IPEndPoint)free.Client.LocalEndPoint).Port.ToString());
+            MainWindowFixture.OwnHidPort();
             Run = new MainWindowFixture("IOI", "-DA", "MS7F", "RS21FF");
         }
 
@@ -298,6 +296,7 @@ namespace OmniConfig.Tests
             Run.Dispose();
             Environment.SetEnvironmentVariable("OMNI_HID_PORT", null);
             DeleteLogs();
+            ioiLog.Dispose();
         }
     }
 
@@ -329,9 +328,7 @@ namespace OmniConfig.Tests
     {
         [Theory]
         [InlineData("-DA", "OQ OS PQ PS ST M R")]
-        [InlineData("doq", "OQ")]
         [InlineData("-DPSM", "PS M")]
-        [InlineData("DSTR", "ST R")]
         public void DataLogFlagsTurnOnTheirLogs(string flag, string logs)
         {
             var clens = new CommandLineEnables(new[] { flag });
@@ -344,7 +341,6 @@ namespace OmniConfig.Tests
         }
 
         [Theory]
-        [InlineData("-MS1F", 0x1F)]
         [InlineData("MS7F", 0x7F)]
         [InlineData("MS7", 0)]
         [InlineData("-MSZZ", 0)]

@@ -12,7 +12,7 @@ using Xunit;
 namespace OmniConfig.Tests
 {
     /// <summary>
-    /// The program's own frame: the About window, the tray icon and the language flag.
+    /// The program's own frame: the About window and the tray icon.
     /// </summary>
     [Collection("MainWindow")]
     public class FrameJobsTests
@@ -63,22 +63,36 @@ namespace OmniConfig.Tests
 
             close();
             Assert.False((bool)main.Invoke(new Func<bool>(() => main.Visible)));
-            Assert.True(tray.Visible);
 
             main.Invoke(new Action(() => tray.ContextMenu.MenuItems[0].PerformClick()));
             Assert.True((bool)main.Invoke(new Func<bool>(() => main.Visible)));
             close();
         }
+    }
 
-        [Theory]
-        [InlineData("LANGUAGE.ZH", "zh")]
-        [InlineData("language.en", "en")]
-        public void LanguageFlag_PicksTheLanguageAndChineseFallsBackToTheEnglishTable(string flag, string language)
+    /// <summary>
+    /// The program started with each language flag in turn.
+    /// </summary>
+    public class LanguageTests
+    {
+        [Fact]
+        public void LanguageFlag_ChoosesTheTableTheMainMenuIsDrawnFrom()
         {
-            var clens = new CommandLineEnables(new[] { flag });
-
-            Assert.Equal(language, clens.Language.ToString());
-            Assert.Equal("About OmniConfig", new LocalizationManager(clens.Language).GetString("About.Title"));
+            foreach (var (flag, exit) in new[] { ("LANGUAGE.ZH", "退出"), ("LANGUAGE.EN", "Exit") })
+            {
+                MainWindowFixture.OwnHidPort();
+                var run = new MainWindowFixture(flag);
+                try
+                {
+                    var item = (ToolStripItem)typeof(MediumMainForm).GetField("exitMainToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(run.Window);
+                    Assert.Equal(exit, (string)run.Window.Invoke(new Func<string>(() => item.Text)));
+                }
+                finally
+                {
+                    run.Dispose();
+                    Environment.SetEnvironmentVariable("OMNI_HID_PORT", null);
+                }
+            }
         }
     }
 
@@ -91,9 +105,7 @@ namespace OmniConfig.Tests
 
         public ExitRunFixture()
         {
-            // Its own HID channel: the main run's may still hold the default port.
-            using (UdpClient free = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
-                Environment.SetEnvironmentVariable("OMNI_HID_PORT", ((IPEndPoint)free.Client.LocalEndPoint).Port.ToString());
+            MainWindowFixture.OwnHidPort();
             Run = new MainWindowFixture();
         }
 

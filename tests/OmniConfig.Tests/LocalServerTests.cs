@@ -192,10 +192,9 @@ namespace OmniConfig.Tests
         }
 
         /// <summary>
-        /// An Intel HEX file of the image that names no version, so the stand-in keeps reporting
-        /// the version it had and the update can be offered again.
+        /// An Intel HEX file of the image (one record per 16 bytes).
         /// </summary>
-        private static byte[] IntelHex(byte[] image)
+        internal static byte[] IntelHex(byte[] image)
         {
             var text = new StringBuilder();
             for (int at = 0; at < image.Length; at += 16)
@@ -213,6 +212,8 @@ namespace OmniConfig.Tests
         /// </summary>
         private void PutUpdates()
         {
+            // The image names no version, so the stand-in keeps reporting the version it had and
+            // the update can be offered again.
             byte[] radio = IntelHex(Enumerable.Range(0, 64).Select(i => (byte)i).ToArray());
             var omniRadio = UpdatesDataFile.AddFakeVersions(UpdatesDataFile.OmniRadio_GetVersion_00_30_fake_noncrit());
             omniRadio.App_Hash = BitConverter.ToString(MD5.Create().ComputeHash(radio)).Replace("-", "");

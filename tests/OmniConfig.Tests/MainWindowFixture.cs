@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -23,8 +25,9 @@ namespace OmniConfig.Tests
         public readonly TelbeRexServer.Server Server;
         public readonly string FilesDir = Path.Combine(Path.GetTempPath(), "omnifiles_" + Guid.NewGuid().ToString("N"));
         private readonly Thread ui;
+        private readonly KeptFile profiles = new KeptFile(ConfigurationData.FileName_AppData());
 
-        public MainWindowFixture() : this(new string[0]) { }
+        public MainWindowFixture() : this("LANGUAGE.EN") { }
 
         /// <summary>
         /// The program started with these command-line flags, read as Program.Main reads them.
@@ -47,7 +50,7 @@ namespace OmniConfig.Tests
             var built = new ManualResetEventSlim();
             ui = new Thread(() =>
             {
-                Manager = new FormManager(new CustomFonts(), new CommandLineEnables(args) { OpenMinimized = true, Language = Languages.en });
+                Manager = new FormManager(new CustomFonts(), new CommandLineEnables(args) { OpenMinimized = true });
                 built.Set();
                 if (!Manager.FailedToStart)
                     Application.Run();
@@ -58,6 +61,15 @@ namespace OmniConfig.Tests
             built.Wait(TimeSpan.FromMinutes(1));
             if (Manager == null || Manager.FailedToStart)
                 throw new InvalidOperationException("The main window did not start: " + Manager?.FailedString);
+        }
+
+        /// <summary>
+        /// Gives the next run a HID channel of its own: an earlier run's may still hold the port.
+        /// </summary>
+        internal static void OwnHidPort()
+        {
+            using (UdpClient free = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+                Environment.SetEnvironmentVariable("OMNI_HID_PORT", ((IPEndPoint)free.Client.LocalEndPoint).Port.ToString());
         }
 
         internal T Field<T>(string name)
@@ -98,6 +110,36 @@ namespace OmniConfig.Tests
             Server.Stop();
             Environment.SetEnvironmentVariable("TELBEREX_URL", null);
             Directory.Delete(FilesDir, true);
+            profiles.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// A file of the machine's that the program writes (its profiles, its log), put back as the
+    /// tests found it, or removed when there was none.
+    /// </summary>
+    internal sealed class KeptFile : IDisposable
+    {
+        private readonly string path;
+        private readonly byte[] found;
+
+        public KeptFile(string path)
+        {
+            this.path = path;
+            try { found = File.ReadAllBytes(path); }
+            catch (IOException) { } // not there
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                if (found != null)
+                    File.WriteAllBytes(path, found);
+                else
+                    File.Delete(path);
+            }
+            catch (DirectoryNotFoundException) { }
         }
     }
 

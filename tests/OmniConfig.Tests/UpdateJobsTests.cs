@@ -52,20 +52,11 @@ namespace OmniConfig.Tests
         }
 
         /// <summary>
-        /// A firmware image naming its version, as Intel HEX (one record per 16 bytes).
+        /// A firmware image naming its version, as Intel HEX.
         /// </summary>
         private static byte[] Hex(string version)
         {
-            byte[] image = Encoding.ASCII.GetBytes("FW-VERSION " + version + " image");
-            var text = new StringBuilder();
-            for (int at = 0; at < image.Length; at += 16)
-            {
-                var record = new List<byte> { (byte)Math.Min(16, image.Length - at), 0, (byte)at, 0 };
-                record.AddRange(image.Skip(at).Take(16));
-                record.Add((byte)-record.Sum(b => b));
-                text.Append(":" + string.Concat(record.Select(b => b.ToString("X2"))) + "\n");
-            }
-            return Encoding.ASCII.GetBytes(text + ":00000001FF\n");
+            return LocalServerTests.IntelHex(Encoding.ASCII.GetBytes("FW-VERSION " + version + " image"));
         }
 
         /// <summary>
@@ -183,7 +174,8 @@ namespace OmniConfig.Tests
                         box.DialogResult = DialogResult.No;
                     main.CloseFirmwareForm();
                 }));
-                File.Delete(Path.Combine(Path.GetTempPath(), "Omni_Connect_2_0_0_0.exe"));
+                // Where the window saved the installer.
+                File.Delete(Path.GetDirectoryName(Path.GetTempPath()) + "\\Omni_Connect_2_0_0_0.exe");
                 Environment.SetEnvironmentVariable("OMNI_DFU_DIR", null);
                 Environment.SetEnvironmentVariable("CMD_EXE_LOG", null);
                 Environment.SetEnvironmentVariable("PATH", path);
@@ -259,9 +251,8 @@ namespace OmniConfig.Tests
 
         [Theory]
         [InlineData("00.16", "01.00", DeviceUpdateStatus.UpdateAvailable)]
-        [InlineData("00.1A", "01.00", DeviceUpdateStatus.NoUpdateAvailable)] // hex: 0x1A is above 0x17
+        [InlineData("00.1A", "01.00", DeviceUpdateStatus.NoUpdateAvailable)] // hex: 0x1A is above 0x17, newer than the listed one
         [InlineData("00.17", "01.00", DeviceUpdateStatus.NoUpdateAvailable)]
-        [InlineData("00.18", "01.00", DeviceUpdateStatus.NoUpdateAvailable)] // newer than the listed one
         [InlineData("00.16", "02.00", DeviceUpdateStatus.NoUpdateAvailable)] // listed for other hardware
         public void OmniFirmware_IsAnUpdateWhenAListedStableVersionIsNewer(string installed, string hardware, DeviceUpdateStatus expected)
         {

@@ -281,6 +281,47 @@ namespace OmniConfig.Tests
             }
         }
 
+        /// <summary>
+        /// Opens Modify from the main menu and unlocks it with the password, as a user does.
+        /// </summary>
+        private ModifyOnlineUserForm OpenModify(string password)
+        {
+            window.Window.BeginInvoke(new Action(() => Call(window.Window, "User_Modify_Click", null, null)));
+            ModifyAccessForm login = WaitForForm<ModifyAccessForm>();
+            OnUi(() => Field<OmniTextBox>(login, "passwordOmniTextBox").Text = password);
+            Click(login, "loginOmniButton");
+            return WaitForForm<ModifyOnlineUserForm>();
+        }
+
+        [Fact]
+        public void PasswordChangeKeepsTheAccountVerified()
+        {
+            string name = NewName();
+            Register(name);
+            Api.DownloadOnlineAccount(name, Password);
+            // The main window takes the downloaded profile, as from its download window.
+            OnUi(() => Call(window.Window, "HandleUserStatusChangedEvents"));
+            try
+            {
+                ModifyOnlineUserForm edit = OpenModify(Password);
+                OnUi(() =>
+                {
+                    Field<OmniTextBox>(edit, "passwordOmniTextBox").Text = NewPassword;
+                    Field<OmniTextBox>(edit, "passwordAgainOmniTextBox").Text = NewPassword;
+                });
+                Click(edit, "modifyAccountOmniButton");
+                Assert.True(WaitFor(() => edit.ReturnData != null));
+                Assert.Equal(1, new UserManager(false, name, NewPassword).DownloadUser().Item2.status);
+                Assert.True(Api.GetUserData().IsVerified());
+
+                OnUi(OpenModify(NewPassword).Close);
+            }
+            finally
+            {
+                RemoveIfThere(name);
+            }
+        }
+
         [Fact]
         public void BadCredentialsAreFixedInTheLoginWindowAndTheWalkIsSyncedThen()
         {

@@ -170,9 +170,12 @@ namespace OmniConfig.FormsEngineeringData
             return box;
         }
 
-        private static NumericUpDown Number()
+        /// <summary>
+        /// A box for a value sent in one byte, or in two.
+        /// </summary>
+        private static NumericUpDown Number(int maximum)
         {
-            return new NumericUpDown() { Dock = DockStyle.Fill, Maximum = 65535 };
+            return new NumericUpDown() { Dock = DockStyle.Fill, Maximum = maximum };
         }
 
         private static Label Caption(string text)
@@ -186,14 +189,14 @@ namespace OmniConfig.FormsEngineeringData
             this.mainTableLayoutPanel = new TableLayoutPanel();
             this.deviceComboBox = EnumComboBox(typeof(RaftConfigDeviceTypes), null);
             this.radioComboBox = EnumComboBox(typeof(RadioNumber), null);
-            this.omniSelectionNumericUpDown = Number();
-            this.timeSlotPeriodNumericUpDown = Number();
-            this.timeSlotPerChannelNumericUpDown = Number();
-            this.maxReTransmitNumericUpDown = Number();
+            this.omniSelectionNumericUpDown = Number(byte.MaxValue);
+            this.timeSlotPeriodNumericUpDown = Number(ushort.MaxValue);
+            this.timeSlotPerChannelNumericUpDown = Number(byte.MaxValue);
+            this.maxReTransmitNumericUpDown = Number(byte.MaxValue);
             this.devChSelPolComboBox = EnumComboBox(typeof(nrf_raft_device_channel_selection_policy_t), raftUnivProtocolText.GetDevChSelPolText);
             this.outputPowerComboBox = EnumComboBox(typeof(nrf_raft_tx_power_t), raftUnivProtocolText.GetPowerText);
             this.dataRateComboBox = EnumComboBox(typeof(nrf_raft_datarate_t), raftUnivProtocolText.GetDataRateText);
-            this.syncLifeNumericUpDown = Number();
+            this.syncLifeNumericUpDown = Number(ushort.MaxValue);
             this.mainTableLayoutPanel.SuspendLayout();
             this.SuspendLayout();
             // 

@@ -259,6 +259,7 @@ namespace OmniConfig.FormsMediumUI
             omniAPI.OmniInfoEvents += new Action<CompleteOmniData>(HandleOmniInfoEvents);
             omniAPI.PodInfoEvents += new Action<List<CompletePodData>>(HandlePodInfoEvents);
             omniAPI.PodUpdateEvents += new PodUpdateEvent(HandlePodUpdateEvents);
+            omniAPI.NotificationEvents += new NotificationEvent(HandleNotificationEvents);
 
             // UserStatusEvents don't necessarily mean anything for the user or mode events.
             omniAPI.UserStatusChangedEvents += new Action(HandleUserStatusChangedEvents);

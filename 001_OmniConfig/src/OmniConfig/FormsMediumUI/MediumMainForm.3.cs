@@ -361,6 +361,17 @@ namespace OmniConfig.FormsMediumUI {
                 default: break;
             }
         }
+
+        /// <summary>
+        /// Shows the engine's notice as a balloon of the tray icon.
+        /// </summary>
+        private void HandleNotificationEvents(string title, string message, int timeout, ToolTipIcon icon) {
+            if (InvokeRequired) {
+                BeginInvoke(new NotificationEvent(HandleNotificationEvents), new object[] { title, message, timeout, icon });
+                return;
+            }
+            mainNotifyIcon.ShowBalloonTip(timeout, title, message, icon);
+        }
         #endregion
         #region Users
         private void HandleUserStatusChangedEvents() {
@@ -606,6 +617,7 @@ namespace OmniConfig.FormsMediumUI {
             omniAPI.OmniInfoEvents -= HandleOmniInfoEvents;
             omniAPI.PodInfoEvents -= HandlePodInfoEvents;
             omniAPI.PodUpdateEvents -= HandlePodUpdateEvents;
+            omniAPI.NotificationEvents -= HandleNotificationEvents;
             omniAPI.RegionLocking_DisabledMovement_Complete -= HandleRegionLocking_DisabledMovement_Complete;
             omniAPI.RegionLocking_EnableMovementChallenge1_Complete -= HandleRegionLocking_EnableMovementChallenge1_Complete;
             omniAPI.RegionLocking_EnableMovementChallenge2_Complete -= HandleRegionLocking_EnableMovementChallenge2_Complete;
@@ -643,6 +655,7 @@ namespace OmniConfig.FormsMediumUI {
             omniAPI.OmniInfoEvents -= HandleOmniInfoEvents;
             omniAPI.PodInfoEvents -= HandlePodInfoEvents;
             omniAPI.PodUpdateEvents -= HandlePodUpdateEvents;
+            omniAPI.NotificationEvents -= HandleNotificationEvents;
             omniAPI.RegionLocking_DisabledMovement_Complete -= HandleRegionLocking_DisabledMovement_Complete;
             omniAPI.RegionLocking_EnableMovementChallenge1_Complete -= HandleRegionLocking_EnableMovementChallenge1_Complete;
             omniAPI.RegionLocking_EnableMovementChallenge2_Complete -= HandleRegionLocking_EnableMovementChallenge2_Complete;
