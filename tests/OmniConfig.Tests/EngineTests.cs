@@ -77,7 +77,6 @@ namespace OmniConfig.Tests
         [Fact]
         public void SavedProfilesLoadBack()
         {
-            File.Delete(file);
             ConfigurationData data = Load();
             data.UserList.Add(new UserProfile { Name = "Ann" });
             data.UserList.Add(new UserProfile { Name = "Bob", Online = true });

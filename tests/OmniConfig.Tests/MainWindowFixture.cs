@@ -115,8 +115,8 @@ namespace OmniConfig.Tests
     }
 
     /// <summary>
-    /// A file of the machine's that the program writes (its profiles, its log), put back as the
-    /// tests found it, or removed when there was none.
+    /// A file of the machine's that the program writes (its profiles, its log): set aside while the
+    /// tests run, so they start as on a new machine, then put back as it was found.
     /// </summary>
     internal sealed class KeptFile : IDisposable
     {
@@ -128,18 +128,21 @@ namespace OmniConfig.Tests
             this.path = path;
             try { found = File.ReadAllBytes(path); }
             catch (IOException) { } // not there
+            Remove();
+        }
+
+        private void Remove()
+        {
+            try { File.Delete(path); }
+            catch (DirectoryNotFoundException) { }
         }
 
         public void Dispose()
         {
-            try
-            {
-                if (found != null)
-                    File.WriteAllBytes(path, found);
-                else
-                    File.Delete(path);
-            }
-            catch (DirectoryNotFoundException) { }
+            if (found != null)
+                File.WriteAllBytes(path, found);
+            else
+                Remove();
         }
     }
 
