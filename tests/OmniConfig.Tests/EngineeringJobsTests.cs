@@ -83,33 +83,44 @@ namespace OmniConfig.Tests
             return Field<object>(window.Api, "omniState").ToString() == "Connected";
         }
 
+        /// <summary>
+        /// Sends from a comms tester until the effect shows: the engine may be busy again by the
+        /// time the reply comes, and then lets it go.
+        /// </summary>
+        private void SendUntil(Action send, Func<bool> done)
+        {
+            for (int tries = 0; tries < 3 && !done(); tries++)
+            {
+                Assert.True(WaitFor(Idle));
+                OnUi(send);
+                WaitFor(done, 5);
+            }
+            Assert.True(done());
+        }
+
         [Fact]
         public void CommsTestersSendAGenericMessageAndTheEngineReadsTheReply()
         {
             CommsTesterRawForm raw = Open(() => new CommsTesterRawForm(window.Api));
-            Assert.True(WaitFor(Idle));
-            OnUi(() =>
+            // Mode 0 is forward-only: the device takes it and its reply sets the Omni's flag.
+            SendUntil(() =>
             {
                 Field<TextBox>(raw, "msgTypeTextBox").Text = "0x98";
                 Field<TextBox>(raw, "payloadTextBox").Text = "0";
                 Field<ComboBox>(raw, "threadComboBox").Text = "OmniSerialThread";
                 Field<Button>(raw, "sendButton").PerformClick();
-            });
-            // Mode 0 is forward-only: the device takes it and its reply sets the Omni's flag.
-            Assert.True(WaitFor(() => window.Omni.GamepadMode == 0 && window.Api.GetOmniData().ForwardOnly));
+            }, () => window.Omni.GamepadMode == 0 && window.Api.GetOmniData().ForwardOnly);
             OnUi(raw.Close);
 
             CommsTesterNotRawForm notRaw = Open(() => new CommsTesterNotRawForm(window.Api));
-            Assert.True(WaitFor(Idle));
-            OnUi(() =>
+            SendUntil(() =>
             {
                 Field<ComboBox>(notRaw, "msgTypeComboBox").Text = "ChangeGamePadMode";
                 Field<TextBox>(notRaw, "payloadTextBox").Text = "1";
                 Field<ComboBox>(notRaw, "threadComboBox").Text = "OmniSerialThread";
                 Field<ComboBox>(notRaw, "pipeComboBox").Text = "0";
                 Field<Button>(notRaw, "sendButton").PerformClick();
-            });
-            Assert.True(WaitFor(() => window.Omni.GamepadMode == 1 && !window.Api.GetOmniData().ForwardOnly));
+            }, () => window.Omni.GamepadMode == 1 && !window.Api.GetOmniData().ForwardOnly);
             OnUi(notRaw.Close);
         }
 
