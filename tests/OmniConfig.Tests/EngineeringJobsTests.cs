@@ -10,6 +10,7 @@ using OmniCommon.Messages;
 using OmniConfig.FormsEngineeringData;
 using OmniEngine;
 using Xunit;
+using static OmniConfig.Tests.MainWindowFixture;
 
 namespace OmniConfig.Tests
 {
@@ -42,16 +43,6 @@ namespace OmniConfig.Tests
             T form = null;
             OnUi(() => { form = create(); form.Show(window.Window); });
             return form;
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
-        private static bool WaitFor(Func<bool> condition, int seconds = 20)
-        {
-            return MainWindowFixture.WaitFor(condition, seconds);
         }
 
         [Fact]
@@ -298,7 +289,7 @@ namespace OmniConfig.Tests
 
         private static void DeleteLogs()
         {
-            foreach (string log in DataLogs.Concat(new[] { IoiLog }))
+            foreach (string log in DataLogs)
                 File.Delete(log);
         }
 

@@ -26,7 +26,7 @@ namespace OmniConfig.Tests
 
         internal static NotifyIcon Tray(Form main)
         {
-            return (NotifyIcon)typeof(MediumMainForm).GetField("mainNotifyIcon", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+            return MainWindowFixture.Field<NotifyIcon>(main, "mainNotifyIcon");
         }
 
         [Fact]
@@ -84,7 +84,7 @@ namespace OmniConfig.Tests
                 var run = new MainWindowFixture(flag);
                 try
                 {
-                    var item = (ToolStripItem)typeof(MediumMainForm).GetField("exitMainToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(run.Window);
+                    var item = MainWindowFixture.Field<ToolStripItem>(run.Window, "exitMainToolStripMenuItem");
                     Assert.Equal(exit, (string)run.Window.Invoke(new Func<string>(() => item.Text)));
                 }
                 finally

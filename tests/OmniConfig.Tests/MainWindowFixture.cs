@@ -72,9 +72,17 @@ namespace OmniConfig.Tests
                 Environment.SetEnvironmentVariable("OMNI_HID_PORT", ((IPEndPoint)free.Client.LocalEndPoint).Port.ToString());
         }
 
+        /// <summary>
+        /// A private field of a window, control or the program's manager.
+        /// </summary>
+        internal static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
         internal T Field<T>(string name)
         {
-            return (T)typeof(FormManager).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Manager);
+            return Field<T>(Manager, name);
         }
 
         internal OmniAPI Api

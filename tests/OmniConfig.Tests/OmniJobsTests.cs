@@ -9,6 +9,7 @@ using OmniCommon.Messages;
 using OmniConfig.FormsMediumUI;
 using OmniEngine;
 using Xunit;
+using static OmniConfig.Tests.MainWindowFixture;
 
 namespace OmniConfig.Tests
 {
@@ -25,17 +26,9 @@ namespace OmniConfig.Tests
             app = fixture;
         }
 
-        /// <summary>
-        /// A private field of a window or control.
-        /// </summary>
-        private static T Get<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
         private Image Shown(string pictureBox)
         {
-            return (Image)app.Window.Invoke(new Func<Image>(() => Get<PictureBox>(app.Window, pictureBox).Image));
+            return (Image)app.Window.Invoke(new Func<Image>(() => Field<PictureBox>(app.Window, pictureBox).Image));
         }
 
         private bool Connected()
@@ -85,13 +78,13 @@ namespace OmniConfig.Tests
             return (Control)window.Invoke(new Func<Control>(() =>
             {
                 window.GetType().GetMethod("TryOpenAdvanced", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window, new object[] { panel, true });
-                return Get<Control>(Get<Form>(window, "AdvancedForm"), "informationPanel");
+                return Field<Control>(Field<Form>(window, "AdvancedForm"), "informationPanel");
             }));
         }
 
         private string LabelText(Control owner, string label)
         {
-            return (string)app.Window.Invoke(new Func<string>(() => Get<Label>(owner, label).Text));
+            return (string)app.Window.Invoke(new Func<string>(() => Field<Label>(owner, label).Text));
         }
 
         /// <summary>
@@ -100,16 +93,16 @@ namespace OmniConfig.Tests
         /// </summary>
         private string PickMode(string menuItem)
         {
-            ToolStripItem item = Get<ToolStripItem>(app.Window, menuItem);
+            ToolStripItem item = Field<ToolStripItem>(app.Window, menuItem);
             string text = null;
-            Answer<OmniTitledMessageBox>(() => item.PerformClick(), box => { text = Get<Label>(box, "messageOmniLabel").Text; box.Close(); }, 3);
+            Answer<OmniTitledMessageBox>(() => item.PerformClick(), box => { text = Field<Label>(box, "messageOmniLabel").Text; box.Close(); }, 3);
             return text;
         }
 
         [Fact]
         public void LiveStatusShowsTheOmniAndPods()
         {
-            PreLoadedImages images = Get<PreLoadedImages>(app.Window, "images");
+            PreLoadedImages images = Field<PreLoadedImages>(app.Window, "images");
             Assert.True(MainWindowFixture.WaitFor(() => Shown("omniStatusPictureBox") == images.OMNI_GREEN_NOUPDATES));
             // Pipe 2 is the left pod, pipe 1 the right; both report 85 % and -45 dBm.
             Assert.True(MainWindowFixture.WaitFor(() => Shown("pod1BatteryPictureBox") == images.BATTERY_3BARS && Shown("pod2BatteryPictureBox") == images.BATTERY_3BARS));
@@ -160,30 +153,30 @@ namespace OmniConfig.Tests
             Control panel = AdvancedPanel(AdvancedPanels.Omni);
             try
             {
-                Assert.True(Answer<NameChangeForm>(() => Click(Get<Control>(panel, "changeNameOmniButton")), form =>
+                Assert.True(Answer<NameChangeForm>(() => Click(Field<Control>(panel, "changeNameOmniButton")), form =>
                 {
-                    Get<OmniTextBox>(form, "nameOmniTextBox").Text = "Lab Omni";
-                    Click(Get<Control>(form, "okayOmniButton"));
+                    Field<OmniTextBox>(form, "nameOmniTextBox").Text = "Lab Omni";
+                    Click(Field<Control>(form, "okayOmniButton"));
                 }));
                 Assert.True(MainWindowFixture.WaitFor(() => app.Api.GetOmniData().DisplayName == "Lab Omni"));
 
                 // The bar runs from low power on the left to high on the right. It sends its value
                 // half a second after the change, so it goes before the channel change, whose
                 // replies redraw the bar.
-                OnUi(() => Get<TrackBar>(panel, "powerLevelOmniTrackBar").Value = 5);
+                OnUi(() => Field<TrackBar>(panel, "powerLevelOmniTrackBar").Value = 5);
                 Assert.True(CloseBox());
                 Assert.True(MainWindowFixture.WaitFor(() => app.Omni.PowerLevel == 1 && app.Api.GetOmniData().OutputPower == nrf_raft_tx_power_t.nrf_raft_tx_power__0_dbm.ToString()));
 
-                OnUi(() => Get<OmniTrackBar>(Get<Control>(panel, "sensitivityOmniTrackBarWithLabel"), "valueOmniTrackBar").Value = 1.5f);
+                OnUi(() => Field<OmniTrackBar>(Field<Control>(panel, "sensitivityOmniTrackBarWithLabel"), "valueOmniTrackBar").Value = 1.5f);
                 Assert.True(MainWindowFixture.WaitFor(() => app.Omni.Sensitivity == 1.5f && app.Api.GetSensitivity() == 1.5f));
 
-                OnUi(() => Get<CheckBox>(panel, "forwardOnlyOmniCheckBox").Checked = true);
+                OnUi(() => Field<CheckBox>(panel, "forwardOnlyOmniCheckBox").Checked = true);
                 Assert.True(MainWindowFixture.WaitFor(() => app.Omni.GamepadMode == (byte)OmniMode.OmniMode_Gamepad_Forward_Only && app.Api.GetOmniData().ForwardOnly));
 
-                Assert.True(Answer<ChangeOmniSelectionForm>(() => Click(Get<Control>(panel, "changeOmniSelectionOmniButton")), form =>
+                Assert.True(Answer<ChangeOmniSelectionForm>(() => Click(Field<Control>(panel, "changeOmniSelectionOmniButton")), form =>
                 {
-                    Get<NumericUpDown>(form, "omniSelecttionNumericUpDown").Value = 3;
-                    Click(Get<Control>(form, "setOmniButton"));
+                    Field<NumericUpDown>(form, "omniSelecttionNumericUpDown").Value = 3;
+                    Click(Field<Control>(form, "setOmniButton"));
                 }));
                 Assert.True(CloseBox());
                 // The radio keeps the 0-based selection and answers it back.
@@ -214,10 +207,10 @@ namespace OmniConfig.Tests
                 Assert.Equal("02:4F:4D:4E:49:11", LabelText(pod, "macAddressDataOmniLabel"));
 
                 Control streaming = AdvancedPanel(AdvancedPanels.Streaming);
-                OnUi(() => Click(Get<Control>(streaming, "startStreamingOmniButton")));
+                OnUi(() => Click(Field<Control>(streaming, "startStreamingOmniButton")));
                 Assert.True(MainWindowFixture.WaitFor(() => app.Omni.Channels[0].Motion.ToByte() == 0x7F));
                 // The step count and the ring angle arrive.
-                Label[] values = Get<Label[]>(streaming, "valueOmniLabels");
+                Label[] values = Field<Label[]>(streaming, "valueOmniLabels");
                 Assert.True(MainWindowFixture.WaitFor(() => (bool)app.Window.Invoke(new Func<bool>(() => values[1].Text != "--" && values[2].Text != "--"))));
             }
             finally
@@ -239,9 +232,9 @@ namespace OmniConfig.Tests
             OnUi(() => window.RotationManager_Click(null, null));
             try
             {
-                Form rotation = Get<Form>(window, "RotationManagerForm");
-                Control omni = (Control)window.Invoke(new Func<Control>(() => Get<Control>(rotation, "omniListOmniTableLayoutPanel").Controls.OfType<MediumAbbrAggControl>().Single()));
-                OnUi(() => Click(Get<Control>(omni, "assignPodsOmniButton")));
+                Form rotation = Field<Form>(window, "RotationManagerForm");
+                Control omni = (Control)window.Invoke(new Func<Control>(() => Field<Control>(rotation, "omniListOmniTableLayoutPanel").Controls.OfType<MediumAbbrAggControl>().Single()));
+                OnUi(() => Click(Field<Control>(omni, "assignPodsOmniButton")));
                 Assert.True(MainWindowFixture.WaitFor(() => app.WiredPod.Selection == 0));
             }
             finally
@@ -259,7 +252,7 @@ namespace OmniConfig.Tests
             {
                 Assert.True(MainWindowFixture.WaitFor(() => !Connected()));
                 Assert.Throws<InvalidOperationException>(() => app.Api.ChangeMode(OmniModeList.Keyboard));
-                Assert.True(MainWindowFixture.WaitFor(() => !(bool)app.Window.Invoke(new Func<bool>(() => Get<ToolStrip>(app.Window, "omniModeToolStrip").Enabled))));
+                Assert.True(MainWindowFixture.WaitFor(() => !(bool)app.Window.Invoke(new Func<bool>(() => Field<ToolStrip>(app.Window, "omniModeToolStrip").Enabled))));
             }
             finally
             {
@@ -281,8 +274,8 @@ namespace OmniConfig.Tests
         {
             NameChangeForm form = (NameChangeForm)app.Window.Invoke(new Func<NameChangeForm>(() =>
                 new NameChangeForm(new CustomFonts(), NameChangeFormType.Omni, new CommandLineEnables(), new LocalizationManager(Languages.en), null, "Lab Omni")));
-            OnUi(() => Get<OmniTextBox>(form, "nameOmniTextBox").Text = typed);
-            app.Window.BeginInvoke(new Action(() => Click(Get<Control>(form, "okayOmniButton"))));
+            OnUi(() => Field<OmniTextBox>(form, "nameOmniTextBox").Text = typed);
+            app.Window.BeginInvoke(new Action(() => Click(Field<Control>(form, "okayOmniButton"))));
             Assert.Equal(refused, CloseBox(2));
             Assert.Equal(result, form.ReturnData);
             OnUi(form.Dispose);

@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using OmniConfig.FormsMediumUI;
 using OmniEngine;
 using Xunit;
+using static OmniConfig.Tests.MainWindowFixture;
 
 namespace OmniConfig.Tests
 {
@@ -28,11 +29,6 @@ namespace OmniConfig.Tests
         public UpdateJobsTests(MainWindowFixture fixture)
         {
             window = fixture;
-        }
-
-        private static T Member<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         /// <summary>
@@ -144,20 +140,20 @@ namespace OmniConfig.Tests
                 main.Invoke(new Action(() =>
                 {
                     main.CheckForUpdates_Click(null, null);
-                    form = Member<MediumFirmwareUpdateForm>(main, "FirmwareUpdateForm");
+                    form = Field<MediumFirmwareUpdateForm>(main, "FirmwareUpdateForm");
                     // The program's own exit, which follows its installer, is only recorded here.
                     typeof(MediumFirmwareUpdateForm).GetField("CloseTheProgram", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, new Action(() => closed = true));
                 }));
-                Func<string, string> cell = name => (string)main.Invoke(new Func<string>(() => Member<Control>(form, "selection" + name + "OmniLabel").Text));
+                Func<string, string> cell = name => (string)main.Invoke(new Func<string>(() => Field<Control>(form, "selection" + name + "OmniLabel").Text));
                 // Every row is listed and selected once the pod's rows are out of date and the
                 // button offers to update all.
                 Assert.True(MainWindowFixture.WaitFor(() => new[] { "Pod1", "Pod2" }.Any(row => cell(row + "RadioSettingsStatus") == "Out-of-date")
-                    && (string)main.Invoke(new Func<string>(() => Member<Control>(form, "updateOmniButton").Text)) == "Update All"));
+                    && (string)main.Invoke(new Func<string>(() => Field<Control>(form, "updateOmniButton").Text)) == "Update All"));
                 Assert.Equal(new[] { ProgramVersion, "2.0.0.0", "00.16", "00.30", "0.0.0.0", "1.0.1.0" },
                     new[] { "OmniConnectInstalled", "OmniConnectAvailable", "OmniRadioInstalled", "OmniRadioAvailable", "OmniRadioSettingsInstalled", "OmniRadioSettingsAvailable" }.Select(cell));
 
                 // The Update button is a label; a click raises its Click event.
-                main.Invoke(new Action(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Member<Control>(form, "updateOmniButton"), new object[] { EventArgs.Empty })));
+                main.Invoke(new Action(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<Control>(form, "updateOmniButton"), new object[] { EventArgs.Empty })));
                 Assert.True(MainWindowFixture.WaitFor(() => closed, 180));
 
                 CompleteOmniData omniData = window.Api.GetOmniData();
@@ -199,7 +195,7 @@ namespace OmniConfig.Tests
         private string UpdateIconTooltip()
         {
             var main = (MediumMainForm)window.Window;
-            return (string)main.Invoke(new Func<string>(() => Member<ToolTip>(main, "omniToolTip").GetToolTip(Member<PictureBox>(main, "omniConnectUpdatePictureBox"))));
+            return (string)main.Invoke(new Func<string>(() => Field<ToolTip>(main, "omniToolTip").GetToolTip(Field<PictureBox>(main, "omniConnectUpdatePictureBox"))));
         }
 
         /// <summary>
@@ -222,8 +218,8 @@ namespace OmniConfig.Tests
             {
                 ChangeDevicesWith(newer: true);
 
-                Assert.True(MainWindowFixture.WaitFor(() => UpdateIconTooltip() == Member<string>(window.Window, "TooltipText_OmniConnect_Update")));
-                Assert.Equal(DeviceUpdateStatus.UpdateAvailable, Member<DeviceUpdateStatus>(window.Window, "OverallUpdateStatus"));
+                Assert.True(MainWindowFixture.WaitFor(() => UpdateIconTooltip() == Field<string>(window.Window, "TooltipText_OmniConnect_Update")));
+                Assert.Equal(DeviceUpdateStatus.UpdateAvailable, Field<DeviceUpdateStatus>(window.Window, "OverallUpdateStatus"));
                 Assert.True(MainWindowFixture.WaitFor(() => window.Api.GetOmniData().UpdateStatus == DeviceUpdateStatus.UpdateAvailable));
             }
             finally

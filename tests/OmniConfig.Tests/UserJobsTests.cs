@@ -11,6 +11,7 @@ using OmniEngine;
 using TelbeRex.models;
 using TelbeRex.rest;
 using Xunit;
+using static OmniConfig.Tests.MainWindowFixture;
 
 namespace OmniConfig.Tests
 {
@@ -42,16 +43,6 @@ namespace OmniConfig.Tests
         private void OnUi(Action action)
         {
             window.Window.Invoke(action);
-        }
-
-        private static bool WaitFor(Func<bool> condition, int seconds = 20)
-        {
-            return MainWindowFixture.WaitFor(condition, seconds);
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         private T Window<T>(string name)
