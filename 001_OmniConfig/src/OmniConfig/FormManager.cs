@@ -92,7 +92,9 @@ namespace OmniConfig
             {
                 if (displayedForm != null)
                     displayedForm.CloseForm();
+                displayedForm = null;
                 currentSkin = newSkin;
+                Exit();
             }
             else if (newSkin == Skins.Small && currentSkin != newSkin)
             {
