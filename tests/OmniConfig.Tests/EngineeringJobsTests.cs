@@ -169,6 +169,7 @@ namespace OmniConfig.Tests
             Assert.True(WaitFor(() => window.Api.GetOmniData().DisplayName == "Lab Omni"));
             Rename(Field<Button>(form, "podChangeNameButton"), "Left One");
             Assert.True(WaitFor(() => window.Api.GetWiredPodData().Any(p => p.DisplayName == "Left One")));
+            Assert.True(WaitFor(() => Field<Label>(form, "podLocationAssignmentDataLabel").Text == "Left Foot"));
 
             OnUi(() =>
             {

@@ -406,8 +406,8 @@ namespace OmniConfig.FormsEngineeringData
                 newStatus += data.ComPort == "Unknown" | data.ComPort == string.Empty ? string.Empty : " (" + data.ComPort + ")";
                 newStatus += data.Pipe == "Unknown" | data.Pipe == string.Empty ? string.Empty : " (Pipe" + data.Pipe + ")";
                 UpdateLabel(podStatusDataLabel, newStatus);
-                if (data.LocationAssignment == OmniCommon.pod_types.pod_type_right_pod.ToString()) UpdateLabel(podLocationAssignmentDataLabel, locationText.LeftFoot);
-                else if (data.LocationAssignment == OmniCommon.pod_types.pod_type_left_pod.ToString()) UpdateLabel(podLocationAssignmentDataLabel, locationText.RightFoot);
+                if (data.LocationAssignment == OmniCommon.pod_types.pod_type_right_pod.ToString()) UpdateLabel(podLocationAssignmentDataLabel, locationText.RightFoot);
+                else if (data.LocationAssignment == OmniCommon.pod_types.pod_type_left_pod.ToString()) UpdateLabel(podLocationAssignmentDataLabel, locationText.LeftFoot);
                 else UpdateLabel(podLocationAssignmentDataLabel, unknownLabelText);
 
                 UpdateLabel(podNameDataLabel, data.DisplayName == "Unknown" ? unknownLabelText : string.Copy(data.DisplayName));
