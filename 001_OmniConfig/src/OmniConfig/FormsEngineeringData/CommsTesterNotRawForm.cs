@@ -132,6 +132,11 @@ namespace OmniConfig.FormsEngineeringData
             // the first payload byte, and raw data takes the whole array.
             if (msgType == MessageTypes.SetMotionData)
             {
+                if (msg.Length == 0)
+                {
+                    MessageBox.Show("Invalid payload");
+                    return;
+                }
                 worker.DoWork += new DoWorkEventHandler(SetStreamingMotionData);
                 worker.RunWorkerAsync(msg[0]);
             }
