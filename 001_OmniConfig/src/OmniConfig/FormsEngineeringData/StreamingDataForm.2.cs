@@ -191,6 +191,8 @@ namespace OmniConfig.FormsEngineeringData
             }
             catch
             {
+                if (Monitor.IsEntered(serialPortMotionDataLockObject))
+                    Monitor.Exit(serialPortMotionDataLockObject);
                 serialPortMotionDataUIDrops++;
             }
         }        
@@ -404,6 +406,8 @@ namespace OmniConfig.FormsEngineeringData
             }
             catch
             {
+                if (Monitor.IsEntered(serialPortRawDataLockObject))
+                    Monitor.Exit(serialPortRawDataLockObject);
                 serialPortRawDataUIDrops++;
             }
         }
@@ -489,13 +493,20 @@ namespace OmniConfig.FormsEngineeringData
         #region HID Motion Data
         
         /// <summary>
-        /// This runs on the HID read thread. Unlike the serial handler it takes no lock and has no
-        /// TryEnter skip, so hidMotionDataUIDrops rises only when an exception is thrown.
+        /// This is called on the HID read thread and runs its UI work on the UI thread. Unlike the
+        /// serial handler it takes no lock and has no TryEnter skip, so hidMotionDataUIDrops rises
+        /// only when an exception is thrown.
         /// </summary>
         private void HIDSetMotionData(OmniMotionData motionData)
         {
             try
             {
+                if (InvokeRequired)
+                {
+                    Invoke(new Action<OmniMotionData>(HIDSetMotionData), motionData);
+                    return;
+                }
+
                 List<TextBox> textBoxes = new List<TextBox>();
                 List<String> textBoxesText = new List<string>();
 

@@ -22,6 +22,12 @@ namespace OmniConfig.FormsEngineeringData
                 {
                     try
                     {
+                        if (InvokeRequired)
+                        {
+                            Invoke(new Action<OmniCommon.Messages.OmniRawData>(HIDSetRawData), rawData);
+                            return;
+                        }
+
                         // Post-increment, so the box shows the count before this message. The
                         // first displayed value is whatever hidTotalMessages held on entry.
                         UpdateTextBox(hidTotalMessagesTextBox, (hidTotalMessages++).ToString());
