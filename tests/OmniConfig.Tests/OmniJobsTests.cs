@@ -205,6 +205,8 @@ namespace OmniConfig.Tests
                 Assert.True(MainWindowFixture.WaitFor(() => LabelText(pod, "serialNumberDataOmniLabel") == "POD000017"));
                 Assert.Equal("85%", LabelText(pod, "batteryDataOmniLabel"));
                 Assert.Equal("02:4F:4D:4E:49:11", LabelText(pod, "macAddressDataOmniLabel"));
+                // Asking again for the pod that is shown keeps its panel.
+                Assert.Same(pod, AdvancedPanel(AdvancedPanels.Pod2));
 
                 Control streaming = AdvancedPanel(AdvancedPanels.Streaming);
                 OnUi(() => Click(Field<Control>(streaming, "startStreamingOmniButton")));

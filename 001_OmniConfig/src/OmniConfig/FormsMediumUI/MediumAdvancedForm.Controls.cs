@@ -469,15 +469,16 @@ namespace OmniConfig.FormsMediumUI
                     }
                 case AdvancedPanels.Pod1:
                     {
-                        // The Pod1 and Pod2 cases have no early return, so asking for the pod that
-                        // is already shown creates a second MediumPodDataControl while the current
-                        // one stays in the group box.
+                        // The Pod1 and Pod2 cases return early when the requested pod is already
+                        // shown, which keeps the current control and its state.
                         if (informationPanel != null && (!(informationPanel is MediumPodDataControl) || (informationPanel as MediumPodDataControl).PodNumber != 1))
                         {
                             informationPanel.Destructor();
                             informationPanel = null;
                             informationOmniGroupBox.Controls.Clear();
                         }
+                        else if (informationPanel is MediumPodDataControl && (informationPanel as MediumPodDataControl).PodNumber == 1)
+                            return;
 
                         informationPanel = new MediumPodDataControl(customFonts, omniAPI, images, clens, localization, 1, new Action<object, MouseEventArgs>(MouseDownEvent), Movement_MouseUp, Movement_MouseMove, previewKeyDown_escOnly);
 
@@ -493,6 +494,8 @@ namespace OmniConfig.FormsMediumUI
                             informationPanel = null;
                             informationOmniGroupBox.Controls.Clear();
                         }
+                        else if (informationPanel is MediumPodDataControl && (informationPanel as MediumPodDataControl).PodNumber == 2)
+                            return;
 
                         informationPanel = new MediumPodDataControl(customFonts, omniAPI, images, clens, localization, 2, new Action<object, MouseEventArgs>(MouseDownEvent), Movement_MouseUp, Movement_MouseMove, previewKeyDown_escOnly);
 
@@ -508,6 +511,8 @@ namespace OmniConfig.FormsMediumUI
                             informationPanel = null;
                             informationOmniGroupBox.Controls.Clear();
                         }
+                        else if (informationPanel is MediumStreamingDataControl)
+                            return;
 
                         informationPanel = new MediumStreamingDataControl(customFonts, omniAPI, images, clens, localization, new Action<object, MouseEventArgs>(MouseDownEvent), Movement_MouseUp, Movement_MouseMove);
 
