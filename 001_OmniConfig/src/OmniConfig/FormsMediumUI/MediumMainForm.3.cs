@@ -442,7 +442,7 @@ namespace OmniConfig.FormsMediumUI {
                         type = ToolStripItems.User_Local;
                     #endregion
                     itm = new OmniToolStripMenuItem(type, s, images.GetMenu_Green(type), UserSelect_Click, true);
-                    itm.Checked = s == currentUser.Name;
+                    itm.Checked = currentUser != null && s == currentUser.Name;
                     userSelectMainToolStripMenuItem.DropDownItems.Add(itm);
                 }
                 // The user list is capped at seven rows, the same rule as the mode menu.
