@@ -601,8 +601,8 @@ namespace OmniConfig.FormsMediumUI
         private void UpdatesThread_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // A null result here would throw at the Length check. Every path in DoWork sets a
-            // string, except an exception thrown out of it.
-            string result = (string)e.Result;
+            // string; an exception thrown out of it is treated as an empty result.
+            string result = e.Error == null ? (string)e.Result : string.Empty;
 
             string messages = string.Empty;
             if (result.Length != 0)
