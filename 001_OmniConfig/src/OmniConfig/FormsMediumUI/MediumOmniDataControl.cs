@@ -409,11 +409,16 @@ namespace OmniConfig.FormsMediumUI
         void SetOmniData(CompleteOmniData data = null)
         {
             // This runs from the API event as well as on load, so it can be called on a non-UI
-            // thread. The Update* helpers are used instead of setting properties directly. Any
-            // exception is swallowed, so a failure partway through leaves the panel partly
-            // refreshed.
+            // thread; such a call is run again on the UI thread. Any exception is swallowed, so a
+            // failure partway through leaves the panel partly refreshed.
             try
             {
+                if (this.InvokeRequired)
+                {
+                    this.Invoke(new Action<CompleteOmniData>(SetOmniData), new object[] { data });
+                    return;
+                }
+
                 // An event may pass no data. In that case the current data is pulled from the API.
                 // If that also yields null, the else branch shows the disconnected view with every
                 // field unknown.
