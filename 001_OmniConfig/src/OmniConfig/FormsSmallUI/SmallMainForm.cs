@@ -245,6 +245,7 @@ namespace OmniConfig.FormsSmallUI
             this.InitializeComponent();
 			this.InitializeMainMenu();
             this.InitializeOtherComponents();
+            this.InitializeGameModeMenuItems();
             this.InitializeOmniAPI();
 		}
 
@@ -596,7 +597,7 @@ namespace OmniConfig.FormsSmallUI
 
                     OmniToolStripMenuItem tsmi = new OmniToolStripMenuItem(toAdd, s, images.GetMenu_Green(toAdd), this.UserSelect_Click, true, null);                  
                     // Only the entry whose name equals the current user's name is checked.
-                    tsmi.Checked = (s == this.currentUser.Name);
+                    tsmi.Checked = (this.currentUser != null && s == this.currentUser.Name);
                     this.userSelectMainToolStripMenuItem.DropDownItems.Add(tsmi);
                 }
                 //This allows the user to scroll through the dropdown when the names overlay
