@@ -545,8 +545,10 @@ namespace OmniConfig
                     }
                     catch (Exception exc)
                     {
-                        // Any exception while building the profile or starting the worker is
-                        // logged and shown, and the request is not sent.
+                        // Any exception while building the profile or starting the worker
+                        // enables the controls again, is logged and shown, and the request is not
+                        // sent.
+                        AbleControls(true);
                         omniAPI.WriteToFile_IOI_Message("User profile creation error, Online_New: " + exc.Message);
                         OmniMessageBox.Show(exc.Message, ErrorText, customFonts, clens, localization, this);
                     }

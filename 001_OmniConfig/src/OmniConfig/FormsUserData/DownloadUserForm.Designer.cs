@@ -324,6 +324,8 @@ namespace OmniConfig.FormsUserData
             }
             catch (Exception exc)
             {
+                AbleControls(true);
+
                 // Log.
                 omniAPI.WriteToFile_IOI_Message("User profile creation error, Online_Download: " + exc.Message);
 

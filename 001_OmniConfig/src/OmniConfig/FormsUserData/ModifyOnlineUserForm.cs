@@ -512,6 +512,7 @@ namespace OmniConfig.FormsUserData
                 }
                 catch (Exception ex)
                 {
+                    AbleControls(true);
                     OmniMessageBox.Show(ex.Message, ErrorText, customFonts, clens, localization, this, MessageBoxButtons.OK);
                 }
             }
