@@ -76,6 +76,7 @@ namespace OmniConfig
 				graphics.FillPath(arrowdraw, ArrowPath);
 
 				ControlPaint.DrawBorder(graphics, new Rectangle(0, 0, this.Width - 17, this.Height), DroppedDown ? FormManager.OmniGreen () : FormManager.OmniGray (), ButtonBorderStyle.Solid);
+				graphics.Dispose();
 			}
 
 		}
