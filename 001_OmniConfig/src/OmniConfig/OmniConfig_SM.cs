@@ -196,6 +196,10 @@ namespace OmniConfig
                 Brush someBrush = new SolidBrush(e.ArrowColor);
 
                 g.DrawString(myText, myFont, someBrush, e.ArrowRectangle.Left - 14, e.ArrowRectangle.Top + 5);
+
+                someBrush.Dispose();
+                myBitmap.Dispose();
+                myFont.Dispose();
             }
 
             // The base renderer still runs after the custom drawing, so the default arrow is drawn
@@ -293,9 +297,9 @@ namespace OmniConfig
                         var oldImage = aLabel.Image;
                         aLabel.Image = new Bitmap(textSize.Width, e.Item.Height);
                         imagesToDispose.Add(aLabel.Image);
-                        // The old image is disposed before drawing; if a label has no image yet,
-                        // this line throws.
-                        oldImage.Dispose();
+                        // The old image, if the label had one, is disposed before drawing.
+                        if (oldImage != null)
+                            oldImage.Dispose();
                         using (var g = Graphics.FromImage(aLabel.Image))
                         using (Brush someBrush = new SolidBrush(FormManager.OmniGreen()))
                         {

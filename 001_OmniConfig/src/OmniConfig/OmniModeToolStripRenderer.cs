@@ -157,9 +157,10 @@ namespace OmniConfig
                         var old = form.Image;
                         form.Image = new Bitmap(size.Width, e.Item.Height);
                         imglist.Add(form.Image);
-                        // The previous image is disposed only after the new bitmap replaces it;
-                        // this assumes every label already had an image.
-                        old.Dispose();
+                        // The previous image, if the label had one, is disposed only after the
+                        // new bitmap replaces it.
+                        if (old != null)
+                            old.Dispose();
 
                         using (var g = Graphics.FromImage(form.Image))
                         {
