@@ -68,7 +68,7 @@ namespace OmniConfig
             InitializeComponent();
 
             // An empty message measures at about zero width, so the 250-pixel floor and the fixed
-            // 100-pixel height still give a usable dialog.
+            // 110-pixel height still give a usable dialog.
             messageOmniLabel.Text = message;
             messageOmniLabel.Font = FormManager.OmniFont_TextStandard(clens, customFonts);
             // The width and height are measured with the label's final font, so the font must be
@@ -79,9 +79,9 @@ namespace OmniConfig
             // 250 keeps a short message wide enough for three buttons. For example, a message 100
             // pixels wide gives max(160, 250) = 250, and one 400 pixels wide gives 460.
             this.Width = Math.Max((int)measureString.Width+ 60, 250);
-            // 100 pixels covers the fixed rows of the main table: 20 above, 20 between, 50 for the
-            // buttons and 20 below. For example, text 40 pixels high gives a height of 140.
-            this.Height = (int)measureString.Height + 100;
+            // 110 pixels covers the fixed rows of the main table: 20 above, 20 between, 50 for the
+            // buttons and 20 below. For example, text 40 pixels high gives a height of 150.
+            this.Height = (int)measureString.Height + 110;
 
             // Any other MessageBoxButtons value adds no buttons and hooks no Escape handler. Each
             // case has to create a button before it subscribes to that button's PreviewKeyDown,
