@@ -89,13 +89,22 @@ namespace OmniConfig.Tests
 
         /// <summary>
         /// Picks a mode from the main window's mode drop-down; a box the pick opens is read and
-        /// closed, and its text returned.
+        /// closed, and its text returned. The box's message row must hold the whole text.
         /// </summary>
         private string PickMode(string menuItem)
         {
             ToolStripItem item = Field<ToolStripItem>(app.Window, menuItem);
             string text = null;
-            Answer<OmniTitledMessageBox>(() => item.PerformClick(), box => { text = Field<Label>(box, "messageOmniLabel").Text; box.Close(); }, 3);
+            bool fits = true;
+            Answer<OmniTitledMessageBox>(() => item.PerformClick(), box =>
+            {
+                Label message = Field<Label>(box, "messageOmniLabel");
+                text = message.Text;
+                using (Graphics g = message.CreateGraphics())
+                    fits = message.Height >= (int)g.MeasureString(text, message.Font).Height;
+                box.Close();
+            }, 3);
+            Assert.True(fits);
             return text;
         }
 

@@ -83,9 +83,9 @@ namespace OmniConfig
             // Width grows with the measured message plus 60 for margins, but never drops below
             // 250; e.g. text 120 wide gives 250, text 400 wide gives 460.
             this.Width = Math.Max((int)textHeight.Width + 60, 250);
-            // Height is the measured text plus 150, which covers the fixed rows of the layout
-            // (20+40+20+20+50+20 = 170 at design scale) less the message row's own share.
-            this.Height = (int)textHeight.Height + 150;
+            // Height is the measured text plus 170, which covers the fixed rows of the layout
+            // (20+40+20+20+50+20 = 170 at design scale).
+            this.Height = (int)textHeight.Height + 170;
 
             // Escape on any button triggers the least committal answer: Cancel where present,
             // otherwise No, Ignore, or OK for a lone OK button. A value outside these cases leaves
