@@ -74,19 +74,21 @@ namespace OmniConfig.Tests
             return loaded;
         }
 
-        [Fact]
-        public void SavedProfilesLoadBack()
+        [Theory]
+        [InlineData("Bob")]
+        [InlineData("{Bob}")]
+        public void SavedProfilesLoadBack(string last)
         {
             ConfigurationData data = Load();
             data.UserList.Add(new UserProfile { Name = "Ann" });
-            data.UserList.Add(new UserProfile { Name = "Bob", Online = true });
-            data.LastUser = "Bob";
+            data.UserList.Add(new UserProfile { Name = last, Online = true });
+            data.LastUser = last;
             data.Save();
 
             ConfigurationData loaded = Load();
-            Assert.Equal(new[] { "Ann", "Bob" }, loaded.UserList.Select(u => u.Name));
+            Assert.Equal(new[] { "Ann", last }, loaded.UserList.Select(u => u.Name));
             Assert.True(loaded.UserList[1].Online);
-            Assert.Equal("Bob", loaded.LastUser);
+            Assert.Equal(last, loaded.LastUser);
         }
 
         [Fact]

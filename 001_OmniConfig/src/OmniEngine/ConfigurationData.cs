@@ -80,9 +80,8 @@ namespace OmniEngine
                 foreach (BasicRadioSettings ori in old_data.RadioSettingsList)
                     RadioSettingsList.Add(ori.DeepCopy());
             }
-            // LastUser is passed as a format string, so a user name containing a brace could make
-            // string.Format throw.
-            LastUser = string.Format(old_data.LastUser);
+            // LastUser is copied as is; strings are immutable, so sharing the reference is safe.
+            LastUser = old_data.LastUser;
             MovementFactor = old_data.MovementFactor;
         }
 
@@ -201,6 +200,7 @@ namespace OmniEngine
             // Remembered so that the parameterless Save writes back to the same file this load
             // used.
             testServer = TS;
+            if (LogFileCommand == null) LogFileCommand = s => { };
             string fileName = TS ? Test_FileName_AppData() : FileName_AppData();
 
             // 1. If this exists, return it
