@@ -803,15 +803,10 @@ namespace OmniEngine
                     // /////////////////////////////////////////////////////////////////////
 
                     case PodActionType.ChangeRaftUnivConfiguration:
-                        // PodComPortList[0] throws if no pod is OK or Incompatible, even when
-                        // podInfo is not empty. By then the state has already changed and success
-                        // is already true.
+                        // The state changes and the request is sent only when at least one pod
+                        // is OK or Incompatible.
                         if (podInfo.Count > 0)
                         {
-                            ChangeState_Pod(PodState.ChangeRaftUnivConfig);
-
-                            success = true;
-
                             PodRaftUnivChange = podAction.RaftConfiguration;
 
                             PodComPortList.Clear();
@@ -822,7 +817,14 @@ namespace OmniEngine
                                 if (temp.ErrorState == OmniErrors.OK || temp.ErrorState == OmniErrors.Incompatible) PodComPortList.Add(temp.ComPort);
                             }
 
-                            SendRequest(CreatePodSerialThreadName(PodComPortList[0]), new OmniGetRaftConfigurationMessage { });
+                            if (PodComPortList.Count > 0)
+                            {
+                                ChangeState_Pod(PodState.ChangeRaftUnivConfig);
+
+                                success = true;
+
+                                SendRequest(CreatePodSerialThreadName(PodComPortList[0]), new OmniGetRaftConfigurationMessage { });
+                            }
                         }
                         break;
 
