@@ -980,8 +980,14 @@ namespace OmniEngine
 
                         PodUSBComms temp = new PodUSBComms();
                         temp.Open(ComPortsToCheck[0]);
-                        stuckInBootloader = temp.IsBootloaderMode();
-                        temp.Close();
+                        try
+                        {
+                            stuckInBootloader = temp.IsBootloaderMode();
+                        }
+                        finally
+                        {
+                            temp.Close();
+                        }
                     }
                     catch
                     {
