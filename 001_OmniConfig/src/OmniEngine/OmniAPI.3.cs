@@ -769,7 +769,8 @@ namespace OmniEngine
                         break;
                     }
 
-                SavedUserSession curSession = loggedInUser.StepSessions[curSeshIndex];
+                SavedUserSession curSession;
+                lock (sessionLock) curSession = loggedInUser.StepSessions[curSeshIndex];
                 // A session stored before the user ID was known gets the ID filled in here, before
                 // it is posted.
                 if (curSession.UserID == string.Empty) curSession.UserID = loggedInUser.UserID;
@@ -789,8 +790,11 @@ namespace OmniEngine
                 // session is tried once per call.
                 if (downPost.Item1 == OmniAPI.OK_TEXT)
                 {
-                    loggedInUser.StepSessions.Remove(curSession);
-                    continueLoop = (loggedInUser.StepSessions.Count > curSeshIndex);
+                    lock (sessionLock)
+                    {
+                        loggedInUser.StepSessions.Remove(curSession);
+                        continueLoop = (loggedInUser.StepSessions.Count > curSeshIndex);
+                    }
                     everSaved = true;
                 }
                 else
@@ -907,9 +911,9 @@ namespace OmniEngine
             UserManager userManager = new UserManager(clens.EnableTestServer, userName, password, GetRestHeader());
 
             var userResult = userManager.DownloadUser();
-            // The credential check compares against INVALID_TEXT here, while the other methods
-            // compare against the Unauthorized status name.
-            if (userResult.Item1 == OmniAPI.INVALID_TEXT) return new Tuple<string, BasicUserProfile>(OmniAPI.INVALID_TEXT, null);
+            // The credential check compares against the Unauthorized status name, as the other
+            // methods do.
+            if (userResult.Item1 == HttpStatusCode.Unauthorized.ToString()) return new Tuple<string, BasicUserProfile>(OmniAPI.INVALID_TEXT, null);
             else if (userResult.Item1 != OmniAPI.OK_TEXT) return new Tuple<string, BasicUserProfile>(OmniAPI.NetworkError, null);
 
             BasicUserProfile profile = CreateDefaultUser(userResult.Item2.username);
