@@ -32,7 +32,7 @@ namespace OmniEngine
 							if (_TivaFileName == string.Empty) result = upd.Update(_TivaFirmware);
 							else result = upd.Update(_TivaFileName);
 						}
-						catch { }
+						catch (Exception ex) { result = ex.Message; }
 
 						if (result == OK_TEXT) FirmwareDataEventWrapper(TivaFirmwareUpgradeComplete);
 						else FirmwareDataEventWrapper(string.Format("{0}{1}", TivaFirmwareUpgrade_ErrorPrefix, result));
