@@ -1,4 +1,4 @@
-// Stand-in for the online account and file service that TelbeRex (002_TelbeRex) calls, written from
+// Stand-in for the online account and file service that TelbeRex (TelbeRex) calls, written from
 // TelbeRex's requests. It keeps users, their address and info, step sessions, levels and registered
 // Omnis in memory, reads leaderboards from FILES_DIR/leaderboard.json and serves the folders
 // FILES_DIR/files, files_v2 and files_v3 under /files/, /files_v2/ and /files_v3/.
