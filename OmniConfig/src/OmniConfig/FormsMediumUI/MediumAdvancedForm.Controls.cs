@@ -37,7 +37,7 @@ namespace OmniConfig.FormsMediumUI
 
         private LocalizationManager localization;
 
-        private Action dn;
+        private Action closeTheFormHandler;
 
         private CustomFonts customFonts;
         private OmniAPI omniAPI;
@@ -85,8 +85,8 @@ namespace OmniConfig.FormsMediumUI
         }
 
         /// <summary>
-        /// Subscriptions are added and removed with a compare-and-swap loop on dn, so a handler
-        /// added or removed from another thread is not lost. If another thread changes dn between
+        /// Subscriptions are added and removed with a compare-and-swap loop on closeTheFormHandler, so a handler
+        /// added or removed from another thread is not lost. If another thread changes closeTheFormHandler between
         /// the read and the swap, CompareExchange returns the newer value and the loop retries with
         /// it.
         /// </summary>
@@ -94,25 +94,25 @@ namespace OmniConfig.FormsMediumUI
         {
             add
             {
-                var dnOld = dn;
-                Action dnInitial;
+                var handler = closeTheFormHandler;
+                Action initHandler;
                 do
                 {
-                    dnInitial = dnOld;
-                    Action dnNew = (Action)Delegate.Combine(dnInitial, value);
-                    dnOld = System.Threading.Interlocked.CompareExchange(ref dn, dnNew, dnInitial);
-                } while ((object)dnOld != (object)dnInitial);
+                    initHandler = handler;
+                    Action newHandler = (Action)Delegate.Combine(initHandler, value);
+                    handler = System.Threading.Interlocked.CompareExchange(ref closeTheFormHandler, newHandler, initHandler);
+                } while ((object)handler != (object)initHandler);
             }
             remove
             {
-                var dnOld = dn;
-                Action dnInitial;
+                var handler = closeTheFormHandler;
+                Action initHandler;
                 do
                 {
-                    dnInitial = dnOld;
-                    Action dnNew = (Action)Delegate.Remove(dnInitial, value);
-                    dnOld = System.Threading.Interlocked.CompareExchange(ref dn, dnNew, dnInitial);
-                } while ((object)dnOld != (object)dnInitial);
+                    initHandler = handler;
+                    Action newHandler = (Action)Delegate.Remove(initHandler, value);
+                    handler = System.Threading.Interlocked.CompareExchange(ref closeTheFormHandler, newHandler, initHandler);
+                } while ((object)handler != (object)initHandler);
             }
         }
 
@@ -303,8 +303,8 @@ namespace OmniConfig.FormsMediumUI
                                     FadeTimer.Stop();
                                 FadeTimer = null;
 
-                                if (dn != null)
-                                    dn();
+                                if (closeTheFormHandler != null)
+                                    closeTheFormHandler();
                             }
                             else
                                 Opacity -= fadeStep;

@@ -696,9 +696,9 @@ namespace OmniConfig.FormsMediumUI {
         /// Moves the entire window frame, including child forms.
         /// </summary>
         private void MediumMainForm_Move(object sender, EventArgs e) {
-            // dr receives the new bounds so attached forms can follow the window.
-            if (dr != null)
-                dr(Left, Top, Right, Bottom);
+            // movementOccuredHandler receives the new bounds so attached forms can follow the window.
+            if (movementOccuredHandler != null)
+                movementOccuredHandler(Left, Top, Right, Bottom);
         }
         #endregion
         #region Tooltip (Help Text)

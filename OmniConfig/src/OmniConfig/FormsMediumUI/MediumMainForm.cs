@@ -49,7 +49,7 @@ namespace OmniConfig.FormsMediumUI
         private OmniEngine.DeviceUpdateStatus OverallUpdateStatus;
         private OmniEngine.BasicUserProfile currentUser;
         private bool allowVisible;
-        private MoveForms dr;
+        private MoveForms movementOccuredHandler;
         private OmniToolTip omniToolTip;
         private MediumAboutForm AboutForm;
         private MediumTrackingDataForm TrackingDataForm;
@@ -230,9 +230,9 @@ namespace OmniConfig.FormsMediumUI
         public const int HT_CAPTION = 0x2;
 
         /// <summary>
-        /// Custom accessors keep the handlers in the field dr and update it without a lock. Each
-        /// pass combines the new handler with the list it last read, then swaps it in only if dr
-        /// still holds that same list. If another thread changed dr in the meantime,
+        /// Custom accessors keep the handlers in the field movementOccuredHandler and update it without a lock. Each
+        /// pass combines the new handler with the list it last read, then swaps it in only if movementOccuredHandler
+        /// still holds that same list. If another thread changed movementOccuredHandler in the meantime,
         /// CompareExchange returns the newer list and the loop retries from it, so no concurrent
         /// add is lost.
         /// </summary>
@@ -240,29 +240,29 @@ namespace OmniConfig.FormsMediumUI
         {
             add
             {
-                MoveForms probhand = dr;
-                MoveForms prevhand;
+                MoveForms handler = movementOccuredHandler;
+                MoveForms initHandler;
                 do
                 {
-                    prevhand = probhand;
-                    MoveForms newhand = (MoveForms)Delegate.Combine(prevhand, value);
-                    probhand = Interlocked.CompareExchange<MoveForms>(ref dr, newhand, prevhand);
+                    initHandler = handler;
+                    MoveForms newHandler = (MoveForms)Delegate.Combine(initHandler, value);
+                    handler = Interlocked.CompareExchange<MoveForms>(ref movementOccuredHandler, newHandler, initHandler);
                 }
-                while ((object)probhand != (object)prevhand);
+                while ((object)handler != (object)initHandler);
             }
             // Mirrors the add accessor. Delegate.Remove returns null once the last handler is
-            // gone, so dr can go back to null and callers must not assume it is set.
+            // gone, so movementOccuredHandler can go back to null and callers must not assume it is set.
             remove
             {
-                MoveForms probhand = dr;
-                MoveForms prevhand;
+                MoveForms handler = movementOccuredHandler;
+                MoveForms initHandler;
                 do
                 {
-                    prevhand = probhand;
-                    MoveForms newhand = (MoveForms)Delegate.Remove(prevhand, value);
-                    probhand = Interlocked.CompareExchange<MoveForms>(ref dr, newhand, prevhand);
+                    initHandler = handler;
+                    MoveForms newHandler = (MoveForms)Delegate.Remove(initHandler, value);
+                    handler = Interlocked.CompareExchange<MoveForms>(ref movementOccuredHandler, newHandler, initHandler);
                 }
-                while ((object)probhand != (object)prevhand);
+                while ((object)handler != (object)initHandler);
             }
         }
 

@@ -32,7 +32,7 @@ namespace OmniConfig.FormsMediumUI
 		/// </summary>
 		private bool opening = true;
 
-		private Action dx; // Event delegate.
+		private Action closeTheFormHandler; // Event delegate.
 
 		/// <summary>
 		/// Object used to <lock> the <c>FadeTimer</c> when initializing or stopping it.
@@ -60,31 +60,31 @@ namespace OmniConfig.FormsMediumUI
 		{
 			add
 			{
-				Action dy; // Thread safe subscriber.
-				Action dx = this.dx;
+				Action initHandler; // Thread safe subscriber.
+				Action handler = this.closeTheFormHandler;
 				do
 				{
-					dy = dx;
-					Action dz = (Action)Delegate.Combine(dy, value); // Use .Combine to add the delegates together.
+					initHandler = handler;
+					Action newHandler = (Action)Delegate.Combine(initHandler, value); // Use .Combine to add the delegates together.
 					// CompareExchange succeeds only if no other thread replaced the delegate since
 					// it was read; otherwise the loop retries with the newer value, so no
 					// concurrent subscription is lost.
-					dx = System.Threading.Interlocked.CompareExchange<Action>(ref this.dx, dz, dy);
-				} while (dx != dy);
+					handler = System.Threading.Interlocked.CompareExchange<Action>(ref this.closeTheFormHandler, newHandler, initHandler);
+				} while (handler != initHandler);
 			}
 			remove
 			{
-				Action dy; // Thread safe unsubscriber.
-				Action dx = this.dx;
+				Action initHandler; // Thread safe unsubscriber.
+				Action handler = this.closeTheFormHandler;
 				do
 				{
-					dy = dx;
-					Action dz = (Action)Delegate.Remove(dy, value); // Use .Remove to take the delegate out.
+					initHandler = handler;
+					Action newHandler = (Action)Delegate.Remove(initHandler, value); // Use .Remove to take the delegate out.
 					// Same retry rule as the add accessor: Delegate.Remove returns null once the
-					// last handler is removed, which leaves dx null and makes the raise site skip
+					// last handler is removed, which leaves closeTheFormHandler null and makes the raise site skip
 					// the call.
-					dx = System.Threading.Interlocked.CompareExchange<Action>(ref this.dx, dz, dy);
-				} while (dx != dy);
+					handler = System.Threading.Interlocked.CompareExchange<Action>(ref this.closeTheFormHandler, newHandler, initHandler);
+				} while (handler != initHandler);
 			}
 		}
 
@@ -175,7 +175,7 @@ namespace OmniConfig.FormsMediumUI
 								// Raised only after the timer is stopped and nulled, so a
 								// subscriber that disposes the form sees no further fade steps
 								// from this timer.
-								if (dx != null) dx(); // Calls "CloseTheForm()" on the UI thread to un-subscribe the reference from FormManager
+								if (closeTheFormHandler != null) closeTheFormHandler(); // Calls "CloseTheForm()" on the UI thread to un-subscribe the reference from FormManager
 							}
 							else Opacity -= fadeStep;
 						}
