@@ -77,8 +77,8 @@ namespace OmniEngine
             else
             {
                 RadioSettingsList = new List<BasicRadioSettings>();
-                foreach (BasicRadioSettings ori in old_data.RadioSettingsList)
-                    RadioSettingsList.Add(ori.DeepCopy());
+                foreach (BasicRadioSettings settings in old_data.RadioSettingsList)
+                    RadioSettingsList.Add(settings.DeepCopy());
             }
             // LastUser is copied as is; strings are immutable, so sharing the reference is safe.
             LastUser = old_data.LastUser;
@@ -106,14 +106,14 @@ namespace OmniEngine
             {
                 try
                 {
-                    string serializedData;
+                    string encryptedData;
                     // Same lock as Save and CreateFileAndEnsureAccess, so a read never overlaps a
                     // write from another thread in this process.
                     lock (FileName)
                     {
                         try
                         {
-                            serializedData = File.ReadAllText(fileName);
+                            encryptedData = File.ReadAllText(fileName);
                         }
                         catch (Exception ex)
                         {
@@ -126,10 +126,10 @@ namespace OmniEngine
                     }
 
                     string returnedDescription;
-                    string entropiedData;
+                    string serializedData;
                     try
                     {
-                        entropiedData = DPAPI.Decrypt(serializedData, Entropy, out returnedDescription);
+                        serializedData = DPAPI.Decrypt(encryptedData, Entropy, out returnedDescription);
                     }
                     catch (Exception ex)
                     {
@@ -140,7 +140,7 @@ namespace OmniEngine
                     ConfigurationData ret;
                     try
                     {
-                        ret = new JavaScriptSerializer().Deserialize<ConfigurationData>(entropiedData);
+                        ret = new JavaScriptSerializer().Deserialize<ConfigurationData>(serializedData);
                     }
                     catch (Exception ex)
                     {
@@ -195,13 +195,13 @@ namespace OmniEngine
         /// created and access is granted, then the old file is moved over, and only after that is a
         /// default returned.
         /// </summary>
-        internal static ConfigurationData Load(bool TS, CommandLineEnables clens, LocalizationManager localization, Action<string> LogFileCommand = null)
+        internal static ConfigurationData Load(bool useTestServer, CommandLineEnables clens, LocalizationManager localization, Action<string> LogFileCommand = null)
         {
             // Remembered so that the parameterless Save writes back to the same file this load
             // used.
-            testServer = TS;
+            testServer = useTestServer;
             if (LogFileCommand == null) LogFileCommand = s => { };
-            string fileName = TS ? Test_FileName_AppData() : FileName_AppData();
+            string fileName = useTestServer ? Test_FileName_AppData() : FileName_AppData();
 
             // 1. If this exists, return it
             if (File.Exists(fileName))
@@ -268,10 +268,10 @@ namespace OmniEngine
             string serializedData = new JavaScriptSerializer().Serialize(cd_copy);
             // The machine key plus the fixed entropy must match the values Load passes to Decrypt,
             // or existing files can no longer be read.
-            string entropiedData = DPAPI.Encrypt(DPAPI.KeyType.MachineKey, serializedData, Entropy, Description);
+            string encryptedData = DPAPI.Encrypt(DPAPI.KeyType.MachineKey, serializedData, Entropy, Description);
             lock (FileName)
             {
-                File.WriteAllText(fileName, entropiedData);
+                File.WriteAllText(fileName, encryptedData);
             }
         }
         public void Save()
