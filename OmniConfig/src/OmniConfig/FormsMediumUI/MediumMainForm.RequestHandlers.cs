@@ -493,13 +493,13 @@ namespace OmniConfig.FormsMediumUI
         private void RegionLocking_SendDisableMovement(object sender, DoWorkEventArgs e) { omniAPI.RegionLocking_DisableMovement(); }
         private void RegionLocking_SendEnableMovementChallenge1(object sender, DoWorkEventArgs e)
         {
-            uint hashID = (uint)e.Argument;
-            omniAPI.RegionLocking_EnableMovementChallenge1(hashID);
+            uint key = (uint)e.Argument;
+            omniAPI.RegionLocking_EnableMovementChallenge1(key);
         }
         private void RegionLocking_SendEnableMovementChallenge2(object sender, DoWorkEventArgs e)
         {
-            byte[] senderData_CCited = ((byte[])e.Argument);
-            omniAPI.RegionLocking_EnableMovementChallenge2(senderData_CCited);
+            byte[] keyHashed = ((byte[])e.Argument);
+            omniAPI.RegionLocking_EnableMovementChallenge2(keyHashed);
         }
         private void HandleRegionLocking_DisabledMovement_Complete() { __WaitingFor_DisabledMovement = false; }
         private void HandleRegionLocking_EnableMovementChallenge1_Complete(byte[] key_hashed, uint key_random)
