@@ -910,19 +910,17 @@ namespace OmniEngine
                 else
                 {
                     // All ports have been gone through at this point
-                    bool noErrors = false;
-                    // The name noErrors is inverted: it becomes true as soon as one pod reports
-                    // OK, not when all do.
+                    bool anyPodOk = false;
                     foreach (CompletePodData pd in podInfo)
                     {
                         if (pd.ErrorState == OmniErrors.OK)
                         {
-                            noErrors = true;
+                            anyPodOk = true;
                             break;
                         }
                     }
 
-                    if (noErrors)
+                    if (anyPodOk)
                     {
                         switch (omniState)
                         {
