@@ -847,10 +847,10 @@ namespace OmniConfig.FormsMediumUI
                     string comPort = UpdateData.GetPodComPort(1);
 
                     // Find the matching pod.
-                    CompletePodData rights = data.Find((it) => it.ComPort == comPort);
+                    CompletePodData matchingPod = data.Find((it) => it.ComPort == comPort);
 
                     // Ensure a matching pod was found.
-                    if (rights != (CompletePodData)null)
+                    if (matchingPod != null)
                     {
                         // Indicate that we're done programming.
                         UpdateData.InstallingStatus = InstallingStatuses.None;
@@ -885,10 +885,10 @@ namespace OmniConfig.FormsMediumUI
                     string comPort = UpdateData.GetPodComPort(2);
 
                     // Find the matching pod.
-                    CompletePodData rights = data.Find((it) => it.ComPort == comPort);
+                    CompletePodData matchingPod = data.Find((it) => it.ComPort == comPort);
 
                     // Ensure a matching pod was found.
-                    if (rights != (CompletePodData)null)
+                    if (matchingPod != null)
                     {
                         // Indicate that we're done programming.
                         UpdateData.InstallingStatus = InstallingStatuses.None;
@@ -923,10 +923,10 @@ namespace OmniConfig.FormsMediumUI
                     string comPort = UpdateData.GetPodComPort(1);
 
                     // Find the matching pod.
-                    CompletePodData rights = data.Find((it) => it.ComPort == comPort);
+                    CompletePodData matchingPod = data.Find((it) => it.ComPort == comPort);
 
                     // Ensure a matching pod was found.
-                    if (rights != (CompletePodData)null)
+                    if (matchingPod != null)
                     {
                         // Indicate that we're done programming.
                         UpdateData.InstallingStatus = InstallingStatuses.None;
@@ -964,10 +964,10 @@ namespace OmniConfig.FormsMediumUI
                     string comPort = UpdateData.GetPodComPort(2);
 
                     // Find the matching pod.
-                    CompletePodData rights = data.Find((it) => it.ComPort == comPort);
+                    CompletePodData matchingPod = data.Find((it) => it.ComPort == comPort);
 
                     // Ensure a matching pod was found.
-                    if (rights != (CompletePodData)null)
+                    if (matchingPod != null)
                     {
                         // Indicate that we're done programming.
                         UpdateData.InstallingStatus = InstallingStatuses.None;
@@ -2060,14 +2060,14 @@ namespace OmniConfig.FormsMediumUI
                     // Launch a command line call. The wait gives this program the time to close before the
                     // new version starts.
                     string launchArgs = "/C Choice /C Y /N /D Y /T 4 & Start \"\" /D \"{0}\" \"{1}\"";
-                    ProcessStartInfo proci = new ProcessStartInfo() 
+                    ProcessStartInfo startInfo = new ProcessStartInfo() 
                     {
                         Arguments = string.Format(launchArgs, tempPath, filename),
                         WindowStyle = ProcessWindowStyle.Hidden,
                         CreateNoWindow = true,
                         FileName = "cmd.exe"
                     };
-                    System.Diagnostics.Process.Start(proci);
+                    System.Diagnostics.Process.Start(startInfo);
 
                     // Call that close application! It's important to remember that a new version is starting!
                     if (CloseTheProgram != null) CloseTheProgram();
@@ -2421,11 +2421,11 @@ namespace OmniConfig.FormsMediumUI
         private void Pod_Radio_Downloading_AsyncCall(object sender, DoWorkEventArgs e)
         {
             // This is the download for the firmware.
-            int podR = (int)e.Argument;
+            int podNumber = (int)e.Argument;
             string dataFile = string.Empty;
 
             // Get the correct file.
-            switch (podR)
+            switch (podNumber)
             {
                 case 1:
                     dataFile = UpdateData.GetUpdateFileName(FW_ChartRow.Pod1);
@@ -2438,13 +2438,13 @@ namespace OmniConfig.FormsMediumUI
             // Make sure the connection is still good.
             if (dataFile == string.Empty)
             {
-                e.Result = new Tuple<string, byte[], int>("DeviceDisconnected", null, podR);
+                e.Result = new Tuple<string, byte[], int>("DeviceDisconnected", null, podNumber);
             }
             else
             {
                 // Download the file.
                 Tuple<string, byte[]> result = omniAPI.DownloadFile(dataFile, FileServerVersion.V2);
-                e.Result = new Tuple<string, byte[], int>(result.Item1, result.Item2, podR);
+                e.Result = new Tuple<string, byte[], int>(result.Item1, result.Item2, podNumber);
             }
         }
 
@@ -2456,7 +2456,7 @@ namespace OmniConfig.FormsMediumUI
             Tuple<string, byte[], int> result = (Tuple<string, byte[], int>)e.Result;
             string State = result.Item1;
             byte[] data = result.Item2;
-            int node = result.Item3;
+            int podNumber = result.Item3;
 
             // Check that the connection still exists.
             if (State == "DeviceDisconnected")
@@ -2479,7 +2479,7 @@ namespace OmniConfig.FormsMediumUI
                 string comPort;
                 BackgroundWorker backgroundProcess;
                 byte[] fileHash;
-                switch (node)
+                switch (podNumber)
                 {
                     case 1:
                         // Hash the file data.
