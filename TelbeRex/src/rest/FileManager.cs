@@ -31,7 +31,7 @@ namespace TelbeRex.rest
         /// <summary>
         /// Gets the file name if it exists on the server.
         /// </summary>
-        /// <returns>The file toName.</returns>
+        /// <returns>The status text (OK_TEXT on success) and the name of the matching file with the highest version, or an empty name on failure.</returns>
         /// <param name="FilePrefix">File prefix.</param>
         public Tuple<string, string> GetFileName(string FilePrefix, FileServerVersion vers) {
 
@@ -54,12 +54,12 @@ namespace TelbeRex.rest
                 }
             }
             // Get all the files on the server.
-            Tuple<string, List<FileStats>> toName = Get<List<FileStats>>(appEndpoint);
-            if (toName.Item1 != OK_TEXT)
-                return Tuple.Create<string, string>(toName.Item1, string.Empty);
+            Tuple<string, List<FileStats>> serverFiles = Get<List<FileStats>>(appEndpoint);
+            if (serverFiles.Item1 != OK_TEXT)
+                return Tuple.Create<string, string>(serverFiles.Item1, string.Empty);
 
             // Check there is a file that matches the prefix and check how many matches there are.
-            var fileList = toName.Item2.FindAll(it => it.name.StartsWith(FilePrefix));
+            var fileList = serverFiles.Item2.FindAll(it => it.name.StartsWith(FilePrefix));
             if (fileList == null || fileList.Count == 0)
                 return Tuple.Create<string, string>("File Prefix does not exist on the server", string.Empty);
             else if (fileList.Count == 1)
