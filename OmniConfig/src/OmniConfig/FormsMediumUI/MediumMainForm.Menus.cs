@@ -847,16 +847,16 @@ namespace OmniConfig.FormsMediumUI
 
         internal void EngineeringTools_CommsTesterRaw_Click(object sender, EventArgs e) 
         {
-            CommsTesterRawForm bff = new CommsTesterRawForm(omniAPI);
-            bff.StartPosition = FormStartPosition.CenterParent;
-            bff.ShowDialog(this);
+            CommsTesterRawForm commsTesterForm = new CommsTesterRawForm(omniAPI);
+            commsTesterForm.StartPosition = FormStartPosition.CenterParent;
+            commsTesterForm.ShowDialog(this);
         }
         
         internal void EngineeringTools_CommsTesterNotRaw_Click(object sender, EventArgs e) 
         {
-            CommsTesterNotRawForm bff = new CommsTesterNotRawForm(omniAPI);
-            bff.StartPosition = FormStartPosition.CenterParent;
-            bff.ShowDialog(this);
+            CommsTesterNotRawForm commsTesterForm = new CommsTesterNotRawForm(omniAPI);
+            commsTesterForm.StartPosition = FormStartPosition.CenterParent;
+            commsTesterForm.ShowDialog(this);
         }
 
         internal void EngineeringTools_FCCTest_Click(object sender, EventArgs e)
@@ -875,16 +875,16 @@ namespace OmniConfig.FormsMediumUI
 
         internal void EngineeringTools_Advanced_Click(object sender, EventArgs e) 
         {
-            AdvancedInformationForm af = new AdvancedInformationForm(omniAPI, images);
-            af.StartPosition = FormStartPosition.CenterParent;
-            af.ShowDialog(this);
+            AdvancedInformationForm advancedForm = new AdvancedInformationForm(omniAPI, images);
+            advancedForm.StartPosition = FormStartPosition.CenterParent;
+            advancedForm.ShowDialog(this);
         }
 
         internal void EngineeringTools_StreamingData_Click(object sender, EventArgs e)
         {
-            StreamingDataForm af = new StreamingDataForm(omniAPI);
-            af.StartPosition = FormStartPosition.CenterParent;
-            af.ShowDialog(this);
+            StreamingDataForm streamingForm = new StreamingDataForm(omniAPI);
+            streamingForm.StartPosition = FormStartPosition.CenterParent;
+            streamingForm.ShowDialog(this);
         }
         #endregion
 
