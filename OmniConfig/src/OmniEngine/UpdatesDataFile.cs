@@ -30,47 +30,47 @@ namespace OmniEngine
             if (old_data.OmniConnectVersions != null)
             {
                 this.OmniConnectVersions = new List<OmniConnectUpdateInfo>();
-                foreach (OmniConnectUpdateInfo checkoutReq in old_data.OmniConnectVersions)
-                    this.OmniConnectVersions.Add(checkoutReq.DeepCopy());
+                foreach (OmniConnectUpdateInfo info in old_data.OmniConnectVersions)
+                    this.OmniConnectVersions.Add(info.DeepCopy());
             }
             else
-                this.OmniConnectVersions = (List<OmniConnectUpdateInfo>)null;
+                this.OmniConnectVersions = null;
 
             if (old_data.OmniVersions != null)
             {
                 this.OmniVersions = new List<OmniUpdateInfo>();
-                foreach (OmniUpdateInfo checkoutReq in old_data.OmniVersions)
-                    this.OmniVersions.Add(checkoutReq.DeepCopy());
+                foreach (OmniUpdateInfo info in old_data.OmniVersions)
+                    this.OmniVersions.Add(info.DeepCopy());
             }
             else
-                this.OmniVersions = (List<OmniUpdateInfo>)null;
+                this.OmniVersions = null;
 
             if (old_data.PodRadioVersions != null)
             {
                 this.PodRadioVersions = new List<PodRadioUpdateInfo>();
-                foreach (PodRadioUpdateInfo checkoutReq in old_data.PodRadioVersions)
-                    this.PodRadioVersions.Add(checkoutReq.DeepCopy());
+                foreach (PodRadioUpdateInfo info in old_data.PodRadioVersions)
+                    this.PodRadioVersions.Add(info.DeepCopy());
             }
             else
-                this.PodRadioVersions = (List<PodRadioUpdateInfo>)null;
+                this.PodRadioVersions = null;
 
             if (old_data.OmniRadioVersions != null)
             {
                 this.OmniRadioVersions = new List<OmniRadioUpdateInfo>();
-                foreach (OmniRadioUpdateInfo checkoutReq in old_data.OmniRadioVersions)
-                    this.OmniRadioVersions.Add(checkoutReq.DeepCopy());
+                foreach (OmniRadioUpdateInfo info in old_data.OmniRadioVersions)
+                    this.OmniRadioVersions.Add(info.DeepCopy());
             }
             else
-                this.OmniRadioVersions = (List<OmniRadioUpdateInfo>)null;
+                this.OmniRadioVersions = null;
 
             if (old_data.RadioSettingVersions != null)
             {
                 this.RadioSettingVersions = new List<RadioSettingsUpdateInfo>();
-                foreach (RadioSettingsUpdateInfo checkoutReq in old_data.RadioSettingVersions)
-                    this.RadioSettingVersions.Add(checkoutReq.DeepCopy());
+                foreach (RadioSettingsUpdateInfo info in old_data.RadioSettingVersions)
+                    this.RadioSettingVersions.Add(info.DeepCopy());
             }
             else
-                this.RadioSettingVersions = (List<RadioSettingsUpdateInfo>)null;
+                this.RadioSettingVersions = null;
             
             if (old_data.Version != null)
                 this.Version = string.Copy(old_data.Version);
@@ -218,11 +218,11 @@ namespace OmniEngine
             if (this.OmniConnectVersions == null)
                 return DeviceUpdateStatus.NoUpdateAvailable;
             
-            List<OmniConnectUpdateInfo> resteredList = this.OmniConnectVersions.FindAll(it => it.Type != UpdateType.Experimental);
-            if (resteredList == null || resteredList.Count == 0)
+            List<OmniConnectUpdateInfo> nonExperimental = this.OmniConnectVersions.FindAll(it => it.Type != UpdateType.Experimental);
+            if (nonExperimental == null || nonExperimental.Count == 0)
                 return DeviceUpdateStatus.NoUpdateAvailable;
             
-            OmniConnectUpdateInfo info = GetHighestVersion(resteredList);
+            OmniConnectUpdateInfo info = GetHighestVersion(nonExperimental);
             if (info == null)
                 return DeviceUpdateStatus.NoUpdateAvailable;
             else
@@ -243,16 +243,16 @@ namespace OmniEngine
             if (this.OmniVersions == null)
                 return DeviceUpdateStatus.NoUpdateAvailable;
 
-            List<OmniUpdateInfo> resteredListHW = GetListOfValidHWVersions_Omni(hwVersion);
-            if (resteredListHW == null || resteredListHW.Count == 0)
+            List<OmniUpdateInfo> forHardware = GetListOfValidHWVersions_Omni(hwVersion);
+            if (forHardware == null || forHardware.Count == 0)
                 return DeviceUpdateStatus.NoUpdateAvailable;
 
-            List<OmniUpdateInfo> resteredList = resteredListHW.FindAll(it => it.Type != UpdateType.Experimental);
-            if (resteredList == null || resteredList.Count == 0)
+            List<OmniUpdateInfo> nonExperimental = forHardware.FindAll(it => it.Type != UpdateType.Experimental);
+            if (nonExperimental == null || nonExperimental.Count == 0)
                 return DeviceUpdateStatus.NoUpdateAvailable;
 
 
-            OmniUpdateInfo info = GetHighestVersion(resteredList);
+            OmniUpdateInfo info = GetHighestVersion(nonExperimental);
             if (info == null)
                 return DeviceUpdateStatus.NoUpdateAvailable;
             else
@@ -273,16 +273,16 @@ namespace OmniEngine
             if (this.OmniRadioVersions == null)
                 return DeviceUpdateStatus.NoUpdateAvailable;
 
-            List<OmniRadioUpdateInfo> resteredListHW = GetListOfValidHWVersions_OmniRadio(hwVersion);
-            if (resteredListHW == null || resteredListHW.Count == 0)
+            List<OmniRadioUpdateInfo> forHardware = GetListOfValidHWVersions_OmniRadio(hwVersion);
+            if (forHardware == null || forHardware.Count == 0)
                 return DeviceUpdateStatus.NoUpdateAvailable;
 
-            List<OmniRadioUpdateInfo> resteredList = resteredListHW.FindAll(it => it.Type != UpdateType.Experimental);
-            if (resteredList == null || resteredList.Count == 0)
+            List<OmniRadioUpdateInfo> nonExperimental = forHardware.FindAll(it => it.Type != UpdateType.Experimental);
+            if (nonExperimental == null || nonExperimental.Count == 0)
                 return DeviceUpdateStatus.NoUpdateAvailable;
 
 
-            OmniRadioUpdateInfo info = GetHighestVersion(resteredList);
+            OmniRadioUpdateInfo info = GetHighestVersion(nonExperimental);
             if (info == null)
                 return DeviceUpdateStatus.NoUpdateAvailable;
             else
@@ -304,15 +304,15 @@ namespace OmniEngine
             if (this.RadioSettingVersions == null)
                 return DeviceUpdateStatus.NoUpdateAvailable;
 
-            List<RadioSettingsUpdateInfo> resteredListHW = GetListOfValidHWVersions_OmniRadioSettings(hwVersion);
-            if (resteredListHW == null || resteredListHW.Count == 0)
+            List<RadioSettingsUpdateInfo> forHardware = GetListOfValidHWVersions_OmniRadioSettings(hwVersion);
+            if (forHardware == null || forHardware.Count == 0)
                 return DeviceUpdateStatus.NoUpdateAvailable;
 
-            List<RadioSettingsUpdateInfo> resteredList = resteredListHW.FindAll(it => it.Type != UpdateType.Experimental);
-            if (resteredList == null || resteredList.Count == 0)
+            List<RadioSettingsUpdateInfo> nonExperimental = forHardware.FindAll(it => it.Type != UpdateType.Experimental);
+            if (nonExperimental == null || nonExperimental.Count == 0)
                 return DeviceUpdateStatus.NoUpdateAvailable;
 
-            RadioSettingsUpdateInfo info = GetHighestVersion(resteredList);
+            RadioSettingsUpdateInfo info = GetHighestVersion(nonExperimental);
             if (info == null)
                 return DeviceUpdateStatus.NoUpdateAvailable;
             else
@@ -333,15 +333,15 @@ namespace OmniEngine
             if (this.PodRadioVersions == null)
                 return DeviceUpdateStatus.NoUpdateAvailable;
 
-            List<PodRadioUpdateInfo> resteredListHW = GetListOfValidHWVersions_PodRadio(hwVersion);
-            if (resteredListHW == null || resteredListHW.Count == 0)
+            List<PodRadioUpdateInfo> forHardware = GetListOfValidHWVersions_PodRadio(hwVersion);
+            if (forHardware == null || forHardware.Count == 0)
                 return DeviceUpdateStatus.NoUpdateAvailable;
 
-            List<PodRadioUpdateInfo> resteredList = resteredListHW.FindAll(it => it.Type != UpdateType.Experimental);
-            if (resteredList == null || resteredList.Count == 0)
+            List<PodRadioUpdateInfo> nonExperimental = forHardware.FindAll(it => it.Type != UpdateType.Experimental);
+            if (nonExperimental == null || nonExperimental.Count == 0)
                 return DeviceUpdateStatus.NoUpdateAvailable;
 
-            PodRadioUpdateInfo info = GetHighestVersion(resteredList);
+            PodRadioUpdateInfo info = GetHighestVersion(nonExperimental);
             if (info == null)
                 return DeviceUpdateStatus.NoUpdateAvailable;
             else
@@ -362,15 +362,15 @@ namespace OmniEngine
             if (this.RadioSettingVersions == null)
                 return DeviceUpdateStatus.NoUpdateAvailable;
 
-            List<RadioSettingsUpdateInfo> resteredListHW = GetListOfValidHWVersions_PodRadioSettings(hwVersion);
-            if (resteredListHW == null || resteredListHW.Count == 0)
+            List<RadioSettingsUpdateInfo> forHardware = GetListOfValidHWVersions_PodRadioSettings(hwVersion);
+            if (forHardware == null || forHardware.Count == 0)
                 return DeviceUpdateStatus.NoUpdateAvailable;
 
-            List<RadioSettingsUpdateInfo> resteredList = resteredListHW.FindAll(it => it.Type != UpdateType.Experimental);
-            if (resteredList == null || resteredList.Count == 0)
+            List<RadioSettingsUpdateInfo> nonExperimental = forHardware.FindAll(it => it.Type != UpdateType.Experimental);
+            if (nonExperimental == null || nonExperimental.Count == 0)
                 return DeviceUpdateStatus.NoUpdateAvailable;
 
-            RadioSettingsUpdateInfo info = GetHighestVersion(resteredList);
+            RadioSettingsUpdateInfo info = GetHighestVersion(nonExperimental);
             if (info == null)
                 return DeviceUpdateStatus.NoUpdateAvailable;
             else
@@ -393,11 +393,11 @@ namespace OmniEngine
             if (this.OmniConnectVersions == null)
                 return string.Empty;
 
-            List<OmniConnectUpdateInfo> resteredList = this.OmniConnectVersions.FindAll(it => it.Type != UpdateType.Experimental);
-            if (resteredList == null || resteredList.Count == 0)
+            List<OmniConnectUpdateInfo> nonExperimental = this.OmniConnectVersions.FindAll(it => it.Type != UpdateType.Experimental);
+            if (nonExperimental == null || nonExperimental.Count == 0)
                 return string.Empty;
 
-            OmniConnectUpdateInfo info = GetHighestVersion(resteredList);
+            OmniConnectUpdateInfo info = GetHighestVersion(nonExperimental);
             if (info == null)
                 return string.Empty;
 
@@ -408,15 +408,15 @@ namespace OmniEngine
             if (this.OmniVersions == null)
                 return string.Empty;
 
-            List<OmniUpdateInfo> resteredListHW = GetListOfValidHWVersions_Omni(hwVersion);
-            if (resteredListHW == null || resteredListHW.Count == 0)
+            List<OmniUpdateInfo> forHardware = GetListOfValidHWVersions_Omni(hwVersion);
+            if (forHardware == null || forHardware.Count == 0)
                 return string.Empty;
 
-            List<OmniUpdateInfo> resteredList = resteredListHW.FindAll(it => it.Type != UpdateType.Experimental);
-            if (resteredList == null || resteredList.Count == 0)
+            List<OmniUpdateInfo> nonExperimental = forHardware.FindAll(it => it.Type != UpdateType.Experimental);
+            if (nonExperimental == null || nonExperimental.Count == 0)
                 return string.Empty;
 
-            OmniUpdateInfo info = GetHighestVersion(resteredList);
+            OmniUpdateInfo info = GetHighestVersion(nonExperimental);
             if (info == null)
                 return string.Empty;
 
@@ -427,15 +427,15 @@ namespace OmniEngine
             if (this.OmniRadioVersions == null)
                 return string.Empty;
 
-            List<OmniRadioUpdateInfo> resteredListHW = GetListOfValidHWVersions_OmniRadio(hwVersion);
-            if (resteredListHW == null || resteredListHW.Count == 0)
+            List<OmniRadioUpdateInfo> forHardware = GetListOfValidHWVersions_OmniRadio(hwVersion);
+            if (forHardware == null || forHardware.Count == 0)
                 return string.Empty;
 
-            List<OmniRadioUpdateInfo> resteredList = resteredListHW.FindAll(it => it.Type != UpdateType.Experimental);
-            if (resteredList == null || resteredList.Count == 0)
+            List<OmniRadioUpdateInfo> nonExperimental = forHardware.FindAll(it => it.Type != UpdateType.Experimental);
+            if (nonExperimental == null || nonExperimental.Count == 0)
                 return string.Empty;
 
-            OmniRadioUpdateInfo info = GetHighestVersion(resteredList);
+            OmniRadioUpdateInfo info = GetHighestVersion(nonExperimental);
             if (info == null)
                 return string.Empty;
 
@@ -446,15 +446,15 @@ namespace OmniEngine
             if (this.RadioSettingVersions == null)
                 return string.Empty;
 
-            List<RadioSettingsUpdateInfo> resteredListHW = GetListOfValidHWVersions_OmniRadioSettings(hwVersion);
-            if (resteredListHW == null || resteredListHW.Count == 0)
+            List<RadioSettingsUpdateInfo> forHardware = GetListOfValidHWVersions_OmniRadioSettings(hwVersion);
+            if (forHardware == null || forHardware.Count == 0)
                 return string.Empty;
 
-            List<RadioSettingsUpdateInfo> resteredList = resteredListHW.FindAll(it => it.Type != UpdateType.Experimental);
-            if (resteredList == null || resteredList.Count == 0)
+            List<RadioSettingsUpdateInfo> nonExperimental = forHardware.FindAll(it => it.Type != UpdateType.Experimental);
+            if (nonExperimental == null || nonExperimental.Count == 0)
                 return string.Empty;
 
-            RadioSettingsUpdateInfo info = GetHighestVersion(resteredList);
+            RadioSettingsUpdateInfo info = GetHighestVersion(nonExperimental);
             if (info == null)
                 return string.Empty;
 
@@ -465,15 +465,15 @@ namespace OmniEngine
             if (this.PodRadioVersions == null)
                 return string.Empty;
 
-            List<PodRadioUpdateInfo> resteredListHW = GetListOfValidHWVersions_PodRadio(hwVersion);
-            if (resteredListHW == null || resteredListHW.Count == 0)
+            List<PodRadioUpdateInfo> forHardware = GetListOfValidHWVersions_PodRadio(hwVersion);
+            if (forHardware == null || forHardware.Count == 0)
                 return string.Empty;
 
-            List<PodRadioUpdateInfo> resteredList = resteredListHW.FindAll(it => it.Type != UpdateType.Experimental);
-            if (resteredList == null || resteredList.Count == 0)
+            List<PodRadioUpdateInfo> nonExperimental = forHardware.FindAll(it => it.Type != UpdateType.Experimental);
+            if (nonExperimental == null || nonExperimental.Count == 0)
                 return string.Empty;
 
-            PodRadioUpdateInfo info = GetHighestVersion(resteredList);
+            PodRadioUpdateInfo info = GetHighestVersion(nonExperimental);
             if (info == null)
                 return string.Empty;
 
@@ -484,15 +484,15 @@ namespace OmniEngine
             if (this.RadioSettingVersions == null)
                 return string.Empty;
 
-            List<RadioSettingsUpdateInfo> resteredListHW = GetListOfValidHWVersions_PodRadioSettings(hwVersion);
-            if (resteredListHW == null || resteredListHW.Count == 0)
+            List<RadioSettingsUpdateInfo> forHardware = GetListOfValidHWVersions_PodRadioSettings(hwVersion);
+            if (forHardware == null || forHardware.Count == 0)
                 return string.Empty;
 
-            List<RadioSettingsUpdateInfo> resteredList = resteredListHW.FindAll(it => it.Type != UpdateType.Experimental);
-            if (resteredList == null || resteredList.Count == 0)
+            List<RadioSettingsUpdateInfo> nonExperimental = forHardware.FindAll(it => it.Type != UpdateType.Experimental);
+            if (nonExperimental == null || nonExperimental.Count == 0)
                 return string.Empty;
 
-            RadioSettingsUpdateInfo info = GetHighestVersion(resteredList);
+            RadioSettingsUpdateInfo info = GetHighestVersion(nonExperimental);
             if (info == null)
                 return string.Empty;
 
