@@ -30,7 +30,7 @@ namespace OmniConfig
 
 		private GraphicsPath ArrowPath;
 		private Brush BorderBrush = new SolidBrush(Color.Black);
-		private string TheRealText = string.Empty;
+		private string DisplayText = string.Empty;
 
 
 		/// <summary>
@@ -54,8 +54,8 @@ namespace OmniConfig
 				Brush arrowbg = new SolidBrush(DroppedDown ? FormManager.OmniGray () : FormManager.OmniGreen ());
 
 				graphics.FillRectangle(arrowbg, arr);
-				// Text comes from TheRealText, not Text, and is drawn at a fixed 4,4 offset.
-				graphics.DrawString(TheRealText, Font, new SolidBrush(FormManager.OmniGreen ()), new PointF(4, 4));
+				// Text comes from DisplayText, not Text, and is drawn at a fixed 4,4 offset.
+				graphics.DrawString(DisplayText, Font, new SolidBrush(FormManager.OmniGreen ()), new PointF(4, 4));
 
 				// The arrow path is built once from the size at first paint and is not rebuilt
 				// when the control is resized.
@@ -125,7 +125,7 @@ namespace OmniConfig
 			base.OnSelectedIndexChanged(e);
 			// Keeps the text the WM_PAINT handler draws in step with the selection; with no
 			// selection it becomes empty.
-			TheRealText = SelectedItem != null ? SelectedItem.ToString() : string.Empty;
+			DisplayText = SelectedItem != null ? SelectedItem.ToString() : string.Empty;
 			Invalidate();
 		}
 

@@ -67,16 +67,16 @@ namespace OmniConfig.FormsEngineeringData
         /// </summary>
         private void PodTitleCard_Load(object sender, System.EventArgs e)
         {
-            mainTableLayoutPanel.Click += Something_click;
-            batteryPictureBox.Click += Something_click;
-            batteryLifeLabel.Click += Something_click;
-            signalStrengthPictureBox.Click += Something_click;
-            signalStrengthLabel.Click += Something_click;
-            mainGroupBox.Click += Something_click;
-            this.Click += Something_click;
+            mainTableLayoutPanel.Click += Child_Click;
+            batteryPictureBox.Click += Child_Click;
+            batteryLifeLabel.Click += Child_Click;
+            signalStrengthPictureBox.Click += Child_Click;
+            signalStrengthLabel.Click += Child_Click;
+            mainGroupBox.Click += Child_Click;
+            this.Click += Child_Click;
         }
 
-        private void Something_click(object sender, System.EventArgs e)
+        private void Child_Click(object sender, System.EventArgs e)
         {
             // Passes the card, not the clicked child, as sender so subscribers can tell which card
             // was clicked.

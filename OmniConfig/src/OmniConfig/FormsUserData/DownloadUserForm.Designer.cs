@@ -196,17 +196,17 @@ namespace OmniConfig.FormsUserData
         private void dataEntryTextBox_TextChanged(object sender, EventArgs e)
         {
             // Attempt to maintain cursor.
-            TextBox WhatBox = (TextBox)sender;
-            int StoredPosition = WhatBox.SelectionStart;
+            TextBox box = (TextBox)sender;
+            int StoredPosition = box.SelectionStart;
 
             // Maintain length.
             int Limit = OmniEngine.BasicUserProfile.MaxLength;
-            string CurrentText = WhatBox.Text;
+            string CurrentText = box.Text;
             if (CurrentText.Length > Limit) CurrentText = CurrentText.Substring(0, Limit);
-            WhatBox.Text = CurrentText;
+            box.Text = CurrentText;
 
             // Attempt to restore cursor.
-            WhatBox.SelectionStart = StoredPosition;
+            box.SelectionStart = StoredPosition;
         }
         private void previewKeyDown_escOnly(object sender, PreviewKeyDownEventArgs e)
         {

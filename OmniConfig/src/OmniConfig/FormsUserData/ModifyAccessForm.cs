@@ -234,10 +234,10 @@ namespace OmniConfig.FormsUserData
         {
             // The incoming args carry the tooltip's default font. A copy is built with
             // HelpTextFont so the text is drawn in the same font that the Popup handler measured.
-            var foobar = new DrawToolTipEventArgs(e.Graphics, e.AssociatedWindow, e.AssociatedControl, e.Bounds, e.ToolTipText, omniToolTip.BackColor, omniToolTip.ForeColor, HelpTextFont);
-            foobar.DrawBackground();
-            foobar.DrawBorder();
-            foobar.DrawText(TextFormatFlags.TextBoxControl | TextFormatFlags.VerticalCenter);
+            var args = new DrawToolTipEventArgs(e.Graphics, e.AssociatedWindow, e.AssociatedControl, e.Bounds, e.ToolTipText, omniToolTip.BackColor, omniToolTip.ForeColor, HelpTextFont);
+            args.DrawBackground();
+            args.DrawBorder();
+            args.DrawText(TextFormatFlags.TextBoxControl | TextFormatFlags.VerticalCenter);
         }
         // Popup events for the tooltips.
         private void omniToolTip_Popup(object sender, PopupEventArgs e)
