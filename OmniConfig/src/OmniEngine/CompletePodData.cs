@@ -422,9 +422,8 @@ namespace OmniEngine
             List<BasicRadioSettings> ExperimentalList = new List<BasicRadioSettings>();
             List<BasicRadioSettings> StandardRadioSettingsList = new List<BasicRadioSettings>();
 
-            foreach (var set in RadioSettingsList)
+            foreach (var settings in RadioSettingsList)
             {
-                var settings = set;
                 if (settings.Type == UpdateType.Experimental)
                     ExperimentalList.Add(settings.DeepCopy());
                 else
@@ -433,8 +432,7 @@ namespace OmniEngine
             List<BasicRadioSettings> WorkList = new List<BasicRadioSettings>();
             foreach (var LS in StandardRadioSettingsList)
             {
-                var lSet = LS;
-                WorkList.Add(lSet.DeepCopy());
+                WorkList.Add(LS.DeepCopy());
             }
             //reset obj
             StandardRadioSettingsList = null;
@@ -454,8 +452,7 @@ namespace OmniEngine
                     {
                         foreach (var LS in ExperimentalList)
                         {
-                            var lSet = LS;
-                            WorkList.Add(lSet.DeepCopy());
+                            WorkList.Add(LS.DeepCopy());
                         }
                         //reset obj
                         ExperimentalList = null;
@@ -469,7 +466,7 @@ namespace OmniEngine
                 }
 
                 var mostRecentSetting = BasicRadioSettings.GetHighestVersion(WorkList);
-                if (TheseAreTheSettings(mostRecentSetting))
+                if (MatchesSettings(mostRecentSetting))
                 {
                     this.RadioSettingsVersion = mostRecentSetting.Version;
                     break;
@@ -486,7 +483,7 @@ namespace OmniEngine
         /// OutputPower is not compared, so entries that differ only in output power match the same
         /// pod.
         /// </summary>
-        private bool TheseAreTheSettings(BasicRadioSettings settings)
+        private bool MatchesSettings(BasicRadioSettings settings)
         {
             if (TimeSlotPeriod != settings.Pod_TimeSlotPeriod)
                 return false;

@@ -226,19 +226,17 @@ namespace OmniEngine
 
                 foreach (var setting in RadioSettingsList)
                 {
-                    var obj = setting;
-                    if (obj.Type == UpdateType.Experimental)
-                        ExperimentalSetting.Add(obj.DeepCopy());
+                    if (setting.Type == UpdateType.Experimental)
+                        ExperimentalSetting.Add(setting.DeepCopy());
                     else
-                        regularSetting.Add(obj.DeepCopy());
+                        regularSetting.Add(setting.DeepCopy());
                 }
 
 
                 var regularDuplicate = new System.Collections.Generic.List<BasicRadioSettings>();
                 foreach (var setting in regularSetting)
                 {
-                    var obj = setting;
-                    regularDuplicate.Add(obj.DeepCopy());
+                    regularDuplicate.Add(setting.DeepCopy());
                 }
                 regularSetting = null;
 
@@ -253,8 +251,7 @@ namespace OmniEngine
                         {
                             foreach (var setting in ExperimentalSetting)
                             {
-                                var obj = setting;
-                                regularDuplicate.Add(obj.DeepCopy());
+                                regularDuplicate.Add(setting.DeepCopy());
                             }
                             ExperimentalSetting = null;
                         }
@@ -264,7 +261,7 @@ namespace OmniEngine
                     // Each candidate that does not match is removed, so every pass shrinks the
                     // list and the loop ends.
                     BasicRadioSettings settings = BasicRadioSettings.GetHighestVersion(regularDuplicate);
-                    if (TheseAreTheSettings(settings))
+                    if (MatchesSettings(settings))
                     {
                         RadioSettingsVersion = settings.Version;
                         break;
@@ -277,7 +274,7 @@ namespace OmniEngine
         /// <summary>
         /// Compares the stored string forms field by field. OutputPower is not part of the match.
         /// </summary>
-        private bool TheseAreTheSettings(BasicRadioSettings settings)
+        private bool MatchesSettings(BasicRadioSettings settings)
         {
             if (TimeSlotPeriod != settings.Omni_TimeSlotPeriod) return false;
             else if (TimeSlotPerChannel != settings.Omni_TimeSlotPerChannel) return false;
