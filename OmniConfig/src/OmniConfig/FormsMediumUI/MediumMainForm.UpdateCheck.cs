@@ -50,10 +50,10 @@ namespace OmniConfig.FormsMediumUI
                 OC_error = dataFile.GetErrorMessage_OmniConnect(Application.ProductVersion);
 
                 #region check omni
-                bool omniDataForValidCheck = false;
+                bool omniConnected = false;
                 string Omni_FWVer = string.Empty;
                 string OmniRadio_FWVer = string.Empty;
-                string OmniRadio_Sett = string.Empty;
+                string OmniRadioSettings_Ver = string.Empty;
 
                 if (omniInfo != null && (OmniInfoLimited.IsOmniStatusConnected(omniInfo.ConnectionStatus) || omniInfo.Error == OmniErrors.Incompatible))
                 {
@@ -77,12 +77,12 @@ namespace OmniConfig.FormsMediumUI
                         omniInfo.UpdateStatus = DeviceUpdateStatus.NoUpdateAvailable;
                     }
 
-                    omniDataForValidCheck = true;
+                    omniConnected = true;
                     Omni_FWVer = omniInfo.FirmwareVersion;
                     OmniRadio_FWVer = omniInfo.RadioFirmwareVersion;
-                    OmniRadio_Sett = omniInfo.RadioSettingsVersion;
+                    OmniRadioSettings_Ver = omniInfo.RadioSettingsVersion;
 
-                    bool invalidOmni = !dataFile.IsOmniDeviceValid(Application.ProductVersion, omniDataForValidCheck, Omni_FWVer, OmniRadio_FWVer, OmniRadio_Sett);
+                    bool invalidOmni = !dataFile.IsOmniDeviceValid(Application.ProductVersion, omniConnected, Omni_FWVer, OmniRadio_FWVer, OmniRadioSettings_Ver);
                     omniAPI.SetOmniErrorState_Incompatibility(invalidOmni);
                     omniInfo.Error      = invalidOmni ? OmniErrors.Incompatible : OmniErrors.OK;
                     omniInfo.ConnectionStatus = invalidOmni ? OmniConnectionStatus.Error : OmniConnectionStatus.Connected;
@@ -127,8 +127,8 @@ namespace OmniConfig.FormsMediumUI
                                 podInfo.Left.UpdateStatus = DeviceUpdateStatus.NoUpdateAvailable;
                             }
 
-                            podLeftDataForValidCheck = omniDataForValidCheck;
-                            isInvalidPodDevice = !dataFile.IsPodDeviceValid_Wired(Application.ProductVersion, podLeftDataForValidCheck, Omni_FWVer, OmniRadio_FWVer, OmniRadio_Sett, true, podInfo.Left.RadioFirmwareVersion, podInfo.Left.RadioSettingsVersion);
+                            podLeftDataForValidCheck = omniConnected;
+                            isInvalidPodDevice = !dataFile.IsPodDeviceValid_Wired(Application.ProductVersion, podLeftDataForValidCheck, Omni_FWVer, OmniRadio_FWVer, OmniRadioSettings_Ver, true, podInfo.Left.RadioFirmwareVersion, podInfo.Left.RadioSettingsVersion);
                             omniAPI.SetPodErrorState_Incompatibility(podInfo.Left.MAC, isInvalidPodDevice);
                             podInfo.Left.Error  = isInvalidPodDevice ? OmniErrors.Incompatible : OmniErrors.OK;
                             podInfo.Left.Status = isInvalidPodDevice ? PodStatus.Error : PodStatus.Wired_SinglePod;
@@ -152,8 +152,8 @@ namespace OmniConfig.FormsMediumUI
                                 podInfo.Left.UpdateStatus = DeviceUpdateStatus.NoUpdateAvailable;
                             }
 
-                            podLeftDataForValidCheck = omniDataForValidCheck;
-                            isInvalidPodDevice = !dataFile.IsPodDeviceValid_Wireless(Application.ProductVersion, podLeftDataForValidCheck, Omni_FWVer, OmniRadio_FWVer, OmniRadio_Sett, true, podInfo.Left.RadioFirmwareVersion);
+                            podLeftDataForValidCheck = omniConnected;
+                            isInvalidPodDevice = !dataFile.IsPodDeviceValid_Wireless(Application.ProductVersion, podLeftDataForValidCheck, Omni_FWVer, OmniRadio_FWVer, OmniRadioSettings_Ver, true, podInfo.Left.RadioFirmwareVersion);
                             omniAPI.SetPodErrorState_Incompatibility(podInfo.Left.MAC, isInvalidPodDevice);
                             podInfo.Left.Error  = isInvalidPodDevice ? OmniErrors.Incompatible : OmniErrors.OK;
                             podInfo.Left.Status = isInvalidPodDevice ? PodStatus.Error : PodStatus.Wireless_SinglePod;
@@ -200,9 +200,9 @@ namespace OmniConfig.FormsMediumUI
                                 podInfo.Right.UpdateStatus = DeviceUpdateStatus.NoUpdateAvailable;
                             }
 
-                            podRightDataForValidCheck = omniDataForValidCheck;
+                            podRightDataForValidCheck = omniConnected;
 
-                            bool isInvalidPodDevice = !dataFile.IsPodDeviceValid_Wired(Application.ProductVersion, podRightDataForValidCheck, Omni_FWVer, OmniRadio_FWVer, OmniRadio_Sett, true, podInfo.Right.RadioFirmwareVersion, podInfo.Right.RadioSettingsVersion);
+                            bool isInvalidPodDevice = !dataFile.IsPodDeviceValid_Wired(Application.ProductVersion, podRightDataForValidCheck, Omni_FWVer, OmniRadio_FWVer, OmniRadioSettings_Ver, true, podInfo.Right.RadioFirmwareVersion, podInfo.Right.RadioSettingsVersion);
                             omniAPI.SetPodErrorState_Incompatibility(podInfo.Right.MAC, isInvalidPodDevice);
                             podInfo.Right.Error  = isInvalidPodDevice ? OmniErrors.Incompatible : OmniErrors.OK;
                             podInfo.Right.Status = isInvalidPodDevice ? PodStatus.Error : PodStatus.Wired_SinglePod;
@@ -226,9 +226,9 @@ namespace OmniConfig.FormsMediumUI
                                 podInfo.Right.UpdateStatus = DeviceUpdateStatus.NoUpdateAvailable;
                             }
 
-                            podRightDataForValidCheck = omniDataForValidCheck;
+                            podRightDataForValidCheck = omniConnected;
 
-                            bool isInvalidPodDevice = !dataFile.IsPodDeviceValid_Wireless(Application.ProductVersion, podRightDataForValidCheck, Omni_FWVer, OmniRadio_FWVer, OmniRadio_Sett, true, podInfo.Right.RadioFirmwareVersion);
+                            bool isInvalidPodDevice = !dataFile.IsPodDeviceValid_Wireless(Application.ProductVersion, podRightDataForValidCheck, Omni_FWVer, OmniRadio_FWVer, OmniRadioSettings_Ver, true, podInfo.Right.RadioFirmwareVersion);
                             omniAPI.SetPodErrorState_Incompatibility(podInfo.Right.MAC, isInvalidPodDevice);
                             podInfo.Right.Error  = isInvalidPodDevice ? OmniErrors.Incompatible : OmniErrors.OK;
                             podInfo.Right.Status = isInvalidPodDevice ? PodStatus.Error : PodStatus.Wireless_SinglePod;
