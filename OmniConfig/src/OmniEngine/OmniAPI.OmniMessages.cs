@@ -151,14 +151,14 @@ namespace OmniEngine
                     OmniInitError = OmniErrors.FailedRadioCommunication;
                     SendRequest(OMNI_SERIAL_THREAD, new OmniBoardInfoMessage());
                     break;
-                case MessageType.OmniBoardInfoMessageResponse:         // this tells if the wireless radio is connected.  Step 4.
+                case MessageType.OmniBoardInfoMessageResponse:         // this tells if the wireless radio is connected.
                     int boardInfoPipe = msg.Pipe;
                     if (boardInfoPipe != 0) break;
                     if (currentOmni != null && cData != null)
                     {
                         OmniBoardInfoMessage boardinfoMsg = new OmniBoardInfoMessage(msg);
                         // see if this omni is in our list to reconcile its info
-                        CompleteOmniData tempOmni = (CompleteOmniData)cData.OmniList.Find(ky => ky.BaseAddress0 == boardinfoMsg.RFBaseAddress0 && ky.BaseAddress1 == boardinfoMsg.RFBaseAddress1);
+                        CompleteOmniData tempOmni = (CompleteOmniData)cData.OmniList.Find(omni => omni.BaseAddress0 == boardinfoMsg.RFBaseAddress0 && omni.BaseAddress1 == boardinfoMsg.RFBaseAddress1);
                         if (tempOmni == null)
                         {
                             // add the omni
