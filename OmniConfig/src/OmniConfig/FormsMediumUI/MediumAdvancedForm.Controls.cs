@@ -122,7 +122,7 @@ namespace OmniConfig.FormsMediumUI
         /// </summary>
         private void InitializeOtherComponents(AdvancedPanels startingPanel)
         {
-            windowClosePictureBox.Image = (Image)images.WINDOW_CLOSE_GREEN;
+            windowClosePictureBox.Image = images.WINDOW_CLOSE_GREEN;
 
             // This image set is assigned here because it is not available when the designer builds
             // the control.

@@ -219,13 +219,13 @@ namespace OmniConfig.FormsMediumUI
         private void InitializeOtherComponents()
         {
             // Set to a default image (Since sometimes the move event doesn't fire on application start.
-            windowMinimizePictureBox.Image = (Image)images.WINDOW_MINIMIZE;
-            windowClosePictureBox.Image = (Image)images.WINDOW_CLOSE_GREEN;
-            pod1BatteryPictureBox.Image = (Image)images.BATTERY_GRAY;
-            pod2BatteryPictureBox.Image = (Image)images.BATTERY_GRAY;
-            pod1RSSIPictureBox.Image = (Image)images.RSSI_0BARS;
-            pod2RSSIPictureBox.Image = (Image)images.RSSI_0BARS;
-            omniModeToolStripDropDownButton.Image = (Image)gameMode.GetImage_Gray(OmniModeList.None);
+            windowMinimizePictureBox.Image = images.WINDOW_MINIMIZE;
+            windowClosePictureBox.Image = images.WINDOW_CLOSE_GREEN;
+            pod1BatteryPictureBox.Image = images.BATTERY_GRAY;
+            pod2BatteryPictureBox.Image = images.BATTERY_GRAY;
+            pod1RSSIPictureBox.Image = images.RSSI_0BARS;
+            pod2RSSIPictureBox.Image = images.RSSI_0BARS;
+            omniModeToolStripDropDownButton.Image = gameMode.GetImage_Gray(OmniModeList.None);
             omniModeToolStripDropDownButton.DropDown.BackColor = Color.Black;
 
             // Set the default render for the mode rectangle

@@ -320,7 +320,7 @@ namespace OmniConfig.FormsMediumUI
                     UpdateToolTip(omniToolTip, omniConnectUpdatePictureBox, TooltipText_OmniConnect_CriticalUpdate);
                     break;
             }
-            UpdateImage(omniConnectUpdatePictureBox, (Image)images.GetOCUpdateImage(OverallUpdateStatus));
+            UpdateImage(omniConnectUpdatePictureBox, images.GetOCUpdateImage(OverallUpdateStatus));
         }
 
         private void StartingUpdate_SetUIElements()
