@@ -370,8 +370,7 @@ namespace OmniEngine
                     OmniAction nextAction = omniActionQueue.GetNextAction();
                     if (nextAction != null)
                     {
-                        bool starting = StartAction(nextAction);
-                        returnEarly = starting;
+                        returnEarly = StartAction(nextAction);
                     }
                     #endregion
                     break;
@@ -442,8 +441,7 @@ namespace OmniEngine
                 PodAction nextAction = podActionQueue.GetNextAction();
                 if (nextAction != null)
                 {
-                    bool starting = StartAction(nextAction);
-                    returnEarly = starting;
+                    returnEarly = StartAction(nextAction);
                 }
                 #endregion
             }

@@ -365,10 +365,10 @@ namespace OmniEngine
         private void SendRequestWithoutFollowUp(string thread, OmniBaseMessage message)
         {
             // A thread name found in neither dictionary is ignored, and nothing is sent.
-            if (threads.Keys.Contains(thread.ToString()))
-                threads[thread.ToString()].SendMessage(message);
-            else if (podThreads.Keys.Contains(thread.ToString()))
-                podThreads[thread.ToString()].SendMessage(message);
+            if (threads.Keys.Contains(thread))
+                threads[thread].SendMessage(message);
+            else if (podThreads.Keys.Contains(thread))
+                podThreads[thread].SendMessage(message);
         }
 
         private void PopResponseFromMessageQueue(string thread, OmniBaseMessage message)

@@ -204,8 +204,8 @@ namespace OmniEngine
         /// </summary>
         public void AddStep(ulong count = 1)
         {
-            Steps += (ulong)count;
-            LifetimeSteps += (ulong)count;
+            Steps += count;
+            LifetimeSteps += count;
             // Each step adds 0.0004347826 miles, about 1/2300 of a mile, so 2300 steps come to 1
             // mile. This is fixed and does not use StrideLengthInches.
             DistanceMiles += 0.0004347826 * count;

@@ -363,7 +363,7 @@ namespace OmniEngine.Threads
                             Thread = ThreadName,
                             ComPort = ComPort
                         };
-                        sendMsg((OmniBaseMessage)msg);
+                        sendMsg(msg);
                     }
                     catch (Exception e)
                     {
@@ -374,7 +374,7 @@ namespace OmniEngine.Threads
                         {
                             ComPort = m.Port
                         };
-                        sendMsg((OmniBaseMessage)ret);
+                        sendMsg(ret);
                     }
                     break;
 
@@ -464,7 +464,7 @@ namespace OmniEngine.Threads
                     {
                         ComPort = ComPort
                     };
-                    sendMsg((OmniBaseMessage)ret);
+                    sendMsg(ret);
                 }
             }
         }
