@@ -101,19 +101,19 @@ namespace OmniConfig.FormsEngineeringData
                     // Points are batched in tens so the chart is shifted and repainted once per
                     // ten messages instead of once per message. The series must already hold at
                     // least 180 points.
-                    if (serialPortQueuedstepTriggers.Count >= 10)
+                    if (serialPortQueuedstepTriggers.Count >= serialPortStepTriggerRefreshRate)
                     {
                         // This scrolls the 180-point window left by 10. Points 10..179 move to
                         // 0..169, which frees 170..179 for the new batch. Copying in ascending
                         // order is required: it reads each source point before any later step
                         // overwrites it.
-                        for (int i = 10; i < 180; i++)
-                            serialPortStepTriggerChart.Series["Series1"].Points[i - 10].YValues[0] = serialPortStepTriggerChart.Series["Series1"].Points[i].YValues[0];
+                        for (int i = serialPortStepTriggerRefreshRate; i < 180; i++)
+                            serialPortStepTriggerChart.Series["Series1"].Points[i - serialPortStepTriggerRefreshRate].YValues[0] = serialPortStepTriggerChart.Series["Series1"].Points[i].YValues[0];
 
                         // Only the first 10 queued values are written. The queue is cleared right
                         // after, so it never grows past 10 while this method runs under the lock.
-                        for (int i = 0; i < 10; i++)
-                            serialPortStepTriggerChart.Series["Series1"].Points[170 + i].YValues[0] = serialPortQueuedstepTriggers[i];
+                        for (int i = 0; i < serialPortStepTriggerRefreshRate; i++)
+                            serialPortStepTriggerChart.Series["Series1"].Points[180 - serialPortStepTriggerRefreshRate + i].YValues[0] = serialPortQueuedstepTriggers[i];
 
                         serialPortQueuedstepTriggers.Clear();
                         serialPortStepTriggerChart.Invalidate();
@@ -268,20 +268,20 @@ namespace OmniConfig.FormsEngineeringData
                             // window left by 20 (points 20..179 move to 0..159) and write the
                             // batch into 160..179. Each sample supplies three axes, one per
                             // series.
-                            if (serialPortQueuedpod1Accel.Count >= 20)
+                            if (serialPortQueuedpod1Accel.Count >= serialPortRawDataTriggerRefreshRate)
                             {
-                                for (int i = 20; i < 180; i++)
+                                for (int i = serialPortRawDataTriggerRefreshRate; i < 180; i++)
                                 {
-                                    serialPortPod1AccelChart.Series["Series1"].Points[i - 20].YValues[0] = serialPortPod1AccelChart.Series["Series1"].Points[i].YValues[0];
-                                    serialPortPod1AccelChart.Series["Series2"].Points[i - 20].YValues[0] = serialPortPod1AccelChart.Series["Series2"].Points[i].YValues[0];
-                                    serialPortPod1AccelChart.Series["Series3"].Points[i - 20].YValues[0] = serialPortPod1AccelChart.Series["Series3"].Points[i].YValues[0];
+                                    serialPortPod1AccelChart.Series["Series1"].Points[i - serialPortRawDataTriggerRefreshRate].YValues[0] = serialPortPod1AccelChart.Series["Series1"].Points[i].YValues[0];
+                                    serialPortPod1AccelChart.Series["Series2"].Points[i - serialPortRawDataTriggerRefreshRate].YValues[0] = serialPortPod1AccelChart.Series["Series2"].Points[i].YValues[0];
+                                    serialPortPod1AccelChart.Series["Series3"].Points[i - serialPortRawDataTriggerRefreshRate].YValues[0] = serialPortPod1AccelChart.Series["Series3"].Points[i].YValues[0];
                                 }
 
-                                for (int i = 0; i < 20; i++)
+                                for (int i = 0; i < serialPortRawDataTriggerRefreshRate; i++)
                                 {
-                                    serialPortPod1AccelChart.Series["Series1"].Points[160 + i].YValues[0] = serialPortQueuedpod1Accel[i][0];
-                                    serialPortPod1AccelChart.Series["Series2"].Points[160 + i].YValues[0] = serialPortQueuedpod1Accel[i][1];
-                                    serialPortPod1AccelChart.Series["Series3"].Points[160 + i].YValues[0] = serialPortQueuedpod1Accel[i][2];
+                                    serialPortPod1AccelChart.Series["Series1"].Points[180 - serialPortRawDataTriggerRefreshRate + i].YValues[0] = serialPortQueuedpod1Accel[i][0];
+                                    serialPortPod1AccelChart.Series["Series2"].Points[180 - serialPortRawDataTriggerRefreshRate + i].YValues[0] = serialPortQueuedpod1Accel[i][1];
+                                    serialPortPod1AccelChart.Series["Series3"].Points[180 - serialPortRawDataTriggerRefreshRate + i].YValues[0] = serialPortQueuedpod1Accel[i][2];
                                 }
 
                                 serialPortQueuedpod1Accel.Clear();
@@ -293,20 +293,20 @@ namespace OmniConfig.FormsEngineeringData
                         {
                             serialPortQueuedpod1Gyro.Add(rawData.PodData[0].Gyroscope);
 
-                            if (serialPortQueuedpod1Gyro.Count >= 20)
+                            if (serialPortQueuedpod1Gyro.Count >= serialPortRawDataTriggerRefreshRate)
                             {
-                                for (int i = 20; i < 180; i++)
+                                for (int i = serialPortRawDataTriggerRefreshRate; i < 180; i++)
                                 {
-                                    serialPortPod1GyroscopeChart.Series["Series1"].Points[i - 20].YValues[0] = serialPortPod1GyroscopeChart.Series["Series1"].Points[i].YValues[0];
-                                    serialPortPod1GyroscopeChart.Series["Series2"].Points[i - 20].YValues[0] = serialPortPod1GyroscopeChart.Series["Series2"].Points[i].YValues[0];
-                                    serialPortPod1GyroscopeChart.Series["Series3"].Points[i - 20].YValues[0] = serialPortPod1GyroscopeChart.Series["Series3"].Points[i].YValues[0];
+                                    serialPortPod1GyroscopeChart.Series["Series1"].Points[i - serialPortRawDataTriggerRefreshRate].YValues[0] = serialPortPod1GyroscopeChart.Series["Series1"].Points[i].YValues[0];
+                                    serialPortPod1GyroscopeChart.Series["Series2"].Points[i - serialPortRawDataTriggerRefreshRate].YValues[0] = serialPortPod1GyroscopeChart.Series["Series2"].Points[i].YValues[0];
+                                    serialPortPod1GyroscopeChart.Series["Series3"].Points[i - serialPortRawDataTriggerRefreshRate].YValues[0] = serialPortPod1GyroscopeChart.Series["Series3"].Points[i].YValues[0];
                                 }
 
-                                for (int i = 0; i < 20; i++)
+                                for (int i = 0; i < serialPortRawDataTriggerRefreshRate; i++)
                                 {
-                                    serialPortPod1GyroscopeChart.Series["Series1"].Points[160 + i].YValues[0] = serialPortQueuedpod1Gyro[i][0];
-                                    serialPortPod1GyroscopeChart.Series["Series2"].Points[160 + i].YValues[0] = serialPortQueuedpod1Gyro[i][1];
-                                    serialPortPod1GyroscopeChart.Series["Series3"].Points[160 + i].YValues[0] = serialPortQueuedpod1Gyro[i][2];
+                                    serialPortPod1GyroscopeChart.Series["Series1"].Points[180 - serialPortRawDataTriggerRefreshRate + i].YValues[0] = serialPortQueuedpod1Gyro[i][0];
+                                    serialPortPod1GyroscopeChart.Series["Series2"].Points[180 - serialPortRawDataTriggerRefreshRate + i].YValues[0] = serialPortQueuedpod1Gyro[i][1];
+                                    serialPortPod1GyroscopeChart.Series["Series3"].Points[180 - serialPortRawDataTriggerRefreshRate + i].YValues[0] = serialPortQueuedpod1Gyro[i][2];
                                 }
 
                                 serialPortQueuedpod1Gyro.Clear();
@@ -348,20 +348,20 @@ namespace OmniConfig.FormsEngineeringData
                             {
                                 serialPortQueuedpod2Accel.Add(rawData.PodData[1].Accelerometer);
 
-                                if (serialPortQueuedpod2Accel.Count >= 20)
+                                if (serialPortQueuedpod2Accel.Count >= serialPortRawDataTriggerRefreshRate)
                                 {
-                                    for (int i = 20; i < 180; i++)
+                                    for (int i = serialPortRawDataTriggerRefreshRate; i < 180; i++)
                                     {
-                                        serialPortPod2AccelChart.Series["Series1"].Points[i - 20].YValues[0] = serialPortPod2AccelChart.Series["Series1"].Points[i].YValues[0];
-                                        serialPortPod2AccelChart.Series["Series2"].Points[i - 20].YValues[0] = serialPortPod2AccelChart.Series["Series2"].Points[i].YValues[0];
-                                        serialPortPod2AccelChart.Series["Series3"].Points[i - 20].YValues[0] = serialPortPod2AccelChart.Series["Series3"].Points[i].YValues[0];
+                                        serialPortPod2AccelChart.Series["Series1"].Points[i - serialPortRawDataTriggerRefreshRate].YValues[0] = serialPortPod2AccelChart.Series["Series1"].Points[i].YValues[0];
+                                        serialPortPod2AccelChart.Series["Series2"].Points[i - serialPortRawDataTriggerRefreshRate].YValues[0] = serialPortPod2AccelChart.Series["Series2"].Points[i].YValues[0];
+                                        serialPortPod2AccelChart.Series["Series3"].Points[i - serialPortRawDataTriggerRefreshRate].YValues[0] = serialPortPod2AccelChart.Series["Series3"].Points[i].YValues[0];
                                     }
 
-                                    for (int i = 0; i < 20; i++)
+                                    for (int i = 0; i < serialPortRawDataTriggerRefreshRate; i++)
                                     {
-                                        serialPortPod2AccelChart.Series["Series1"].Points[160 + i].YValues[0] = serialPortQueuedpod2Accel[i][0];
-                                        serialPortPod2AccelChart.Series["Series2"].Points[160 + i].YValues[0] = serialPortQueuedpod2Accel[i][1];
-                                        serialPortPod2AccelChart.Series["Series3"].Points[160 + i].YValues[0] = serialPortQueuedpod2Accel[i][2];
+                                        serialPortPod2AccelChart.Series["Series1"].Points[180 - serialPortRawDataTriggerRefreshRate + i].YValues[0] = serialPortQueuedpod2Accel[i][0];
+                                        serialPortPod2AccelChart.Series["Series2"].Points[180 - serialPortRawDataTriggerRefreshRate + i].YValues[0] = serialPortQueuedpod2Accel[i][1];
+                                        serialPortPod2AccelChart.Series["Series3"].Points[180 - serialPortRawDataTriggerRefreshRate + i].YValues[0] = serialPortQueuedpod2Accel[i][2];
                                     }
 
                                     serialPortQueuedpod2Accel.Clear();
@@ -373,20 +373,20 @@ namespace OmniConfig.FormsEngineeringData
                             {
                                 serialPortQueuedpod2Gyro.Add(rawData.PodData[1].Gyroscope);
 
-                                if (serialPortQueuedpod2Gyro.Count >= 20)
+                                if (serialPortQueuedpod2Gyro.Count >= serialPortRawDataTriggerRefreshRate)
                                 {
-                                    for (int i = 20; i < 180; i++)
+                                    for (int i = serialPortRawDataTriggerRefreshRate; i < 180; i++)
                                     {
-                                        serialPortPod2GyroscopeChart.Series["Series1"].Points[i - 20].YValues[0] = serialPortPod2GyroscopeChart.Series["Series1"].Points[i].YValues[0];
-                                        serialPortPod2GyroscopeChart.Series["Series2"].Points[i - 20].YValues[0] = serialPortPod2GyroscopeChart.Series["Series2"].Points[i].YValues[0];
-                                        serialPortPod2GyroscopeChart.Series["Series3"].Points[i - 20].YValues[0] = serialPortPod2GyroscopeChart.Series["Series3"].Points[i].YValues[0];
+                                        serialPortPod2GyroscopeChart.Series["Series1"].Points[i - serialPortRawDataTriggerRefreshRate].YValues[0] = serialPortPod2GyroscopeChart.Series["Series1"].Points[i].YValues[0];
+                                        serialPortPod2GyroscopeChart.Series["Series2"].Points[i - serialPortRawDataTriggerRefreshRate].YValues[0] = serialPortPod2GyroscopeChart.Series["Series2"].Points[i].YValues[0];
+                                        serialPortPod2GyroscopeChart.Series["Series3"].Points[i - serialPortRawDataTriggerRefreshRate].YValues[0] = serialPortPod2GyroscopeChart.Series["Series3"].Points[i].YValues[0];
                                     }
 
-                                    for (int i = 0; i < 20; i++)
+                                    for (int i = 0; i < serialPortRawDataTriggerRefreshRate; i++)
                                     {
-                                        serialPortPod2GyroscopeChart.Series["Series1"].Points[160 + i].YValues[0] = serialPortQueuedpod2Gyro[i][0];
-                                        serialPortPod2GyroscopeChart.Series["Series2"].Points[160 + i].YValues[0] = serialPortQueuedpod2Gyro[i][1];
-                                        serialPortPod2GyroscopeChart.Series["Series3"].Points[160 + i].YValues[0] = serialPortQueuedpod2Gyro[i][2];
+                                        serialPortPod2GyroscopeChart.Series["Series1"].Points[180 - serialPortRawDataTriggerRefreshRate + i].YValues[0] = serialPortQueuedpod2Gyro[i][0];
+                                        serialPortPod2GyroscopeChart.Series["Series2"].Points[180 - serialPortRawDataTriggerRefreshRate + i].YValues[0] = serialPortQueuedpod2Gyro[i][1];
+                                        serialPortPod2GyroscopeChart.Series["Series3"].Points[180 - serialPortRawDataTriggerRefreshRate + i].YValues[0] = serialPortQueuedpod2Gyro[i][2];
                                     }
 
                                     serialPortQueuedpod2Gyro.Clear();
@@ -486,7 +486,7 @@ namespace OmniConfig.FormsEngineeringData
                     }
                 }
 
-                Thread.Sleep(10);
+                Thread.Sleep(hidPollWait);
             }
         }
 
@@ -561,13 +561,13 @@ namespace OmniConfig.FormsEngineeringData
 
                 // This uses the same 10-point batching and 180-point scroll as the serial step
                 // trigger chart, but on the HID chart and queue.
-                if (hidQueuedstepTriggers.Count >= 10)
+                if (hidQueuedstepTriggers.Count >= hidStepTriggerRefreshRate)
                 {
-                    for (int i = 10; i < 180; i++)
-                        hidStepTriggerChart.Series["Series1"].Points[i - 10].YValues[0] = hidStepTriggerChart.Series["Series1"].Points[i].YValues[0];
+                    for (int i = hidStepTriggerRefreshRate; i < 180; i++)
+                        hidStepTriggerChart.Series["Series1"].Points[i - hidStepTriggerRefreshRate].YValues[0] = hidStepTriggerChart.Series["Series1"].Points[i].YValues[0];
 
-                    for (int i = 0; i < 10; i++)
-                        hidStepTriggerChart.Series["Series1"].Points[170 + i].YValues[0] = hidQueuedstepTriggers[i];
+                    for (int i = 0; i < hidStepTriggerRefreshRate; i++)
+                        hidStepTriggerChart.Series["Series1"].Points[180 - hidStepTriggerRefreshRate + i].YValues[0] = hidQueuedstepTriggers[i];
 
                     hidQueuedstepTriggers.Clear();
                     hidStepTriggerChart.Invalidate();

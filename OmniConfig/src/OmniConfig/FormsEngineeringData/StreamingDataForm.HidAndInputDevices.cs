@@ -73,9 +73,9 @@ namespace OmniConfig.FormsEngineeringData
                                 // redraws. The chart keeps a 180-point window per axis. Each batch
                                 // scrolls it left by 20 and writes the new samples into slots 160
                                 // to 179.
-                                if (hidQueuedpod1Accel.Count >= 20)
+                                if (hidQueuedpod1Accel.Count >= hidRawDataTriggerRefreshRate)
                                 {
-                                    for (int i = 20; i < 180; i++)
+                                    for (int i = hidRawDataTriggerRefreshRate; i < 180; i++)
                                     {
                                         // The copy runs from low to high index, so each source
                                         // point is read before a later iteration overwrites it.
@@ -83,18 +83,18 @@ namespace OmniConfig.FormsEngineeringData
                                         // 159. Each series must already hold 180 points. Otherwise
                                         // the indexer throws and the whole message is counted as a
                                         // UI drop.
-                                        hidPod1AccelChart.Series["Series1"].Points[i - 20].YValues[0] = hidPod1AccelChart.Series["Series1"].Points[i].YValues[0];
-                                        hidPod1AccelChart.Series["Series2"].Points[i - 20].YValues[0] = hidPod1AccelChart.Series["Series2"].Points[i].YValues[0];
-                                        hidPod1AccelChart.Series["Series3"].Points[i - 20].YValues[0] = hidPod1AccelChart.Series["Series3"].Points[i].YValues[0];
+                                        hidPod1AccelChart.Series["Series1"].Points[i - hidRawDataTriggerRefreshRate].YValues[0] = hidPod1AccelChart.Series["Series1"].Points[i].YValues[0];
+                                        hidPod1AccelChart.Series["Series2"].Points[i - hidRawDataTriggerRefreshRate].YValues[0] = hidPod1AccelChart.Series["Series2"].Points[i].YValues[0];
+                                        hidPod1AccelChart.Series["Series3"].Points[i - hidRawDataTriggerRefreshRate].YValues[0] = hidPod1AccelChart.Series["Series3"].Points[i].YValues[0];
                                     }
-                                    for (int i = 0; i < 20; i++)
+                                    for (int i = 0; i < hidRawDataTriggerRefreshRate; i++)
                                     {
                                         // Index 0, 1 and 2 of each queued sample feed Series1,
                                         // Series2 and Series3. Each sample array needs at least
                                         // three elements.
-                                        hidPod1AccelChart.Series["Series1"].Points[160 + i].YValues[0] = hidQueuedpod1Accel[i][0];
-                                        hidPod1AccelChart.Series["Series2"].Points[160 + i].YValues[0] = hidQueuedpod1Accel[i][1];
-                                        hidPod1AccelChart.Series["Series3"].Points[160 + i].YValues[0] = hidQueuedpod1Accel[i][2];
+                                        hidPod1AccelChart.Series["Series1"].Points[180 - hidRawDataTriggerRefreshRate + i].YValues[0] = hidQueuedpod1Accel[i][0];
+                                        hidPod1AccelChart.Series["Series2"].Points[180 - hidRawDataTriggerRefreshRate + i].YValues[0] = hidQueuedpod1Accel[i][1];
+                                        hidPod1AccelChart.Series["Series3"].Points[180 - hidRawDataTriggerRefreshRate + i].YValues[0] = hidQueuedpod1Accel[i][2];
                                     }
                                     // The queue is cleared only after a full batch is plotted. If
                                     // an exception occurs mid-batch, the queue keeps its samples
@@ -108,19 +108,19 @@ namespace OmniConfig.FormsEngineeringData
                             if (rawData.Pods[0].Gyroscope)
                             {                                                    
                                 hidQueuedpod1Gyro.Add(rawData.PodData[0].Gyroscope);
-                                if (hidQueuedpod1Gyro.Count >= 20)
+                                if (hidQueuedpod1Gyro.Count >= hidRawDataTriggerRefreshRate)
                                 {
-                                    for (int i = 20; i < 180; i++)
+                                    for (int i = hidRawDataTriggerRefreshRate; i < 180; i++)
                                     {
-                                        hidPod1GyroChart.Series["Series1"].Points[i - 20].YValues[0] = hidPod1GyroChart.Series["Series1"].Points[i].YValues[0];
-                                        hidPod1GyroChart.Series["Series2"].Points[i - 20].YValues[0] = hidPod1GyroChart.Series["Series2"].Points[i].YValues[0];
-                                        hidPod1GyroChart.Series["Series3"].Points[i - 20].YValues[0] = hidPod1GyroChart.Series["Series3"].Points[i].YValues[0];
+                                        hidPod1GyroChart.Series["Series1"].Points[i - hidRawDataTriggerRefreshRate].YValues[0] = hidPod1GyroChart.Series["Series1"].Points[i].YValues[0];
+                                        hidPod1GyroChart.Series["Series2"].Points[i - hidRawDataTriggerRefreshRate].YValues[0] = hidPod1GyroChart.Series["Series2"].Points[i].YValues[0];
+                                        hidPod1GyroChart.Series["Series3"].Points[i - hidRawDataTriggerRefreshRate].YValues[0] = hidPod1GyroChart.Series["Series3"].Points[i].YValues[0];
                                     }
-                                    for (int i = 0; i < 20; i++)
+                                    for (int i = 0; i < hidRawDataTriggerRefreshRate; i++)
                                     {
-                                        hidPod1GyroChart.Series["Series1"].Points[160 + i].YValues[0] = hidQueuedpod1Gyro[i][0];
-                                        hidPod1GyroChart.Series["Series2"].Points[160 + i].YValues[0] = hidQueuedpod1Gyro[i][1];
-                                        hidPod1GyroChart.Series["Series3"].Points[160 + i].YValues[0] = hidQueuedpod1Gyro[i][2];
+                                        hidPod1GyroChart.Series["Series1"].Points[180 - hidRawDataTriggerRefreshRate + i].YValues[0] = hidQueuedpod1Gyro[i][0];
+                                        hidPod1GyroChart.Series["Series2"].Points[180 - hidRawDataTriggerRefreshRate + i].YValues[0] = hidQueuedpod1Gyro[i][1];
+                                        hidPod1GyroChart.Series["Series3"].Points[180 - hidRawDataTriggerRefreshRate + i].YValues[0] = hidQueuedpod1Gyro[i][2];
                                     }
                                     hidQueuedpod1Gyro.Clear();
                                     hidPod1GyroChart.Invalidate();
@@ -157,19 +157,19 @@ namespace OmniConfig.FormsEngineeringData
                                 if (rawData.Pods[1].Accelerometer)
                                 {                            
                                     hidQueuedpod2Accel.Add(rawData.PodData[1].Accelerometer);
-                                    if (hidQueuedpod2Accel.Count >= 20)
+                                    if (hidQueuedpod2Accel.Count >= hidRawDataTriggerRefreshRate)
                                     {
-                                        for (int i = 20; i < 180; i++)
+                                        for (int i = hidRawDataTriggerRefreshRate; i < 180; i++)
                                         {
-                                            hidPod2AccelChart.Series["Series1"].Points[i - 20].YValues[0] = hidPod2AccelChart.Series["Series1"].Points[i].YValues[0];
-                                            hidPod2AccelChart.Series["Series2"].Points[i - 20].YValues[0] = hidPod2AccelChart.Series["Series2"].Points[i].YValues[0];
-                                            hidPod2AccelChart.Series["Series3"].Points[i - 20].YValues[0] = hidPod2AccelChart.Series["Series3"].Points[i].YValues[0];
+                                            hidPod2AccelChart.Series["Series1"].Points[i - hidRawDataTriggerRefreshRate].YValues[0] = hidPod2AccelChart.Series["Series1"].Points[i].YValues[0];
+                                            hidPod2AccelChart.Series["Series2"].Points[i - hidRawDataTriggerRefreshRate].YValues[0] = hidPod2AccelChart.Series["Series2"].Points[i].YValues[0];
+                                            hidPod2AccelChart.Series["Series3"].Points[i - hidRawDataTriggerRefreshRate].YValues[0] = hidPod2AccelChart.Series["Series3"].Points[i].YValues[0];
                                         }
-                                        for (int i = 0; i < 20; i++)
+                                        for (int i = 0; i < hidRawDataTriggerRefreshRate; i++)
                                         {
-                                            hidPod2AccelChart.Series["Series1"].Points[160 + i].YValues[0] = hidQueuedpod2Accel[i][0];
-                                            hidPod2AccelChart.Series["Series2"].Points[160 + i].YValues[0] = hidQueuedpod2Accel[i][1];
-                                            hidPod2AccelChart.Series["Series3"].Points[160 + i].YValues[0] = hidQueuedpod2Accel[i][2];
+                                            hidPod2AccelChart.Series["Series1"].Points[180 - hidRawDataTriggerRefreshRate + i].YValues[0] = hidQueuedpod2Accel[i][0];
+                                            hidPod2AccelChart.Series["Series2"].Points[180 - hidRawDataTriggerRefreshRate + i].YValues[0] = hidQueuedpod2Accel[i][1];
+                                            hidPod2AccelChart.Series["Series3"].Points[180 - hidRawDataTriggerRefreshRate + i].YValues[0] = hidQueuedpod2Accel[i][2];
                                         }
                                         hidQueuedpod2Accel.Clear();
                                         hidPod2AccelChart.Invalidate();
@@ -178,19 +178,19 @@ namespace OmniConfig.FormsEngineeringData
                                 if (rawData.Pods[1].Gyroscope)
                                 {
                                     hidQueuedpod2Gyro.Add(rawData.PodData[1].Gyroscope);
-                                    if (hidQueuedpod2Gyro.Count >= 20)
+                                    if (hidQueuedpod2Gyro.Count >= hidRawDataTriggerRefreshRate)
                                     {
-                                        for (int i = 20; i < 180; i++)
+                                        for (int i = hidRawDataTriggerRefreshRate; i < 180; i++)
                                         {
-                                            hidPod2GyroChart.Series["Series1"].Points[i - 20].YValues[0] = hidPod2GyroChart.Series["Series1"].Points[i].YValues[0];
-                                            hidPod2GyroChart.Series["Series2"].Points[i - 20].YValues[0] = hidPod2GyroChart.Series["Series2"].Points[i].YValues[0];
-                                            hidPod2GyroChart.Series["Series3"].Points[i - 20].YValues[0] = hidPod2GyroChart.Series["Series3"].Points[i].YValues[0];
+                                            hidPod2GyroChart.Series["Series1"].Points[i - hidRawDataTriggerRefreshRate].YValues[0] = hidPod2GyroChart.Series["Series1"].Points[i].YValues[0];
+                                            hidPod2GyroChart.Series["Series2"].Points[i - hidRawDataTriggerRefreshRate].YValues[0] = hidPod2GyroChart.Series["Series2"].Points[i].YValues[0];
+                                            hidPod2GyroChart.Series["Series3"].Points[i - hidRawDataTriggerRefreshRate].YValues[0] = hidPod2GyroChart.Series["Series3"].Points[i].YValues[0];
                                         }
-                                        for (int i = 0; i < 20; i++)
+                                        for (int i = 0; i < hidRawDataTriggerRefreshRate; i++)
                                         {
-                                            hidPod2GyroChart.Series["Series1"].Points[160 + i].YValues[0] = hidQueuedpod2Gyro[i][0];
-                                            hidPod2GyroChart.Series["Series2"].Points[160 + i].YValues[0] = hidQueuedpod2Gyro[i][1];
-                                            hidPod2GyroChart.Series["Series3"].Points[160 + i].YValues[0] = hidQueuedpod2Gyro[i][2];
+                                            hidPod2GyroChart.Series["Series1"].Points[180 - hidRawDataTriggerRefreshRate + i].YValues[0] = hidQueuedpod2Gyro[i][0];
+                                            hidPod2GyroChart.Series["Series2"].Points[180 - hidRawDataTriggerRefreshRate + i].YValues[0] = hidQueuedpod2Gyro[i][1];
+                                            hidPod2GyroChart.Series["Series3"].Points[180 - hidRawDataTriggerRefreshRate + i].YValues[0] = hidQueuedpod2Gyro[i][2];
                                         }
                                         hidQueuedpod2Gyro.Clear();
                                         hidPod2GyroChart.Invalidate();
@@ -339,7 +339,7 @@ namespace OmniConfig.FormsEngineeringData
                     joystick.Acquire(); 
                     // System.Timers.Timer fires on a thread-pool thread every 50 ms, which is why
                     // images go through UpdateImage instead of setting controls directly.
-                    joystickPollTimer = new System.Timers.Timer(50);
+                    joystickPollTimer = new System.Timers.Timer(joystickPollInterval);
                     joystickPollTimer.Elapsed += new System.Timers.ElapsedEventHandler(joystickPollTimer_Elapsed);
                     joystickPollTimer.Start();
                 }
@@ -408,7 +408,7 @@ namespace OmniConfig.FormsEngineeringData
                 keyboard.Acquire();
 
                 // Keys are polled at the same 50 ms rate as the gamepad, on a thread-pool thread.
-                keyboardPollTimer = new System.Timers.Timer(50);
+                keyboardPollTimer = new System.Timers.Timer(keyboardPollInterval);
                 keyboardPollTimer.Elapsed += new System.Timers.ElapsedEventHandler(keyboardPollTimer_Elapsed);
                 keyboardPollTimer.Start();
             }
