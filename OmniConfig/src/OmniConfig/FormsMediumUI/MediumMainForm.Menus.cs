@@ -615,7 +615,7 @@ namespace OmniConfig.FormsMediumUI
                 }
                 else
                 {
-                    syncTimer = new System.Timers.Timer(250);
+                    syncTimer = new System.Timers.Timer(syncTimerDelay);
                     syncTimer.Elapsed += new System.Timers.ElapsedEventHandler(syncTimer_Elapsed);
                     syncTimer.Start();
                 }

@@ -584,7 +584,7 @@ namespace OmniConfig.FormsMediumUI
 
                     // The timer only starts after a successful parse. When it fires, it clears the
                     // cache, so the file is downloaded again at most every 5 minutes.
-                    UpdatesTimer = new System.Timers.Timer(300000/*5 minutes*/);
+                    UpdatesTimer = new System.Timers.Timer(updateTimerDelay);
                     UpdatesTimer.Elapsed += UpdatesTimer_Elapsed;
                     UpdatesTimer.Start();
                 }
