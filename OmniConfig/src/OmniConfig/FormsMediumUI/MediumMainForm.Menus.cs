@@ -716,8 +716,8 @@ namespace OmniConfig.FormsMediumUI
                 
                 // Determine if the allwindows will fit on the current monitor
                 int currentScreenTop = Screen.FromControl(this).WorkingArea.Top;
-                if ((this.Top - 400) < currentScreenTop)
-                    this.Top = currentScreenTop + 400;
+                if ((this.Top - MediumFirmwareUpdateForm.FullHeight) < currentScreenTop)
+                    this.Top = currentScreenTop + MediumFirmwareUpdateForm.FullHeight;
 
                 FirmwareUpdateForm = new MediumFirmwareUpdateForm(customFonts, omniAPI, images, clens, localization, CloseProgram, this.Width, clens.EnablePodFirmwareUpdate,
                     Movement_MouseDown_Secondary, Movement_MouseUp, Movement_MouseMove);
