@@ -114,7 +114,7 @@ namespace OmniConfig.FormsMediumUI {
         // Only decide if a new profile is needed here, on load
         private void MediumMainForm_Load(object sender, EventArgs e) {
 
-            // #34624, check to see if we know about the pods
+            // Check to see if we know about the pods
             // At this point, we know the GUI is loaded and then can show the message box
             if (!omniAPI.ArePodsKnown()) {
                 OmniMessageBox.Show_TrackingPodsDisconnected(customFonts, this, clens, localization);
