@@ -544,13 +544,13 @@ namespace OmniEngine
                     else
                     {
                         // Omni connected, did NOT have ComPort yet
-                        if (OmniInitRetry < 3)
+                        if (OmniInitRetry < OmniInitRetryMaxRetry)
                         {
                             OmniInitRetry++;
                             WriteToFile_IOI_Message(string.Format("Omni Connected; ComPort is NOT assigned; retry attempt number {0}", OmniInitRetry));
                             // Each retry builds a fresh timer; the elapsed handler stops and drops
                             // it before asking the USB thread again.
-                            OmniInitCheckTimer = new Timer(500);
+                            OmniInitCheckTimer = new Timer(OmniInitRetryInterval);
                             OmniInitCheckTimer.Elapsed += new ElapsedEventHandler(OmniInitCheckTimer_Elapsed);
                             OmniInitCheckTimer.Start();
                         }

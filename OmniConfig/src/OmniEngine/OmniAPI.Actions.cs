@@ -88,7 +88,7 @@ namespace OmniEngine
 
                             // The previous wirelessSmallTimer reference is overwritten without
                             // stopping it or unhooking its handler.
-                            wirelessSmallTimer = new System.Timers.Timer(500);
+                            wirelessSmallTimer = new System.Timers.Timer(WirelessCheckDelayTime);
                             wirelessSmallTimer.Elapsed += WirelessSmallTimerEvent;
                             wirelessSmallTimer.Start();
                         }
@@ -887,7 +887,7 @@ namespace OmniEngine
 
                 // The counters are logged every 10 s. Starting again without calling Stop replaces
                 // the old timer without stopping it.
-                IOISerialPortTimer = new System.Timers.Timer(10000);
+                IOISerialPortTimer = new System.Timers.Timer(IOISerialPortTimer_Period);
                 IOISerialPortTimer.Elapsed += IOISerialPortTimer_Elapsed;
                 IOISerialPortTimer.Start();
             }

@@ -27,7 +27,7 @@ namespace OmniEngine
         private CompleteOmniData currentOmni = null;
         private CommandLineEnables clens = new CommandLineEnables();
         private OmniErrors OmniInitError = OmniErrors.OK;
-        private int ReInitTimerDelay = 250;
+        private int ReInitTimerDelay = ReInitTimerDelay_Default;
         private int[] WirelessPipes_MinimalSystem = new int[] { 1, 2 };
         private int[] WirelessPipes_DetectedSystem = new int[] { 1, 2 };
         private List<MessageInQueue> PendingRequests = null;

@@ -37,7 +37,7 @@ namespace OmniEngine
                 case MessageType.Msg_GetVersionInfo:    // get the version info
                     OmniVersionInfoMessage omniVIMsg = new OmniVersionInfoMessage(msg);
                     currentOmni.SetInfo(omniVIMsg.GetInfo());
-                    if (!IsUpToDate(currentOmni.FirmwareVersion, "00.14"))
+                    if (!IsUpToDate(currentOmni.FirmwareVersion, MinimumTivaVersion))
                     {
                         OmniInitError = OmniErrors.FailedTivaFirmwareCheck;
                         // The handshake is not stopped here; the serial number request below is
@@ -177,7 +177,7 @@ namespace OmniEngine
                     }
                     // The radio firmware check stops the handshake: unlike the Tiva check above,
                     // no further request is sent.
-                    if (!IsUpToDate(currentOmni.RadioFirmware, "00.14"))
+                    if (!IsUpToDate(currentOmni.RadioFirmware, MinimumRadioVersion))
                     {
                         OmniInitError = OmniErrors.FailedRadioFirmwareCheck;
                         ChangeState_Omni(OmniState.Error);

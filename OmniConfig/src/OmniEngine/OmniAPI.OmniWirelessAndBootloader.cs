@@ -255,7 +255,7 @@ namespace OmniEngine
                                         // Retries up to three times. On the fourth bad reply the
                                         // pod is recorded in an error state and the chain moves
                                         // on, so one broken pod cannot stall the rest.
-                                        if (PodFWRetryCount > 3)
+                                        if (PodFWRetryCount > PodFWRetryMax)
                                         {
                                             currentWirelessPod = new CompletePodData
                                             {
@@ -661,7 +661,7 @@ namespace OmniEngine
                             // If the device does not announce bootloader mode within 5 s, the
                             // start timer reports a failure and the app goes back to looking for
                             // USB devices.
-                            omniRadio_BL_StartMsg_Timer = new Timer(5000);
+                            omniRadio_BL_StartMsg_Timer = new Timer(OmniRadioStartMsgDelay);
                             omniRadio_BL_StartMsg_Timer.Elapsed += omniRadio_BL_StartMsg_Timer_Elapsed;
                             omniRadio_BL_StartMsg_Timer.Start();
                             break;
@@ -680,7 +680,7 @@ namespace OmniEngine
                             {
                                 // Waits 3 s after bootloader mode before the first sentence is
                                 // sent. The first sentence is sent from the timer, not here.
-                                omniRadio_BL_1stMsg_Timer = new Timer(3000);
+                                omniRadio_BL_1stMsg_Timer = new Timer(OmniRadio1stMessageDelay);
                                 omniRadio_BL_1stMsg_Timer.Elapsed += omniRadio_BL_1stMsg_Timer_Elapsed;
                                 omniRadio_BL_1stMsg_Timer.Start();
 
@@ -734,7 +734,7 @@ namespace OmniEngine
 
 
                                     // Set up timer to wait for last step
-                                    omniRadio_BL_LastMsg_Timer = new Timer(12000);
+                                    omniRadio_BL_LastMsg_Timer = new Timer(OmniRadioLastMsgDelay_ErrorTimeout);
                                     omniRadio_BL_LastMsg_Timer.Elapsed += omniRadio_BL_LastMsg_Timer_Elapsed_ErrorTimeout;
                                     omniRadio_BL_LastMsg_Timer.Start();
                                 }
@@ -768,7 +768,7 @@ namespace OmniEngine
                             if (omniRadio_BL_LastMsg_Timer != null)
                                 omniRadio_BL_LastMsg_Timer.Stop();
                             omniRadio_BL_LastMsg_Timer = null;
-                            omniRadio_BL_LastMsg_Timer = new Timer(3000);
+                            omniRadio_BL_LastMsg_Timer = new Timer(OmniRadioLastMsgDelay);
                             omniRadio_BL_LastMsg_Timer.Elapsed += omniRadio_BL_LastMsg_Timer_Elapsed;
                             omniRadio_BL_LastMsg_Timer.Start();
 

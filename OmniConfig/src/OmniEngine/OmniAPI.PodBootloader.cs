@@ -197,7 +197,7 @@ namespace OmniEngine
                             // The counter adds up sleep time in milliseconds, so polling stops
                             // after about 10 seconds whatever BootloaderModeTransition_PollPeriod
                             // is. The exact limit rounds up to a whole number of poll periods.
-                            for (counter = 0; bl_Mode == false && counter < 10000; counter += BootloaderModeTransition_PollPeriod)
+                            for (counter = 0; bl_Mode == false && counter < BootloaderModeTransition_TotalTime; counter += BootloaderModeTransition_PollPeriod)
                             {
                                 Thread.Sleep(BootloaderModeTransition_PollPeriod);
                                 bl_Mode = usbComms.IsBootloaderMode();
@@ -243,7 +243,7 @@ namespace OmniEngine
                     // The first firmware sentence waits 3 s after the serial port starts, not for
                     // a reply. The timer fires on a thread-pool thread, not on the
                     // message-processing thread.
-                    pod_BL_1stMsg_Timer = new System.Timers.Timer(3000);
+                    pod_BL_1stMsg_Timer = new System.Timers.Timer(Pod1stMessageDelay);
                     pod_BL_1stMsg_Timer.Elapsed += new System.Timers.ElapsedEventHandler(pod_BL_1stMsg_Timer_Elapsed);
                     pod_BL_1stMsg_Timer.Start();
                     FirmwareDataEventWrapper("Pod.Preparing;7;8");
@@ -421,7 +421,7 @@ namespace OmniEngine
                         FirmwareDataEventWrapper("Pod.Restarting;2;8");
                         // The 500 ms delay gives the pod time to start leaving bootloader mode
                         // before the USB port is polled.
-                        pod_BL_CheckBLMode_Timer = new System.Timers.Timer(500);
+                        pod_BL_CheckBLMode_Timer = new System.Timers.Timer(PodCheckBLModeDelay);
                         pod_BL_CheckBLMode_Timer.Elapsed += new System.Timers.ElapsedEventHandler(pod_BL_CheckBLMode_Timer_Elapsed);
                         pod_BL_CheckBLMode_Timer.Start();
                     }
@@ -472,7 +472,7 @@ namespace OmniEngine
                 int counter = -1;
                 // This is the opposite of the entry poll: it waits for bootloader mode to clear,
                 // with the same limit of about 10 s.
-                for (counter = 0; bl_Mode == true && counter < 10000; counter += BootloaderModeTransition_PollPeriod)
+                for (counter = 0; bl_Mode == true && counter < BootloaderModeTransition_TotalTime; counter += BootloaderModeTransition_PollPeriod)
                 {
                     Thread.Sleep(BootloaderModeTransition_PollPeriod);
                     bl_Mode = usbComms.IsBootloaderMode();
@@ -490,7 +490,7 @@ namespace OmniEngine
                 FirmwareDataEventWrapper("Pod.Restarting;6;8");
 
                 //give serial COM port 3 seconds to finish being cleaned up on the pod
-                pod_BL_Reset_Timer = new System.Timers.Timer(3000);
+                pod_BL_Reset_Timer = new System.Timers.Timer(PodResetDelay);
                 pod_BL_Reset_Timer.Elapsed += new System.Timers.ElapsedEventHandler(pod_BL_Reset_Timer_Elapsed);
                 pod_BL_Reset_Timer.Start();
             }

@@ -382,7 +382,7 @@ namespace OmniEngine
 								// The counter starts at 0 and the check is <= 3, so up to four
 								// writes go out before the pod state drops to Disconnected. A
 								// match resets it to 0 so the next pod gets its own four tries.
-								if (EEPROM_write_counter <= 3)
+								if (EEPROM_write_counter <= EEPROM_write_counter_MAX)
 								{
 									OmniSetRaftAddressMessage ra = new OmniSetRaftAddressMessage();
 									ra.BaseAddressP0 = podAssignmentInfo.BaseAddress0;
@@ -460,7 +460,7 @@ namespace OmniEngine
 								// most, then the assignment gives up by going to Disconnected. The
 								// counter is shared with the address step and is reset to 0 only
 								// when a step verifies.
-								if (EEPROM_write_counter <= 3)
+								if (EEPROM_write_counter <= EEPROM_write_counter_MAX)
 								{
 									OmniSetRaftConfigurationMessage msgOut = new OmniSetRaftConfigurationMessage(msg);
 									msgOut.OmniDefinition = podAssignmentInfo.OmniSelection;

@@ -166,7 +166,7 @@ namespace OmniEngine
         {
             // This fires every 5 s and starts wireless detection. The small timer's replies are
             // expected to finish between two ticks.
-            wirelessPodTimer = new System.Timers.Timer(5000); //such that the small timer runs at least once just before this main one runs again
+            wirelessPodTimer = new System.Timers.Timer(WirelessCheckFrequency); //such that the small timer runs at least once just before this main one runs again
             wirelessPodTimer.Elapsed += new System.Timers.ElapsedEventHandler(StartWirelessPodDetect);
             wirelessPodTimer.Start();
         }
@@ -598,12 +598,12 @@ namespace OmniEngine
                     SessionLastStep = DateTime.Now.ToUniversalTime();
                     StepsInSession++;
                 }
-                else if (StepsInSession < 4)
+                else if (StepsInSession < StepsToStartSession)
                 {
                     SessionLastStep = DateTime.Now.ToUniversalTime();
                     // For example, if the first step was at 10:00:00 and the fourth comes at
                     // 10:00:31, the gap is over 30 seconds and the count resets.
-                    if (SessionLastStep.Subtract(SessionStartTime) > new TimeSpan(0, 0, 0, 30))
+                    if (SessionLastStep.Subtract(SessionStartTime) > new TimeSpan(0, 0, 0, SecondsToStartSession))
                     {
                         SessionStartTime = DateTime.MinValue;
                         SessionLastStep = DateTime.MinValue;
@@ -614,10 +614,10 @@ namespace OmniEngine
                         StepsInSession++;
                     }
                 }
-                else if (StepsInSession == 4)
+                else if (StepsInSession == StepsToStartSession)
                 {
                     SessionLastStep = DateTime.Now.ToUniversalTime();
-                    if (SessionLastStep.Subtract(SessionStartTime) > new TimeSpan(0, 0, 0, 30))
+                    if (SessionLastStep.Subtract(SessionStartTime) > new TimeSpan(0, 0, 0, SecondsToStartSession))
                     {
                         SessionStartTime = DateTime.MinValue;
                         SessionLastStep = DateTime.MinValue;
@@ -627,10 +627,10 @@ namespace OmniEngine
                     {
                         // This timer fires every 30 seconds. SessionEndingTimer_Elapsed only ends
                         // the session once SecondsToEndSession has passed since the last step.
-                        SessionEndingTimer = new System.Timers.Timer(30000);
+                        SessionEndingTimer = new System.Timers.Timer(SecondsToCheckSessionEnd * 1000);
                         SessionEndingTimer.Elapsed += new System.Timers.ElapsedEventHandler(SessionEndingTimer_Elapsed);
                         SessionEndingTimer.Start();
-                        MaxSessionLengthTimer = new System.Timers.Timer(1000 * 60 * 60);  //at the most a session is 1 hour long...no working out for more time then this....
+                        MaxSessionLengthTimer = new System.Timers.Timer(MaxSessionLength * 1000);  //at the most a session is 1 hour long...no working out for more time then this....
                         MaxSessionLengthTimer.Elapsed += new System.Timers.ElapsedEventHandler(MaxSessionLengthTimer_Elapsed);
                         MaxSessionLengthTimer.Start();
 
