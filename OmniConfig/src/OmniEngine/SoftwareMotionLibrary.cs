@@ -303,8 +303,7 @@ namespace OmniEngine
             else if (mulVal < -127)
                 mulVal = -127;
 
-            byte outputVal = (byte)(mulVal + 127);
-            return outputVal;
+            return (byte)(mulVal + 127);
         }
     }
 }

@@ -773,8 +773,7 @@ namespace OmniEngine
 
             // Serialize to JSON
             JavaScriptSerializer js = new JavaScriptSerializer();
-            string temp = js.Serialize(details);
-            return temp;
+            return js.Serialize(details);
         }
         #endregion
 

@@ -117,8 +117,7 @@ namespace OmniEngine
         {
             string configString = System.Text.Encoding.ASCII.GetString(rawInput);
             JavaScriptSerializer jss = new JavaScriptSerializer();
-            UpdatesDataFile data = jss.Deserialize<UpdatesDataFile>(configString);
-            return data;
+            return jss.Deserialize<UpdatesDataFile>(configString);
         }
 
         internal List<BasicRadioSettings> GetRadioSettingsForConfigFile()

@@ -18,8 +18,7 @@ namespace TelbeRex.rest
 
             request.AddBody(user);
 
-            var item = Generic<User>(request);
-            return item;
+            return Generic<User>(request);
         }
     }
 }

@@ -304,8 +304,7 @@ namespace OmniEngine.Threads {
 
 			// Otherwise, try to read one ...
 			try {
-				int c = W10_serialPort.ReadByte();
-				return c;
+				return W10_serialPort.ReadByte();
 			} catch (TimeoutException) {
 				return -1;
 			}
