@@ -36,17 +36,17 @@ namespace OmniEngine
         public OmniConnectUpdateInfo() { }
 
         /// <summary>
-        /// Copy constructor used by DeepCopy. Every non-null string, including ErrorMessage, goes
-        /// through String.Copy, and a null string stays null. A null list stays null rather than
+        /// Copy constructor used by DeepCopy. The strings, including ErrorMessage, are shared, as
+        /// strings are immutable, so null ones stay null. A null list stays null rather than
         /// becoming empty, which keeps Equals
         /// true between a copy and its source.
         /// </summary>
         public OmniConnectUpdateInfo(OmniConnectUpdateInfo old_data)
         {
-            Version = old_data.Version == null ? null : String.Copy(old_data.Version);
-            Filename = old_data.Filename == null ? null : String.Copy(old_data.Filename);
-            Hash = old_data.Hash == null ? null : String.Copy(old_data.Hash);
-            ErrorMessage = old_data.ErrorMessage == null ? null : String.Copy(old_data.ErrorMessage);
+            Version = old_data.Version;
+            Filename = old_data.Filename;
+            Hash = old_data.Hash;
+            ErrorMessage = old_data.ErrorMessage;
             Type = old_data.Type;
             Active = old_data.Active;
             Critical = old_data.Critical;

@@ -41,24 +41,24 @@ namespace OmniEngine
         public OmniRadioUpdateInfo() { }
 
         /// <summary>
-        /// Copy constructor. A null Version, ErrorMessage, image file name or hash is kept as null.
-        /// Null lists are kept as null.
+        /// Copy constructor. Version, ErrorMessage and the image file names and hashes are shared,
+        /// as strings are immutable, so null ones stay null. Null lists are kept as null.
         /// </summary>
         public OmniRadioUpdateInfo(OmniRadioUpdateInfo old_data)
         {
-            Version = old_data.Version == null ? null : String.Copy(old_data.Version);
-            ErrorMessage = old_data.ErrorMessage == null ? null : String.Copy(old_data.ErrorMessage);
+            Version = old_data.Version;
+            ErrorMessage = old_data.ErrorMessage;
             Type = old_data.Type;
             Active = old_data.Active;
             Critical = old_data.Critical;
-            App_Filename = old_data.App_Filename == null ? null : String.Copy(old_data.App_Filename);
-            App_Hash = old_data.App_Hash == null ? null : String.Copy(old_data.App_Hash);
+            App_Filename = old_data.App_Filename;
+            App_Hash = old_data.App_Hash;
             App_Changed = old_data.App_Changed;
-            SD_Filename = old_data.SD_Filename == null ? null : String.Copy(old_data.SD_Filename);
-            SD_Hash = old_data.SD_Hash == null ? null : String.Copy(old_data.SD_Hash);
+            SD_Filename = old_data.SD_Filename;
+            SD_Hash = old_data.SD_Hash;
             SD_Changed = old_data.SD_Changed;
-            BL_Filename = old_data.BL_Filename == null ? null : String.Copy(old_data.BL_Filename);
-            BL_Hash = old_data.BL_Hash == null ? null : String.Copy(old_data.BL_Hash);
+            BL_Filename = old_data.BL_Filename;
+            BL_Hash = old_data.BL_Hash;
             BL_Changed = old_data.BL_Changed;
 
             if (old_data.ValidVersions_OmniHardware != null)

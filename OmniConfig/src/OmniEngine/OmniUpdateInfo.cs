@@ -35,15 +35,15 @@ namespace OmniEngine
         public OmniUpdateInfo() { }
 
         /// <summary>
-        /// Copy constructor. Null Version, Filename, Hash and ErrorMessage are kept as null.
-        /// Null lists are kept as null.
+        /// Copy constructor. Version, Filename, Hash and ErrorMessage are shared, as strings are
+        /// immutable, so null ones stay null. Null lists are kept as null.
         /// </summary>
         public OmniUpdateInfo(OmniUpdateInfo old_data)
         {
-            Version = old_data.Version == null ? null : String.Copy(old_data.Version);
-            Filename = old_data.Filename == null ? null : String.Copy(old_data.Filename);
-            Hash = old_data.Hash == null ? null : String.Copy(old_data.Hash);
-            ErrorMessage = old_data.ErrorMessage == null ? null : String.Copy(old_data.ErrorMessage);
+            Version = old_data.Version;
+            Filename = old_data.Filename;
+            Hash = old_data.Hash;
+            ErrorMessage = old_data.ErrorMessage;
             Type = old_data.Type;
             Active = old_data.Active;
             Critical = old_data.Critical;

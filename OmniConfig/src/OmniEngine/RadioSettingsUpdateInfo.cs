@@ -34,10 +34,10 @@ namespace OmniEngine
         /// </summary>
         public RadioSettingsUpdateInfo(RadioSettingsUpdateInfo old_data)
         {
-            // Version and ErrorMessage are copied only when set; null stays null.
+            // Version and ErrorMessage are shared, as strings are immutable; null stays null.
             // The lists and Settings below are null-checked and keep null as null.
-            Version = old_data.Version == null ? null : string.Copy(old_data.Version);
-            ErrorMessage = old_data.ErrorMessage == null ? null : string.Copy(old_data.ErrorMessage);
+            Version = old_data.Version;
+            ErrorMessage = old_data.ErrorMessage;
             Type = old_data.Type;
             Active = old_data.Active;
             Critical = old_data.Critical;
