@@ -85,10 +85,10 @@ namespace OmniConfig.FormsMediumUI
         }
 
         /// <summary>
-        /// Subscriptions are added and removed with a compare-and-swap loop on closeTheFormHandler, so a handler
-        /// added or removed from another thread is not lost. If another thread changes closeTheFormHandler between
-        /// the read and the swap, CompareExchange returns the newer value and the loop retries with
-        /// it.
+        /// Subscriptions are added and removed with a compare-and-swap loop on closeTheFormHandler,
+        /// so a handler added or removed from another thread is not lost. If another thread changes
+        /// closeTheFormHandler between the read and the swap, CompareExchange returns the newer
+        /// value and the loop retries with it.
         /// </summary>
         internal event Action CloseTheForm
         {

@@ -230,11 +230,11 @@ namespace OmniConfig.FormsMediumUI
         public const int HT_CAPTION = 0x2;
 
         /// <summary>
-        /// Custom accessors keep the handlers in the field movementOccuredHandler and update it without a lock. Each
-        /// pass combines the new handler with the list it last read, then swaps it in only if movementOccuredHandler
-        /// still holds that same list. If another thread changed movementOccuredHandler in the meantime,
-        /// CompareExchange returns the newer list and the loop retries from it, so no concurrent
-        /// add is lost.
+        /// Custom accessors keep the handlers in the field movementOccuredHandler and update it
+        /// without a lock. Each pass combines the new handler with the list it last read, then swaps
+        /// it in only if movementOccuredHandler still holds that same list. If another thread changed
+        /// movementOccuredHandler in the meantime, CompareExchange returns the newer list and the
+        /// loop retries from it, so no concurrent add is lost.
         /// </summary>
         private event MoveForms MovementOccured
         {
@@ -251,7 +251,8 @@ namespace OmniConfig.FormsMediumUI
                 while ((object)handler != (object)initHandler);
             }
             // Mirrors the add accessor. Delegate.Remove returns null once the last handler is
-            // gone, so movementOccuredHandler can go back to null and callers must not assume it is set.
+            // gone, so movementOccuredHandler can go back to null and callers must not assume it is
+            // set.
             remove
             {
                 MoveForms handler = movementOccuredHandler;
