@@ -187,10 +187,8 @@ namespace OmniEngine
                 string messageToWrite = string.Format("{0} ({1:D3} ms) - {2}",
                     NOW.ToString(), NOW.Millisecond, message);
 
-                // The null check runs outside the lock, so Stop can clear the writer between the
-                // check and the write.
-                if (MotionDataStreamWriter != null)
-                    lock (fileName_gameData_motion)
+                lock (fileName_gameData_motion)
+                    if (MotionDataStreamWriter != null)
                     {
                         MotionDataStreamWriter.WriteLine(messageToWrite);
                         MotionDataStreamWriter.Flush();
@@ -235,8 +233,8 @@ namespace OmniEngine
                 string messageToWrite = string.Format("{0} ({1:D3} ms) - {2}",
                     NOW.ToString(), NOW.Millisecond, message);
 
-                if (RawDataStreamWriter != null)
-                    lock (fileName_gameData_raw)
+                lock (fileName_gameData_raw)
+                    if (RawDataStreamWriter != null)
                     {
                         RawDataStreamWriter.WriteLine(messageToWrite);
                         RawDataStreamWriter.Flush();
@@ -313,8 +311,8 @@ namespace OmniEngine
                 string messageToWrite = string.Format("{0} ({1:D3} ms) - {2}",
                     NOW.ToString(), NOW.Millisecond, message);
 
-                if (IOIDataStreamWriter != null)
-                    lock (fileName_IOILock)
+                lock (fileName_IOILock)
+                    if (IOIDataStreamWriter != null)
                     {
                         IOIDataStreamWriter.WriteLine(messageToWrite);
                         IOIDataStreamWriter.Flush();

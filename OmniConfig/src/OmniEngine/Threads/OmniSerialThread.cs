@@ -759,8 +759,8 @@ namespace OmniEngine.Threads {
 											  b);
 
 
-				if (streamWriter != null) {
-					lock (fileName) {
+				lock (fileName) {
+					if (streamWriter != null) {
 						streamWriter.WriteLine(result);
 						streamWriter.Flush();
 					}
@@ -786,8 +786,8 @@ namespace OmniEngine.Threads {
 				for (int x = 0; x < length; x++)
 					result += string.Format("x{0:X2}", bytes[x]);
 
-				if (streamWriter != null) {
-					lock (fileName) {
+				lock (fileName) {
+					if (streamWriter != null) {
 						streamWriter.WriteLine(result);
 						streamWriter.Flush();
 					}
@@ -805,8 +805,8 @@ namespace OmniEngine.Threads {
 											  now.Millisecond);
 
 
-				if (streamWriter != null) {
-					lock (fileName) {
+				lock (fileName) {
+					if (streamWriter != null) {
 						streamWriter.WriteLine(result);
 						streamWriter.Flush();
 					}
@@ -824,8 +824,8 @@ namespace OmniEngine.Threads {
 											  now.Millisecond);
 
 
-				if (streamWriter != null) {
-					lock (fileName) {
+				lock (fileName) {
+					if (streamWriter != null) {
 						streamWriter.WriteLine(result);
 						streamWriter.Flush();
 					}
@@ -844,8 +844,8 @@ namespace OmniEngine.Threads {
 											  index);
 
 
-				if (streamWriter != null) {
-					lock (fileName) {
+				lock (fileName) {
+					if (streamWriter != null) {
 						streamWriter.WriteLine(result);
 						streamWriter.Flush();
 					}
