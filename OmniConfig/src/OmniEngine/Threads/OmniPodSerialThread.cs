@@ -408,13 +408,20 @@ namespace OmniEngine.Threads
                 case MessageType.OmniPodDisconnected:
                     try
                     {
-                        // Close errors are swallowed and serialPort is nulled in every case. A
-                        // later write then throws inside the send try and reports a port failure.
+                        // The port is closed even when discarding its buffers fails. Close errors
+                        // are swallowed and serialPort is nulled in every case. A later write then
+                        // throws inside the send try and reports a port failure.
                         if (serialPort != null)
                         {
-                            serialPort.DiscardInBuffer(); //clear out any stale data
-                            serialPort.DiscardOutBuffer(); //clear out any stale data
-                            serialPort.Close();
+                            try
+                            {
+                                serialPort.DiscardInBuffer(); //clear out any stale data
+                                serialPort.DiscardOutBuffer(); //clear out any stale data
+                            }
+                            finally
+                            {
+                                serialPort.Close();
+                            }
                         }
                     }
                     catch { }

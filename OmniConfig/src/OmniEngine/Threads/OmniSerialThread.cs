@@ -666,26 +666,34 @@ namespace OmniEngine.Threads {
 
 				case MessageType.OmniDisconnectedMessageResponse:
 				case MessageType.StopSerial:
-					// Close errors are ignored and the field is nulled regardless, so a stop
-					// always reaches the log close.
+					// The port is closed even when discarding its buffers fails. Errors are
+					// ignored and the field is nulled regardless, so a stop always reaches the
+					// log close.
 					try {
 						if (windows10) {
 							if (W10_serialPort != null) {
-								W10_serialPort.DiscardInBuffer();
-								W10_serialPort.DiscardOutBuffer();
-								W10_serialPort.Close();
+								try {
+									W10_serialPort.DiscardInBuffer();
+									W10_serialPort.DiscardOutBuffer();
+								} finally {
+									W10_serialPort.Close();
+								}
 							}
-							W10_serialPort = null;
 						} else {
 							if (W8_serialPort != null) {
-								W8_serialPort.DiscardInBuffer();
-								W8_serialPort.DiscardOutBuffer();
-								W8_serialPort.Close();
+								try {
+									W8_serialPort.DiscardInBuffer();
+									W8_serialPort.DiscardOutBuffer();
+								} finally {
+									W8_serialPort.Close();
+								}
 							}
-							W8_serialPort = null;
 						}
 
-					} catch { }
+					} catch { } finally {
+						W10_serialPort = null;
+						W8_serialPort = null;
+					}
 					WriteToFile_Motion_Stop();
 
 					// Only an errored disconnect is passed on.
