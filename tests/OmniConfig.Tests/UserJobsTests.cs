@@ -368,6 +368,33 @@ namespace OmniConfig.Tests
         }
 
         [Fact]
+        public void AWalkedSessionStaysWithItsWalkerWhenAProfileIsCreatedOrTheWalkerRemoved()
+        {
+            string name = NewName(), other = NewName();
+            var created = Api.CreateOnlineAccount(new BasicUserProfile { Name = name, Password = Password, Email = name + "@example.com" });
+            Walk();
+            try
+            {
+                Assert.True(WaitFor(() => Api.GetUserData().Steps >= 5));
+                Api.CreateDefaultUser(other);
+                Assert.Empty(Api.GetUserData().StepSessions);
+                UserManager server = new UserManager(false, name, Password);
+                Assert.True(WaitFor(() => server.DownloadUserStats(created.Item2.UserID).Item2.Any(s => s.totalSteps >= 5)));
+
+                Api.SetCurrentUser(name);
+                ulong steps = Api.GetUserData().Steps;
+                Assert.True(WaitFor(() => Api.GetUserData().Steps >= steps + 5));
+                Api.RemoveUser();
+                Api.SetCurrentUser(other);
+                Assert.Empty(Api.GetUserData().StepSessions);
+            }
+            finally
+            {
+                RemoveIfThere(name, other);
+            }
+        }
+
+        [Fact]
         public void VerificationEmailIsResentForAnUnverifiedAccount()
         {
             string name = NewName();

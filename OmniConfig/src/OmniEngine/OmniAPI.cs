@@ -201,6 +201,9 @@ namespace OmniEngine
             if (nameList.Contains(name))
                     throw new InvalidOperationException("CreateDefaultUser; name exists, must be unique");
 
+            // Stop the current session, so it is saved under the user who walked it
+            EndSession(true);
+
             // Create a new default userprofile with the name
             UserProfile newUser = new UserProfile();
             // Add the newUser to the list
@@ -209,15 +212,10 @@ namespace OmniEngine
 
             // Set the new user to the current profile
             currentUser = newUser;
-            // The new profile becomes current and is saved before EndSession runs. This order
-            // differs from SetCurrentUser, where the session ends before the switch.
             cData.LastUser = String.Copy(currentUser.Name);
 
             cData.Save();
 
-            // Start a new session
-            EndSession(true);
-            
             // Return the new profile
             return new BasicUserProfile(currentUser);
         }
@@ -321,6 +319,9 @@ namespace OmniEngine
                 if (currentUser == null)
                     throw new InvalidOperationException("RemoveUser; no user");
 
+                // Stop the current session, so it is saved under the user who walked it
+                EndSession(true);
+
                 // Remove the user from the list
                 int i = cData.UserList.IndexOf(currentUser);
 
@@ -355,6 +356,9 @@ namespace OmniEngine
                 // anything is removed.
                 if (userToRemove.Name == currentUser.Name)
                 {
+                    // Stop the current session, so it is saved under the user who walked it
+                    EndSession(true);
+
                     // Remove the user from the list
                     int i = cData.UserList.IndexOf(currentUser);
                 
