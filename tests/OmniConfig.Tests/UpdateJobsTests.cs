@@ -159,7 +159,8 @@ namespace OmniConfig.Tests
                 CompleteOmniData omniData = window.Api.GetOmniData();
                 CompletePodData podData = window.Api.GetAllPodData().Single(p => p.ComPort == pod.Path);
                 Assert.Equal(new[] { "00.17", "00.30", "1.0.1.0", "00.14", "1.0.1.0" }, new[] { omniData.FirmwareVersion, omniData.RadioFirmware, omniData.RadioSettingsVersion, podData.FirmwareVersion, podData.RadioSettingsVersion });
-                Assert.Contains("Omni_Connect_2_0_0_0.exe", File.ReadAllText(log));
+                // The installer's command line is logged by a process of its own, which may end later.
+                Assert.True(MainWindowFixture.WaitFor(() => File.Exists(log) && File.ReadAllText(log).Contains("Omni_Connect_2_0_0_0.exe")));
             }
             finally
             {
