@@ -10,8 +10,16 @@ unit=""
 for group in $program; do unit="$unit&FullyQualifiedName!~OmniConfig.Tests.$group"; done
 passed=0; failed=0; rc=0
 for filter in "${unit#&}" $(for group in $program; do echo "FullyQualifiedName~OmniConfig.Tests.$group"; done); do
-  out=$(dotnet test OmniConfig.sln --no-build --filter "$filter" 2>&1) || rc=1
+  # Mono's test host sometimes crashes while it unloads the test domain after the last result;
+  # such a group runs once more, in full.
+  out=$(dotnet test OmniConfig.sln --no-build --filter "$filter" 2>&1); grc=$?
   echo "$out"
+  if echo "$out" | grep -q "^Test Run Aborted"; then
+    rm -f tests/OmniConfig.Tests/mono_crash.*.json
+    out=$(dotnet test OmniConfig.sln --no-build --filter "$filter" 2>&1); grc=$?
+    echo "$out"
+  fi
+  [ $grc -eq 0 ] || rc=1
   summary=$(echo "$out" | grep -E "^(Passed|Failed)! " | tail -1)
   passed=$((passed + $(echo "$summary" | sed -nE 's/.*Passed: +([0-9]+).*/\1/p' | grep . || echo 0)))
   failed=$((failed + $(echo "$summary" | sed -nE 's/.*Failed: +([0-9]+),.*/\1/p' | grep . || echo 0)))
