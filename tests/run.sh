@@ -10,8 +10,8 @@ unit=""
 for group in $program; do unit="$unit&FullyQualifiedName!~OmniConfig.Tests.$group"; done
 passed=0; failed=0; rc=0
 for filter in "${unit#&}" $(for group in $program; do echo "FullyQualifiedName~OmniConfig.Tests.$group"; done); do
-  # Mono's test host sometimes crashes while it unloads the test domain after the last result;
-  # such a group runs once more, in full.
+  # Mono's test host sometimes crashes while it unloads the test domain after the last result, so
+  # a group whose run was aborted runs once more, in full, and its second run counts.
   out=$(dotnet test OmniConfig.sln --no-build --filter "$filter" 2>&1); grc=$?
   echo "$out"
   if echo "$out" | grep -q "^Test Run Aborted"; then
